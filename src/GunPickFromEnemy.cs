@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GunPickFromEnemy : MonoBehaviour {
+
+	public GameObject gun;
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+
+}
