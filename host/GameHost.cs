@@ -1,0 +1,186 @@
+// The host: plays the Unity player's part. It builds scenes and assets on request, runs the frame loop at a fixed
+// step and carries out the commands (load, wait, click, send, axis, key, prefs, show, quit).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace Host
+{
+    public class GameHost
+    {
+        public const float Step = 1f / 30;
+        public const string FirstScene = "Menu";
+        readonly TextWriter output;
+        public bool Quit { get; private set; }
+
+        /// <summary>A fresh player: no objects, the clock at zero, scenes and assets from Scenes.cs.</summary>
+        public GameHost(TextWriter output = null)
+        {
+            this.output = output ?? Console.Out;
+            EngineLoop.Reset();
+            EngineLoop.SceneBuilder = Scenes.Build;
+            Resources.Provider = Scenes.Asset;
+        }
+
+        /// <summary>Starts as the player starts: the first scene, and one frame so that its scripts start.</summary>
+        public GameHost Start()
+        {
+            Load(FirstScene);
+            return this;
+        }
+
+        public void Load(string scene)
+        {
+            EngineLoop.LoadSceneNow(scene);
+            EngineLoop.Step(Step);
+        }
+
+        public void Wait(float seconds)
+        {
+            for (float t = 0; t < seconds - 1e-4f; t += Step) EngineLoop.Step(Step);
+        }
+
+        /// <summary>An object by name, active or not; a path "a/b" names a child.</summary>
+        public static GameObject Find(string name)
+        {
+            string[] parts = name.Split('/');
+            foreach (GameObject go in EngineLoop.Objects().Where(g => g.name == parts[0]))
+            {
+                Transform t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts.Skip(1)));
+                if (t != null) return t.gameObject;
+            }
+            throw new ArgumentException($"no object named {name}");
+        }
+
+        /// <summary>A UI button's call: the named method, public or private, of the first script on the object that has it.</summary>
+        public void Click(string target, string method, string arg = null)
+        {
+            GameObject go = Find(target);
+            foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+            {
+                MethodInfo m = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    .Where(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1)).FirstOrDefault();
+                if (m == null) continue;
+                object[] args = arg == null ? null : new[] { Parse(arg, m.GetParameters()[0].ParameterType) };
+                try { m.Invoke(mb, args); }
+                catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+                return;
+            }
+            throw new ArgumentException($"no script on {target} has {method}");
+        }
+
+        /// <summary>What the engine sends: trigger and collision messages with the other's collider (to both objects,
+        /// as Unity sends them), or any other message, such as an animation event, with an optional argument.</summary>
+        public void Send(string target, string message, string other = null)
+        {
+            GameObject go = Find(target);
+            if (message.StartsWith("OnTrigger") || message.StartsWith("OnCollision") || message == "OnControllerColliderHit")
+            {
+                GameObject o = Find(other);
+                go.SendMessage(message, Contact(message, o), SendMessageOptions.DontRequireReceiver);
+                if (message != "OnControllerColliderHit") o.SendMessage(message, Contact(message, go), SendMessageOptions.DontRequireReceiver);
+                return;
+            }
+            go.SendMessage(message, other == null ? null : Parse(other, null), SendMessageOptions.RequireReceiver);
+        }
+
+        static object Contact(string message, GameObject from)
+        {
+            Collider c = from.GetComponent<Collider>() ?? from.AddComponent<BoxCollider>();
+            if (message.StartsWith("OnTrigger")) return c;
+            if (message.StartsWith("OnCollision"))
+                return new Collision { collider = c, contacts = new[] { new ContactPoint { point = from.transform.position, normal = Vector3.up } } };
+            return new ControllerColliderHit { collider = c, point = from.transform.position };
+        }
+
+        static object Parse(string arg, Type type)
+        {
+            if (type == null) return int.TryParse(arg, out int i) ? i : float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : (object)arg;
+            if (type == typeof(string)) return arg;
+            if (type.IsEnum) return Enum.Parse(type, arg, true);
+            if (type == typeof(GameObject)) return Find(arg);
+            return Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>Carries out one command line.</summary>
+        public void Run(string line)
+        {
+            string[] w = line.Trim().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0 || w[0].StartsWith("#")) return;
+            output.WriteLine("> " + line.Trim());
+            string Arg(int i) => w.Length > i ? w[i] : null;
+            try
+            {
+                switch (w[0])
+                {
+                    case "load": Load(w[1]); break;
+                    case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
+                    case "click": Click(w[1], w[2], Arg(3)); break;
+                    case "send": Send(w[1], w[2], Arg(3)); break;
+                    case "axis": Input.SetAxis(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
+                    case "key": Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true), w[2] == "down"); break;
+                    case "prefs": foreach (var p in PlayerPrefs.All()) output.WriteLine($"  {p.Key} = {p.Value}"); break;
+                    case "show": output.Write(Show(Find(w[1]))); break;
+                    case "quit": Quit = true; break;
+                    default: output.WriteLine($"unknown command: {w[0]}"); break;
+                }
+            }
+            catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException)
+            {
+                output.WriteLine("error: " + e.Message);
+            }
+        }
+
+        /// <summary>The object's active state, position and its components' fields, texts and Animator parameters.</summary>
+        public static string Show(GameObject go)
+        {
+            var s = new System.Text.StringBuilder();
+            s.AppendLine($"{go.name}: {(go.activeInHierarchy ? "active" : "inactive")}, position {go.transform.position}, local {go.transform.localPosition}");
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                if (c is Transform) continue;
+                var fields = new List<string>();
+                for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                        fields.Add($"{f.Name}={Format(f.GetValue(c))}");
+                    if (t.Assembly == typeof(Object).Assembly)
+                        foreach (PropertyInfo p in t.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                            if (p.GetIndexParameters().Length == 0 && p.CanRead) fields.Add($"{p.Name}={Format(p.GetValue(c))}");
+                }
+                s.AppendLine($"  {c.GetType().Name}: {string.Join(", ", fields)}");
+            }
+            return s.ToString();
+        }
+
+        static string Format(object v)
+        {
+            switch (v)
+            {
+                case null: return "null";
+                case string str: return "\"" + str + "\"";
+                case Object o: return o ? o.name ?? o.GetType().Name : "null";
+                case IDictionary d: return "{" + string.Join(" ", d.Keys.Cast<object>().Select(k => $"{k}:{d[k]}")) + "}";
+                case IEnumerable e: var items = e.Cast<object>().Take(6).Select(Format).ToList(); return "[" + string.Join(" ", items) + "]";
+                case float f: return f.ToString("0.###", CultureInfo.InvariantCulture);
+                default: return Convert.ToString(v, CultureInfo.InvariantCulture);
+            }
+        }
+
+        /// <summary>What the screen shows: the texts of the active objects.</summary>
+        public void PrintScreen()
+        {
+            foreach (GameObject go in EngineLoop.Objects().Where(g => g.activeInHierarchy))
+            {
+                foreach (var t in go.GetComponents<UnityEngine.UI.Text>()) if (t.enabled && t.text != "") output.WriteLine($"  {go.name}: {t.text}");
+                foreach (var t in go.GetComponents<TextMesh>()) if (t.text != "") output.WriteLine($"  {go.name}: {t.text}");
+            }
+        }
+    }
+}

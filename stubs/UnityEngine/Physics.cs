@@ -1,0 +1,198 @@
+// Stand-in for the Unity engine: colliders, rigid bodies, the navigation agent and the terrain. Nothing is simulated
+// but what the scripts need to run: a collider has axis-aligned bounds that Physics.Raycast tests, Rigidbody velocity
+// moves its transform, NavMeshAgent walks straight to its destination. Trigger and collision messages come from the host.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+        public bool enabled = true;
+        public bool isTrigger;
+        public Vector3 center;
+        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
+        internal virtual Vector3 Extents => new Vector3(0.5f, 0.5f, 0.5f);
+        // World bounds: the centre moved with the transform, the extents scaled (rotation ignored).
+        internal bool Hit(Vector3 origin, Vector3 dir, float max, out float distance)
+        {
+            Vector3 c = transform.TransformPoint(center), e = Vector3.Scale(Extents, transform.lossyScale);
+            float tmin = 0, tmax = max;
+            distance = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                float lo = c[i] - Math.Abs(e[i]), hi = c[i] + Math.Abs(e[i]);
+                if (Math.Abs(dir[i]) < 1e-8f) { if (origin[i] < lo || origin[i] > hi) return false; continue; }
+                float t1 = (lo - origin[i]) / dir[i], t2 = (hi - origin[i]) / dir[i];
+                tmin = Math.Max(tmin, Math.Min(t1, t2)); tmax = Math.Min(tmax, Math.Max(t1, t2));
+                if (tmin > tmax) return false;
+            }
+            distance = tmin;
+            return true;
+        }
+    }
+    public class BoxCollider : Collider
+    {
+        public Vector3 size = Vector3.one;
+        internal override Vector3 Extents => size / 2;
+    }
+    public class SphereCollider : Collider
+    {
+        public float radius = 0.5f;
+        internal override Vector3 Extents => Vector3.one * radius;
+    }
+    public class CapsuleCollider : Collider
+    {
+        public float radius = 0.5f, height = 2;
+        internal override Vector3 Extents => new Vector3(radius, height / 2, radius);
+    }
+    public class MeshCollider : Collider { }
+    public class TerrainCollider : Collider { }
+    public class WheelCollider : Collider
+    {
+        public float motorTorque, brakeTorque, steerAngle, rpm, radius = 0.5f;
+    }
+    public class CharacterController : Collider
+    {
+        public bool isGrounded = true;
+        public Vector3 velocity { get; private set; }
+        public void Move(Vector3 motion) { transform.position += motion; velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero; }
+        public bool SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime); return true; }
+    }
+
+    [Flags]
+    public enum RigidbodyConstraints
+    {
+        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32,
+        FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+    }
+    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity, angularVelocity, centerOfMass, inertiaTensor = Vector3.one;
+        public bool useGravity = true, isKinematic;
+        public float mass = 1, drag;
+        public RigidbodyConstraints constraints;
+        public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
+        public void AddForce(Vector3 force, ForceMode mode) =>
+            velocity += mode == ForceMode.VelocityChange || mode == ForceMode.Impulse ? force / (mode == ForceMode.Impulse ? mass : 1) : force * Time.deltaTime / mass;
+        public void AddRelativeForce(Vector3 force) => AddForce(transform.TransformDirection(force));
+        internal override void EngineUpdate(float deltaTime)
+        {
+            if (!isKinematic) transform.position += velocity * deltaTime;
+        }
+    }
+    public class ConstantForce : Behaviour
+    {
+        public Vector3 force, relativeForce;
+        internal override void EngineUpdate(float deltaTime)
+        {
+            Rigidbody body = GetComponent<Rigidbody>();
+            if (body != null) { body.AddForce(force); body.AddRelativeForce(relativeForce); }
+        }
+    }
+    public class HingeJoint : Component { }
+
+    public struct ContactPoint
+    {
+        public Vector3 point, normal;
+    }
+    public class Collision
+    {
+        public Collider collider;
+        public ContactPoint[] contacts = new ContactPoint[0];
+        public GameObject gameObject => collider?.gameObject;
+        public Transform transform => collider?.transform;
+        public Vector3 relativeVelocity;
+    }
+    public class ControllerColliderHit
+    {
+        public Collider collider;
+        public Vector3 moveDirection, point;
+        public GameObject gameObject => collider?.gameObject;
+        public Transform transform => collider?.transform;
+    }
+    public struct RaycastHit
+    {
+        public Collider collider;
+        public Vector3 point, normal;
+        public float distance;
+        public Transform transform => collider?.transform;
+        public GameObject gameObject => collider?.gameObject;
+    }
+
+    public static class Physics
+    {
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity) => Raycast(origin, direction, out _, maxDistance);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = float.PositiveInfinity)
+        {
+            hit = default;
+            Vector3 dir = direction.normalized;
+            float best = float.PositiveInfinity;
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
+                if (c.enabled && !c.isTrigger && c.Hit(origin, dir, maxDistance, out float d) && d < best)
+                {
+                    best = d;
+                    hit = new RaycastHit { collider = c, distance = d, point = origin + dir * d, normal = -dir };
+                }
+            return hit.collider != null;
+        }
+    }
+
+    public class NavMeshPath
+    {
+        public Vector3[] corners = new Vector3[0];
+    }
+
+    /// <summary>Walks its transform straight toward the destination at its speed.</summary>
+    public class NavMeshAgent : Behaviour
+    {
+        public float speed = 3.5f, acceleration = 8, stoppingDistance, baseOffset, angularSpeed = 120;
+        public bool updateRotation = true, isStopped;
+        Vector3 target;
+        bool hasPath;
+        public Vector3 velocity { get; set; }
+        public Vector3 desiredVelocity => hasPath && !isStopped ? (target - transform.position).normalized * speed : Vector3.zero;
+        public Vector3 destination { get => hasPath ? target : transform.position; set => SetDestination(value); }
+        public float remainingDistance => hasPath ? Vector3.Distance(transform.position, target) : 0;
+        public bool hasPathNow => hasPath;
+        public bool SetDestination(Vector3 d) { target = d; hasPath = true; return true; }
+        public bool CalculatePath(Vector3 to, NavMeshPath path) { path.corners = new[] { transform.position, to }; return true; }
+        public void Stop() => isStopped = true;
+        public void Resume() => isStopped = false;
+        public void ResetPath() => hasPath = false;
+        public bool Warp(Vector3 p) { transform.position = p; return true; }
+        internal override void EngineUpdate(float deltaTime)
+        {
+            velocity = Vector3.zero;
+            if (!hasPath || isStopped) return;
+            Vector3 to = target - transform.position;
+            if (to.magnitude <= Math.Max(stoppingDistance, 0.01f)) return;
+            Vector3 step = Vector3.MoveTowards(transform.position, target, speed * deltaTime) - transform.position;
+            velocity = step / deltaTime;
+            if (updateRotation && new Vector3(to.x, 0, to.z).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(new Vector3(to.x, 0, to.z));
+            transform.position += step;
+        }
+    }
+
+    public class SplatPrototype { public Texture texture; }
+    public class TerrainData : Object
+    {
+        public Vector3 size = new Vector3(100, 10, 100);
+        public int alphamapWidth = 1, alphamapHeight = 1;
+        public SplatPrototype[] splatPrototypes = { new SplatPrototype { texture = new Texture { name = "ground" } } };
+        public float[,,] GetAlphamaps(int x, int y, int width, int height)
+        {
+            var map = new float[height, width, splatPrototypes.Length];
+            for (int i = 0; i < height; i++) for (int j = 0; j < width; j++) map[i, j, 0] = 1;
+            return map;
+        }
+    }
+    public class Terrain : Behaviour
+    {
+        public TerrainData terrainData = new TerrainData();
+        public static Terrain activeTerrain => Object.FindObjectOfType<Terrain>();
+    }
+}
