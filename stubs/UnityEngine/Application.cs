@@ -128,6 +128,7 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; set; }
 
         public static void SetAxis(string name, float value) => axes[name] = value;
+        internal static void Reset() { axes.Clear(); held.Clear(); down.Clear(); up.Clear(); Touches.Clear(); mousePosition = Vector3.zero; }
         public static void SetKey(KeyCode key, bool pressed)
         {
             if (changedFrame != Time.frameCount) { down.Clear(); up.Clear(); changedFrame = Time.frameCount; }

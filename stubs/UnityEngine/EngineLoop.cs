@@ -308,14 +308,16 @@ namespace UnityEngine
             finally { EndBuild(); }
         }
 
-        /// <summary>Forgets every object and restores the clock: a fresh player, as at start-up.</summary>
+        /// <summary>Forgets every object, without calling its scripts, and restores the clock and input: a fresh player.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in scene.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
+            foreach (Component c in components) c.destroyed = true;
+            foreach (GameObject go in scene) go.destroyed = true;
             scene.Clear(); dormant.Clear(); components.Clear(); toDestroy.Clear(); Exceptions.Clear();
             pendingScene = null; CurrentScene = null; building = 0;
             Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0;
             Time.frameCount = 0; Time.timeScale = 1;
+            Input.Reset();
         }
     }
 }
