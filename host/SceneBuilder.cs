@@ -14,6 +14,7 @@ namespace Host
     {
         static readonly Assembly Game = Assembly.Load("Game");
         readonly List<GameObject> built = new List<GameObject>();
+        readonly List<GameObject> prefabs = new List<GameObject>();
 
         public static Type TypeOf(string name) =>
             Game.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + name)
@@ -28,6 +29,7 @@ namespace Host
             var go = new GameObject(name);
             if (parent != null) go.transform.SetParent(parent.transform, false);
             foreach (Type c in components) go.AddComponent(c);
+            if (parent != null && prefabs.Contains(parent.transform.root.gameObject)) EngineLoop.MakeAsset(go);
             built.Add(go);
             return go;
         }
@@ -38,6 +40,26 @@ namespace Host
             GameObject go = Add(parent, name, components);
             go.SetActive(false);
             return go;
+        }
+
+        /// <summary>A prefab: an asset that never runs itself; fields and Resources.Load reach it by name, Instantiate copies it.</summary>
+        public GameObject Prefab(string name, params string[] components)
+        {
+            GameObject go = Add(null, name, components);
+            EngineLoop.MakeAsset(go);
+            prefabs.Add(go);
+            return go;
+        }
+
+        /// <summary>Sets a field of the first script on the object that has it, as the scene file sets it.</summary>
+        public void Set(GameObject go, string field, object value)
+        {
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) { f.SetValue(c, value); return; }
+            }
+            throw new ArgumentException($"no script on {go.name} has {field}");
         }
 
         /// <summary>Fills the unset serialized fields of every script built so far, and of the objects that filling makes.</summary>
@@ -67,7 +89,7 @@ namespace Host
             if (type == typeof(string)) return "";
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-            if (type == typeof(GameObject)) return Named(name)?.gameObject ?? Add(at, name, Type.EmptyTypes);
+            if (type == typeof(GameObject) || type == typeof(Object)) return Named(name)?.gameObject ?? Add(at, name, Type.EmptyTypes);
             if (typeof(Component).IsAssignableFrom(type)) return FindComponent(type, name, at) ?? Add(at, name, type).GetComponent(type);
             if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract)
             {
@@ -84,14 +106,14 @@ namespace Host
             return null;
         }
 
-        static Transform Named(string name) =>
-            EngineLoop.Objects().FirstOrDefault(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase))?.transform;
+        Transform Named(string name) =>
+            EngineLoop.Objects().Concat(prefabs).FirstOrDefault(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase))?.transform;
 
         // The scene's object named like the field with that component; else, for an engine component, the one on the
         // field's own object; else, for a script, the scene's existing one.
-        static Component FindComponent(Type type, string name, GameObject at)
+        Component FindComponent(Type type, string name, GameObject at)
         {
-            Component c = EngineLoop.Objects().Where(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase))
+            Component c = EngineLoop.Objects().Concat(prefabs).Where(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase))
                 .Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null);
             if (c != null || typeof(Transform).IsAssignableFrom(type)) return c;
             if (type.Assembly != Game) return at.GetComponent(type);

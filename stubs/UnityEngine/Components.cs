@@ -40,13 +40,14 @@ namespace UnityEngine
         public float volume = 1, pitch = 1;
         public bool loop, mute, playOnAwake = true;
         public bool isPlaying { get; private set; }
-        string ClipName => clip != null ? clip.name : "(no clip)";
-        public void Play() { isPlaying = true; Console.WriteLine($"audio: play {ClipName} on {name}"); }
-        public void Stop() { if (isPlaying) Console.WriteLine($"audio: stop {ClipName} on {name}"); isPlaying = false; }
+        // A sound is named by its clip, else by the object that plays it.
+        string Sound(AudioClip c) => c != null ? c.name : name;
+        public void Play() { isPlaying = true; Console.WriteLine($"audio: play {Sound(clip)}"); }
+        public void Stop() { if (isPlaying) Console.WriteLine($"audio: stop {Sound(clip)}"); isPlaying = false; }
         public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) => Console.WriteLine($"audio: play {(c != null ? c.name : "(no clip)")} once on {name}");
+        public void PlayOneShot(AudioClip c) => Console.WriteLine($"audio: play {Sound(c)} once");
         public void PlayOneShot(AudioClip c, float volumeScale) => PlayOneShot(c);
-        public static void PlayClipAtPoint(AudioClip c, Vector3 position) => Console.WriteLine($"audio: play {(c != null ? c.name : "(no clip)")} at {position}");
+        public static void PlayClipAtPoint(AudioClip c, Vector3 position) => Console.WriteLine($"audio: play {c?.name} at {position}");
     }
 
     public class Camera : Behaviour
