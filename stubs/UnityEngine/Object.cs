@@ -155,6 +155,9 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A data asset (an .asset file) that Resources.Load returns.</summary>
+    public class ScriptableObject : Object { }
+
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
