@@ -1,6 +1,7 @@
 /*
  * Each time the object is enabled, it calls `Recycle` on this component `recycleTime` seconds
- * later.
+ * later. `playSplat` plays the splat's particle systems (PoolHandler calls it on a pooled splat,
+ * also known as BloodSplatScript).
  */
 using UnityEngine;
 
@@ -11,6 +12,12 @@ public class BloodSplatterStickMan : MonoBehaviour
 	public void OnEnable()
 	{
 		Invoke("recycleSplat",recycleTime);
+	}
+
+	public void playSplat()
+	{
+		foreach (ParticleSystem splat in GetComponentsInChildren<ParticleSystem>())
+			splat.Play();
 	}
 
 	void recycleSplat()

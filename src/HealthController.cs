@@ -18,6 +18,7 @@ public class HealthController : MonoBehaviour
 	public float continuesDamage = 1;
 	public Action<GameObject> onDeath = delegate(GameObject GO){};
 	public Action<GameObject> onHit = delegate(GameObject GO){};
+	public static event Action OnEnemyKilled;
 
 	public BloodSplatterStickMan BloodSplatter;
 	private float TimeToReclaim=5;
@@ -363,6 +364,8 @@ void Delay()
 	void DelayedDestroy()
 	{
 		onDeath(gameObject);
+		if (OnEnemyKilled != null)
+			OnEnemyKilled();
 	}
 	
 	IEnumerator playHitAnimation()

@@ -47,7 +47,7 @@ public class HudScript : MonoBehaviour {
     {
 		PlayerScript.OnGameOver += gameOver;
 		ExitBehavior.OnGameOver+=gameOver;
-		EnemyScript.OnEnemyKilled += OnEnemyKilled;
+		HealthController.OnEnemyKilled += OnEnemyKilled;
 		FiringRangeDummy.OnDummyHit += OnDummyHit;
     }
 	void loadAdd(){
@@ -74,7 +74,7 @@ public class HudScript : MonoBehaviour {
     {
 		PlayerScript.OnGameOver -= gameOver;
 		ExitBehavior.OnGameOver-=gameOver;
-		EnemyScript.OnEnemyKilled -= OnEnemyKilled;	
+		HealthController.OnEnemyKilled -= OnEnemyKilled;	
 		FiringRangeDummy.OnDummyHit -= OnDummyHit;
 		if(SoundManager.GetInstance() != null)
 		{

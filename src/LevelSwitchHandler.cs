@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LevelSwitchHandler : MonoBehaviour {
 
-    public PlayerScript_old player;
+    public PlayerScript player;
     public HudScript_old hud;
     public Transform[] SADstartingPos;
     public Transform[] PABstartingPos;

@@ -153,6 +153,7 @@ public class Methods
 
     public static void UpdateText(Text txt , string txtStr)
     {
+        txt.text = txtStr;
     }
 
     public static void playSound(AudioSource sound)

@@ -10,7 +10,7 @@ public class PoolHandler : MonoBehaviour
 		private int rocketQuantity = 0;
 		private int fireEffectQuantity = 0;
 		//--Blood splat pool
-		public BloodSplatScript bslpatPrefab;
+		public BloodSplatterStickMan bslpatPrefab;
 		public DestroyBullet bulletPrefab;
 
 		public static PoolHandler Instance {
@@ -20,7 +20,7 @@ public class PoolHandler : MonoBehaviour
 		void Awake()
 		{
 				instance = this;
-				ObjectPool.CreatePool<BloodSplatScript>(bslpatPrefab,5);
+				ObjectPool.CreatePool<BloodSplatterStickMan>(bslpatPrefab,5);
 				ObjectPool.CreatePool<DestroyBullet>(bulletPrefab,5);
 				ObjectPool.CreatePool<FireEffectParticleScript>(fireEffectPrefab,5);
 		}
@@ -33,7 +33,7 @@ public class PoolHandler : MonoBehaviour
 
 		public void showSplat(Vector3 pos)
 		{
-				BloodSplatScript obj = ObjectPool.Spawn<BloodSplatScript> (bslpatPrefab,pos);
+				BloodSplatterStickMan obj = ObjectPool.Spawn<BloodSplatterStickMan> (bslpatPrefab,pos);
 				obj.playSplat ();
 		}
 

@@ -8,11 +8,11 @@ public class ShipFireScript : MonoBehaviour {
 	public float fireRate;
 	public int damage;
 	public AudioSource fireSound;
-	PlayerScript_old player;
+	PlayerScript player;
 	Vector3 MuzzleScale;
 	// Use this for initialization
 	void Awake () {
-		player =Methods.getPlayer().GetComponent<PlayerScript_old>();
+		player =Methods.getPlayer().GetComponent<PlayerScript>();
 		MuzzleScale=Muzzle.transform.localScale;
 	}
 	
