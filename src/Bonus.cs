@@ -17,7 +17,7 @@ public class Bonus : MonoBehaviour
 	private bool           isBonusAwarded;
 
 	public enum BonusType {
-		TIME , HEALTH , CASH , NONE
+		TIME , HEALTH , CASH , NONE , Coins
 	}
 	
 	// Initialization

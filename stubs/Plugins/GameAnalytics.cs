@@ -17,6 +17,10 @@ namespace GameAnalyticsSDK
                 Console.WriteLine($"analytics: business {currency} {amount} {itemType}:{itemId} cart {cartType} store {store}");
             public static void AddDesignEvent(string eventName) => Console.WriteLine($"analytics: design {eventName}");
             public static void AddDesignEvent(string eventName, float eventValue) => Console.WriteLine($"analytics: design {eventName} {eventValue}");
+            public static void AddProgressionEvent(GAProgressionStatus status, string progression01, string progression02, string progression03) =>
+                Console.WriteLine($"analytics: progression {status} {progression01}:{progression02}:{progression03}");
+            public static void AddProgressionEventWithScore(GAProgressionStatus status, string progression01, string progression02, string progression03, int score) =>
+                Console.WriteLine($"analytics: progression {status} {progression01}:{progression02}:{progression03} score {score}");
             public static void AddErrorEvent(GAErrorSeverity severity, string message) => Console.WriteLine($"analytics: error {severity} {message}");
         }
     }

@@ -89,6 +89,7 @@ namespace UnityEngine
         public bool isPlaying => playing != null;
         public bool IsPlaying(string name) => playing == name;
         public void CrossFade(string name) => playing = name;
+        public void CrossFade(string name, float fadeLength) => playing = name;
         public bool Play() { playing = clip != null ? clip.name : "default"; return true; }
         public bool Play(string name) { playing = name; return true; }
         public void Stop() { playing = null; }
