@@ -28,10 +28,11 @@ namespace Host
             Resources.Provider = Scenes.Asset;
         }
 
-        /// <summary>Starts as the player starts: the first scene, and one frame so that its scripts start.</summary>
+        /// <summary>Starts as the player starts: the first scene, run for a second so that it is up before the first command.</summary>
         public GameHost Start()
         {
             Load(FirstScene);
+            Wait(1);
             return this;
         }
 

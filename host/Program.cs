@@ -18,7 +18,7 @@ namespace Host
             var host = new GameHost().Start();
             if (lines.Count == 0)
             {
-                host.Wait(3);
+                host.Wait(2);
                 host.PrintScreen();
                 return 0;
             }

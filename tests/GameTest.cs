@@ -32,19 +32,26 @@ public abstract class GameTest : IDisposable
         File.Delete(prefsFile);
     }
 
-    /// <summary>Every static field of the game's code back to its initial value, as in a new process.</summary>
-    static void ResetStatics()
+    /// <summary>Every static field of the game's code back to its initial value, as in a new process: the values are
+    /// taken once, before any test runs the game, and put back (arrays and lists as copies) before each test.</summary>
+    static readonly List<(FieldInfo field, object value)> initial = Initial();
+
+    static List<(FieldInfo, object)> Initial()
     {
         Assembly game = Assembly.Load("Game");
         var types = new HashSet<Type>();
         foreach (Type t in game.GetTypes().Where(t => !t.ContainsGenericParameters))
             for (Type b = t; b != null && b.Assembly == game; b = b.BaseType) types.Add(b);
-        foreach (Type t in types)
-        {
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            t.TypeInitializer?.Invoke(null, null);
-        }
+        return types.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, Copy(f.GetValue(null)))).ToList();
+    }
+
+    static object Copy(object value) => value is Array a ? a.Clone()
+        : value is System.Collections.IList l && value.GetType().IsGenericType ? Activator.CreateInstance(value.GetType(), l) : value;
+
+    static void ResetStatics()
+    {
+        foreach (var (field, value) in initial) field.SetValue(null, Copy(value));
     }
 
     protected string Log => Output.ToString();
