@@ -1,5 +1,5 @@
 // The scenes and assets that the host builds, each from a short list of objects and their components; the builder
-// fills the rest as a scene file would.
+// fills the rest as a scene file would. Each part of the game has its scenes in a file of its own (Scenes.*.cs).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -7,33 +7,11 @@ using Object = UnityEngine.Object;
 
 namespace Host
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         static readonly Dictionary<string, Action<SceneBuilder>> scenes = new Dictionary<string, Action<SceneBuilder>>
         {
-            // The menu: testScriptUI wakes the menu half a second in, so that MainMenuManager starts first and the
-            // panels plug into it; the menu, the billing and the sound are kept across scenes.
-            ["Menu"] = s =>
-            {
-                s.Add("testScriptUI", "testScriptUI");
-                GameObject menu = s.AddInactive(null, "MainMenuManager", "MainMenuManager");
-                s.Add(menu, "TopBar", "AnimateTweenUsingPositionArray", "TopBarScript");
-                s.Add(menu, "BG", "AnimateTweenUsingPositionArray", "MainMenuBG");
-                s.Add(menu, "MainMenuBottomBar", "AnimateTweenUsingPositionArray");
-                s.Add(menu, "LevelScreenBottomBar", "AnimateTweenUsingPositionArray", "LevelScreenBottomBarScript");
-                s.Add(menu, "BackButton", "AnimateTweenUsingPositionArray");
-                s.Add(menu, "Energy", "AnimateTweenUsingPositionArray", "GetMoreEnergyScript");
-                s.Add(menu, "LevelUp", "AnimateTweenUsingPositionArray", "LevelUpScript");
-                s.Add(menu, "ComingSoon", "AnimateTweenUsingPositionArray");
-                s.Add(menu, "RateUs", "AnimateTweenUsingPositionArray");
-                s.Add(menu, "LevelModes", "AnimateTweenUsingPositionArray", "GameModes");
-                s.Add(menu, "LevelsEpisode", "AnimateTweenUsingPositionArray", "Sniper3DLevelManager");
-                s.Add(menu, "StoreMenu", "NewStoreScript");
-                s.Add(menu, "IAPScreen", "AnimateTweenUsingPositionArray", "IAPScreenManager");
-                s.Add("InAppHandler", "InAppHandler");
-                s.Add("SoundManager", "SoundManager");
-                s.Add("TapdaqManager", "TapdaqManager");
-            },
+            ["Menu"] = Menu,
             ["LoadingScene"] = s => s.Add("SwitchScreenScript", "SwitchScreenScript"),
         };
 
