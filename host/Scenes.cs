@@ -13,6 +13,7 @@ namespace Host
         {
             ["Menu"] = Menu,
             ["LoadingScene"] = s => s.Add("SwitchScreenScript", "SwitchScreenScript"),
+            ["IslandSurvivalEscape"] = IslandSurvivalEscape,
         };
 
         public static bool Build(string name)
@@ -34,6 +35,6 @@ namespace Host
             panel.transform.localPosition = hidden;
         }
 
-        public static Object Asset(string path) => null;
+        public static Object Asset(string path) => GameAsset(path);
     }
 }

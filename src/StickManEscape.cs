@@ -286,6 +286,11 @@ public class StickManEscape : MonoBehaviour
             }
         }
 
+        if (collision.gameObject.tag.Equals(Constants.EscapeCentralPoint))
+        {
+            Constants.startWalking = false;
+        }
+
         if (collision.gameObject.tag.Equals("hacking"))
         {
             collision.gameObject.tag = "Untagged";

@@ -14,22 +14,25 @@ namespace UnityEngine
         public Vector3 center;
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
         internal virtual Vector3 Extents => new Vector3(0.5f, 0.5f, 0.5f);
-        // World bounds: the centre moved with the transform, the extents scaled (rotation ignored).
+        // World bounds: the centre moved with the transform, the extents scaled (rotation ignored). As in Unity, a ray
+        // that starts inside the collider does not hit it.
         internal bool Hit(Vector3 origin, Vector3 dir, float max, out float distance)
         {
             Vector3 c = transform.TransformPoint(center), e = Vector3.Scale(Extents, transform.lossyScale);
             float tmin = 0, tmax = max;
+            bool inside = true;
             distance = 0;
             for (int i = 0; i < 3; i++)
             {
                 float lo = c[i] - Math.Abs(e[i]), hi = c[i] + Math.Abs(e[i]);
+                inside &= origin[i] > lo && origin[i] < hi;
                 if (Math.Abs(dir[i]) < 1e-8f) { if (origin[i] < lo || origin[i] > hi) return false; continue; }
                 float t1 = (lo - origin[i]) / dir[i], t2 = (hi - origin[i]) / dir[i];
                 tmin = Math.Max(tmin, Math.Min(t1, t2)); tmax = Math.Min(tmax, Math.Max(t1, t2));
                 if (tmin > tmax) return false;
             }
             distance = tmin;
-            return true;
+            return !inside;
         }
     }
     public class BoxCollider : Collider
