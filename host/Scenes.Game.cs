@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Text.Json;
 using UnityEngine;
 using UnityEngine.UI;
+using CnControls;
 using Object = UnityEngine.Object;
 
 namespace Host
@@ -55,9 +56,13 @@ namespace Host
             control.gun = s.AddInactive(player, "gun");
             control.fireController = s.Add(control.gun, "Muzzle", "FireController").GetComponent<FireController>();
             control.fireController.rocketConstant = s.Prefab("Bullet", "Rigidbody", "ConstantForce", "SphereCollider", "BulletController").GetComponent<ConstantForce>();
+            control.fireController.shell = s.Prefab("BulletShell", "Rigidbody", "DestroyShells");
+            control.fireController.bulletSpeed = 30;
+            control.fireController.damage = 25;
             control.fireGun = s.AddInactive(player, "fireGun", "Firethrow");
             control.fireThrower = control.fireGun.GetComponent<Firethrow>();
-            control.fireThrower.flame = s.AddInactive(control.fireGun, "Flame", "BoxCollider");
+            control.fireThrower.flame = s.AddInactive(control.fireGun, "Flame", "BoxCollider", "EnemyInfire");
+            control.fireThrower.flame.GetComponent<BoxCollider>().isTrigger = true;
             control.Torch = s.AddInactive(player, "Torch");
             escaper.guidingArrow = s.Add(player, "GuidingArrow", "NewGuidingArrow").GetComponent<NewGuidingArrow>();
             escaper.pointTowardsTree = s.Add(player, "PointTowardsTree", "MeshRenderer", "PointTowardsTree").GetComponent<PointTowardsTree>();
@@ -85,6 +90,17 @@ namespace Host
             hud.tag = "Hud";
             GameObject items = Child(s, hud, "hudItems");
             GameObject joystick = s.Add(items, "Joystick", "CNJoystick");
+            player.GetComponent<SneakMode>().tapScreen = s.Add(hud, "TapScreen", "CNAbstractController").GetComponent<CNAbstractController>();
+            control.playerMovementJoyStick = s.Add(items, "MoveJoystick", typeof(SensitiveJoystick)).GetComponent<SensitiveJoystick>();
+            var dpad = s.Add(items, "Dpad", typeof(RectTransform), typeof(Dpad)).GetComponent<Dpad>();
+            dpad.transform.localPosition = new Vector3(200, 200, 0);
+            dpad.DpadAxis = new[] { -1, 1 }.Select(way =>
+            {
+                var axis = s.Add(dpad.gameObject, way < 0 ? "DpadLeft" : "DpadRight", typeof(RectTransform), typeof(DpadAxis)).GetComponent<DpadAxis>();
+                axis.transform.localPosition = new Vector3(way * 60, 0, 0);
+                axis.AxisMultiplier = way;
+                return axis;
+            }).ToArray();
             s.Add(Child(s, items, "SuperMoveButton"), "Collider", "BoxCollider");
             s.Add(Child(s, items, "PunchButton"), "Collider", "BoxCollider");
             s.Add(Child(s, items, "ComboButton"), "Collider", "BoxCollider");
@@ -107,10 +123,13 @@ namespace Host
             winFail.HeadShotCash = Panel(result, "HeadShotCash");
             winFail.WinContextComponents = new[] { s.Add(result, "WinContext", "RectTransform").transform };
             winFail.FailContextComponents = new[] { s.Add(result, "FailContext", "RectTransform").transform };
+            Panel(hud, "MissionScreen");
+            Panel(hud, "pausePanel_");
             escaper.EquipPanel = Panel(hud, "EquipPanel");
             escaper.SearchLightDetailPanel = Panel(hud, "SearchLightDetailPanel");
             escaper.PasswordPanel = Panel(hud, "PasswordPanel");
             hud.GetComponent<HudScript>().player = player.GetComponent<PlayerScript>();
+            hud.GetComponent<HudScript_old>().player = player;
             s.Add("TapdaqManager", "TapdaqManager");
 
             // The tutorials (found by the name Tutorial and the tag CameraTutorial) and the super move's introduction.
@@ -123,7 +142,16 @@ namespace Host
             tutorials.guidingArrow = escaper.guidingArrow;
             tutorials.pointTowardsTree = escaper.pointTowardsTree;
             s.Add("InteriorOnOff", "InteriorOnOff");
-            s.Add("superMoveObj", "supermoveintroduction").tag = "superMoveObj";
+            GameObject axeTree = s.Add("AxeTree", "BoxCollider", "EnableButton");
+            axeTree.transform.position = new Vector3(0, 0, 15);
+            axeTree.GetComponent<BoxCollider>().isTrigger = true;
+            var axe = axeTree.GetComponent<EnableButton>();
+            axe.goForAxeTutorial = axe.axe = true;
+            axe.spear = s.AddInactive(axeTree, "spear");
+            axe.AxeTutorialHand = s.AddInactive(axeTree, "AxeTutorialHand");
+            GameObject superMove = s.Add("superMoveObj", "supermoveintroduction");
+            superMove.tag = "superMoveObj";
+            superMove.GetComponent<supermoveintroduction>().TutorialMsg = s.Add(superMove, "SuperMoveMsg", "TextMesh");
             s.Add("supermoveColliders").tag = "supermoveColliders";
 
             // The hints that a level places (tagged Hint), shown one at a time, and the escape checkpoint with its centre.
@@ -179,12 +207,15 @@ namespace Host
             spawn.wifePrefab = s.Prefab("Wife", "NavMeshAgent", "Civilian");
             spawn.friendPrefab = s.Prefab("Friend");
             spawn.hurdlesPrefabs = Hurdles(s);
-            foreach (var (field, tag) in new[] { ("Hammer", "HammerProp"), ("Bat", "BatProp"), ("Knife", "Knife"), ("GameComp", "GameComplete"),
-                ("KeyPrefab", "Key"), ("firstAidPrefab", "FirstAid"), ("foodItemPrefab", "FoodItem"), ("GunPrefab", "gun"), ("WrongKeyPrefab", "WrongKey"),
-                ("Lever", "Lever"), ("TelePort", "TelePortThing"), ("Card", "LaserCard"), ("computerRoom", "ComputerRoom"),
-                ("GasCylinder", "GasCylinder"), ("TimeBomb", "TimeBomb"), ("Wrench", "Untagged"), ("Diamond", "Untagged") })
+            // The items, each a trigger with the tag that the player's scripts pick it up by.
+            foreach (var (field, name, tag) in new[] { ("Hammer", "HammerProp", "HammerProp"), ("Bat", "BatProp", "BatProp"),
+                ("Knife", "KnifeProp", "Knife"), ("GameComp", "Treasure", "GameComplete"), ("KeyPrefab", "KeyProp", "Key"),
+                ("firstAidPrefab", "FirstAidKit", "FirstAid"), ("foodItemPrefab", "Fruit", "FoodItem"), ("GunPrefab", "GunProp", "gun"),
+                ("WrongKeyPrefab", "WrongKeyProp", "WrongKey"), ("Lever", "LeverProp", "Lever"), ("TelePort", "Potion", "TelePortThing"),
+                ("Card", "LaserCard", "LaserCard"), ("computerRoom", "ComputerRoom", "ComputerRoom"), ("GasCylinder", "GasCylinderProp", "GasCylinder"),
+                ("TimeBomb", "TimeBombProp", "TimeBomb"), ("Wrench", "WrenchProp", "Untagged"), ("Diamond", "DiamondProp", "Untagged") })
             {
-                GameObject item = s.Prefab(field + "Prop", "BoxCollider", "AudioSource");
+                GameObject item = s.Prefab(name, "BoxCollider", "AudioSource");
                 item.tag = tag;
                 item.GetComponent<BoxCollider>().isTrigger = true;
                 typeof(StickManSpawnManager).GetField(field).SetValue(spawn, item);
@@ -217,6 +248,7 @@ namespace Host
             ai.Anim = enemy.GetComponent<Animator>();
             ai.enemyType = enemy.GetComponent<EnemiesType>();
             ai.enemyType.is_firing = firing;
+            ai.enemyType.NavAgentStoppingDistance = 0.8f;
             var health = enemy.GetComponent<HealthController>();
             health.zombieSoundChange = enemy.GetComponent<AudioSource>();
             health.gun = s.AddInactive(enemy, "droppedGun", "BoxCollider");

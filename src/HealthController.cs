@@ -363,6 +363,7 @@ void Delay()
 	
 	void DelayedDestroy()
 	{
+		Constants.enemieskilledinSession++;
 		onDeath(gameObject);
 		if (OnEnemyKilled != null)
 			OnEnemyKilled();
