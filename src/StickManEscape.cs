@@ -145,9 +145,9 @@ public class StickManEscape : MonoBehaviour
                 Vector3 rot = objCam.transform.eulerAngles;
                 rot = new Vector3(rot.x, Mathf.LerpAngle(rot.y, -90.0f, Time.deltaTime), rot.z);
                 objCam.transform.eulerAngles = rot;
-                if (objCam.transform.eulerAngles.y >= 89)
+                if (objCam.transform.eulerAngles.y >= 269)
                 {
-                    if (objCam.transform.eulerAngles.y <= 91)
+                    if (objCam.transform.eulerAngles.y <= 271)
                     {
                         lerpCoBool = false;
                     }

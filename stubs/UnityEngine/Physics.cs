@@ -172,7 +172,7 @@ namespace UnityEngine
             velocity = Vector3.zero;
             if (!hasPath || isStopped) return;
             Vector3 to = target - transform.position;
-            if (to.magnitude <= Math.Max(stoppingDistance, 0.01f)) return;
+            if (to.magnitude <= stoppingDistance) return;
             Vector3 step = Vector3.MoveTowards(transform.position, target, speed * deltaTime) - transform.position;
             velocity = step / deltaTime;
             if (updateRotation && new Vector3(to.x, 0, to.z).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(new Vector3(to.x, 0, to.z));
