@@ -40,6 +40,7 @@ public class LevelUpScript : MonoBehaviour
     {
         _LevelNo.text = level.ToString();
         levelUpReward.text = "1";
+        MainMenuManager.Instance.OnLevelUpScreen();
 
         Constants.incrementPlayerCoins(1);
 
