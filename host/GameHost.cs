@@ -47,16 +47,17 @@ namespace Host
             for (float t = 0; t < seconds - 1e-4f; t += Step) EngineLoop.Step(Step);
         }
 
-        /// <summary>An object by name, active or not; a path "a/b" names a child.</summary>
+        /// <summary>An object by name, active or not; a path "a/b" names a child; "name[2]" the third of that name.</summary>
         public static GameObject Find(string name)
         {
+            int index = 0, bracket = name.LastIndexOf('[');
+            if (name.EndsWith("]") && bracket > 0 && int.TryParse(name.Substring(bracket + 1, name.Length - bracket - 2), out index))
+                name = name.Substring(0, bracket);
             string[] parts = name.Split('/');
-            foreach (GameObject go in EngineLoop.Objects().Where(g => g.name == parts[0]))
-            {
-                Transform t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts.Skip(1)));
-                if (t != null) return t.gameObject;
-            }
-            throw new ArgumentException($"no object named {name}");
+            GameObject found = EngineLoop.Objects().Where(g => g.name == parts[0])
+                .Select(g => parts.Length == 1 ? g.transform : g.transform.Find(string.Join("/", parts.Skip(1))))
+                .Where(t => t != null).Select(t => t.gameObject).Distinct().Skip(index).FirstOrDefault();
+            return found ?? throw new ArgumentException($"no object named {name}");
         }
 
         /// <summary>A UI button's call: the named method, public or private, of the first script on the object that has it.</summary>
