@@ -13,6 +13,7 @@ namespace Host
         {
             ["Menu"] = Menu,
             ["LoadingScene"] = s => s.Add("SwitchScreenScript", "SwitchScreenScript"),
+            ["InAppScreen"] = InAppScreen, ["Sounds"] = Sounds,
         };
 
         public static bool Build(string name)

@@ -491,9 +491,8 @@ public class NewStoreScript : MonoBehaviour
 				if (GunIsGoldPurchase) {
 				
 						double minedCoins = gundata.GunDataList [itemID].price;
-				if(ServerPreference.GetGold()>=minedCoins) {
-						ServerPreference.AddGold(-(int)minedCoins);
-						Constants.setPlayerCoins(ServerPreference.GetGold());
+				if(Constants.getPlayerCoins()>=minedCoins) {
+						Constants.setPlayerCoins(Constants.getPlayerCoins()-(int)minedCoins);
 					
 						ServerPreference.SetIsWeaponPurchased (itemID+1,true);
 								updateAfterBuying (GunIsGoldPurchase);
@@ -510,9 +509,8 @@ public class NewStoreScript : MonoBehaviour
 				}
 				else {
 						double minedCoins = gundata.GunDataList [itemID].price;
-						if (ServerPreference.GetCash() >=minedCoins) {
-								ServerPreference.AddCash(-(int)minedCoins);
-						Constants.setPlayerCash(ServerPreference.GetCash());
+						if (Constants.getPlayerCash() >=minedCoins) {
+						Constants.setPlayerCash(Constants.getPlayerCash()-(int)minedCoins);
 								ServerPreference.SetIsWeaponPurchased (itemID+1,true);
 								updateAfterBuying (GunIsGoldPurchase);
 						} else {

@@ -1,13 +1,16 @@
 // Stand-in for the energy-system library (Greentube.Energy.EnergyManager): a count of energy up to a maximum,
 // one unit used per play, one unit refilled every interval, kept in PlayerPrefs with the time the next refill
 // started counting, so refill goes on between runs. The clock is the wall clock at start-up plus the engine's
-// real time since start-up, so the host's frames count as well as the time between runs.
+// real time since start-up, so the host's frames count as well as the time between runs. Once anything listens,
+// a clock object counts the refill each frame, so listeners hear each unit come back.
 using System;
 using System.Globalization;
 using UnityEngine;
 
 public class EnergyManager
 {
+    // Full at 10, the count that GetMoreEnergyScript and MainMenu test for; they count the wait for the next unit in
+    // steps of 60 * 10 seconds, the refill interval.
     const int MaxEnergy = 10;
     const double RefillSeconds = 600;
     const string EnergyKey = "EnergyManager.Energy", RefillStartKey = "EnergyManager.RefillStart";
@@ -15,8 +18,14 @@ public class EnergyManager
     static DateTime clockStart;
     static float clockStartReal = -1;
 
-    /// <summary>Raised with the new EnergyPercentage whenever the count changes.</summary>
-    public static event Action<float> onEnergyUpdate;
+    static Action<float> energyUpdate;
+
+    /// <summary>Raised with the new EnergyPercentage whenever the count changes, also when a unit comes back.</summary>
+    public static event Action<float> onEnergyUpdate
+    {
+        add { Clock.Ensure(); energyUpdate += value; }
+        remove { energyUpdate -= value; }
+    }
 
     public static int EnergyValue { get { Refill(); return PlayerPrefs.GetInt(EnergyKey, MaxEnergy); } }
     public static float EnergyPercentage => EnergyValue / (float)MaxEnergy;
@@ -40,7 +49,7 @@ public class EnergyManager
         int energy = PlayerPrefs.GetInt(EnergyKey, MaxEnergy);
         if (energy >= MaxEnergy) return;
         DateTime now = Now, start = RefillStart;
-        if (start > now) RefillStart = start = now;
+        if (start > now || !PlayerPrefs.HasKey(RefillStartKey)) RefillStart = start = now;
         int units = (int)((now - start).TotalSeconds / RefillSeconds);
         if (units <= 0) return;
         RefillStart = start.AddSeconds(units * RefillSeconds);
@@ -50,7 +59,21 @@ public class EnergyManager
     static void Set(int energy)
     {
         PlayerPrefs.SetInt(EnergyKey, energy);
-        onEnergyUpdate?.Invoke(energy / (float)MaxEnergy);
+        energyUpdate?.Invoke(energy / (float)MaxEnergy);
+    }
+
+    class Clock : MonoBehaviour
+    {
+        static Clock instance;
+
+        internal static void Ensure()
+        {
+            if (instance) return;
+            instance = new GameObject("EnergyManager").AddComponent<Clock>();
+            DontDestroyOnLoad(instance.gameObject);
+        }
+
+        void Update() => Refill();
     }
 
     static DateTime RefillStart

@@ -1,6 +1,7 @@
 // Stand-in for the Prime31 Google Play billing plug-in (GoogleIAB, the GoogleIABManager events, GooglePurchase,
 // GoogleSkuInfo, Utils). No store is reached and nothing is ever paid: billing is supported, an inventory query
-// answers the SKUs asked for (no price, nothing owned), and every purchase fails. Each call prints one line.
+// answers the SKUs asked for (no price, nothing owned), and every purchase fails. Each call prints one line. As from
+// the plug-in, the answers come as events of the manager object, on the next frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,7 +22,7 @@ namespace Prime31
         public override string ToString() => $"<GoogleSkuInfo> productId: {productId}, price: {price}";
     }
 
-    public static class GoogleIABManager
+    public class GoogleIABManager : MonoBehaviour
     {
         public static event Action billingSupportedEvent;
         public static event Action<string> billingNotSupportedEvent;
@@ -33,11 +34,31 @@ namespace Prime31
         public static event Action<GooglePurchase> consumePurchaseSucceededEvent;
         public static event Action<string> consumePurchaseFailedEvent;
 
-        internal static void BillingSupported() => billingSupportedEvent?.Invoke();
-        internal static void QueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) => queryInventorySucceededEvent?.Invoke(purchases, skus);
-        internal static void PurchaseAwaitingVerification(string purchaseData, string signature) => purchaseCompleteAwaitingVerificationEvent?.Invoke(purchaseData, signature);
-        internal static void PurchaseFailed(string error, int code) => purchaseFailedEvent?.Invoke(error, code);
-        internal static void ConsumePurchaseFailed(string error) => consumePurchaseFailedEvent?.Invoke(error);
+        static GoogleIABManager instance;
+        static List<Action> answers = new List<Action>();
+
+        static void Answer(Action answer)
+        {
+            if (!instance)
+            {
+                instance = new GameObject("GoogleIABManager").AddComponent<GoogleIABManager>();
+                DontDestroyOnLoad(instance.gameObject);
+            }
+            answers.Add(answer);
+        }
+
+        void Update()
+        {
+            List<Action> now = answers;
+            answers = new List<Action>();
+            foreach (Action answer in now) answer();
+        }
+
+        internal static void BillingSupported() => Answer(() => billingSupportedEvent?.Invoke());
+        internal static void QueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) => Answer(() => queryInventorySucceededEvent?.Invoke(purchases, skus));
+        internal static void PurchaseAwaitingVerification(string purchaseData, string signature) => Answer(() => purchaseCompleteAwaitingVerificationEvent?.Invoke(purchaseData, signature));
+        internal static void PurchaseFailed(string error, int code) => Answer(() => purchaseFailedEvent?.Invoke(error, code));
+        internal static void ConsumePurchaseFailed(string error) => Answer(() => consumePurchaseFailedEvent?.Invoke(error));
     }
 
     public static class GoogleIAB

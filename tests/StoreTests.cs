@@ -1,0 +1,134 @@
+// The gun store and the in-app purchase screens, run as the host runs them.
+using System.Collections.Generic;
+using Prime31;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class StoreTests : GameTest
+{
+    void OpenStoreAt(int gun)
+    {
+        Host.Start();
+        Host.Click("MainMenuManager", "OnStoreButtonPressed");
+        Host.Click("StoreMenu", "onSniperButton", gun.ToString());
+        Host.Wait(1);
+    }
+
+    static bool Shown(string panel) => Find(panel).transform.localPosition == Vector3.zero;
+
+    [Fact]
+    public void BuyingAGunTakesItsPriceFromThePlayersCashAndSavesIt()
+    {
+        PlayerPrefs.SetInt("PlayerCash", 3000);
+        OpenStoreAt(2);
+        Assert.Equal("1000", Get<Text>("GunPrice").text);
+        Assert.True(Find("ButtonBuyGun").activeSelf);
+
+        Host.Click("StoreMenu", "OnBuyGun");
+        Host.Wait(1);
+        Assert.Equal(2000, PlayerPrefs.GetInt("PlayerCash"));
+        Assert.True(ServerPreference.GetIsWeaponPurchased(2));
+        Assert.Equal("2000", Get<Text>("_PlayerCash").text);
+        Assert.False(Find("ButtonBuyGun").activeSelf);
+        Assert.True(Find("ButtonquipGun").activeSelf);
+        Assert.Contains("audio: play gunBuySound", Log);
+
+        Host.Click("StoreMenu", "OnSelectGun");
+        Assert.Equal(1, PlayerPrefs.GetInt("SelectedGun"));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void BuyingWithoutEnoughCashTakesNothingAndOpensTheCashOffers()
+    {
+        PlayerPrefs.SetInt("PlayerCash", 900);
+        OpenStoreAt(2);
+        Host.Click("StoreMenu", "OnBuyGun");
+        Host.Wait(1);
+
+        Assert.Equal(900, PlayerPrefs.GetInt("PlayerCash"));
+        Assert.False(ServerPreference.GetIsWeaponPurchased(2));
+        Assert.Contains("billing: purchase sase0008: failed, not paid", Log);
+        Assert.True(Shown("IAPScreen") && Shown("CashPanel"));
+        Assert.False(Shown("CoinsPanel"));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void AGunAboveTheLatestLevelShowsTheLevelItNeedsInsteadOfBuy()
+    {
+        PlayerPrefs.SetInt("Latest_Level", 3);
+        GunsUnlockData._GunsUnlockData = new Dictionary<int, int> { { 1, 1 }, { 2, 1 }, { 3, 3 }, { 4, 4 } };
+        OpenStoreAt(3);
+        Assert.True(Find("ButtonBuyGun").activeSelf);
+        Assert.False(Find("LevelNeededGO").activeSelf);
+
+        Host.Click("StoreMenu", "onSniperButton", "4");
+        Assert.False(Find("ButtonBuyGun").activeSelf);
+        Assert.True(Find("LevelNeededGO").activeSelf);
+        Assert.Equal("4", Get<Text>("LvlNumber").text);
+    }
+
+    [Fact]
+    public void MenuOpensAndClosesTheCoinsPanelAndItsOffersFailUnpaid()
+    {
+        Host.Start();
+        Host.Click("MainMenuManager", "OnAdCoinsPressed");
+        Host.Click("MainMenuManager", "OnIAPGetCoins");
+        Host.Wait(1);
+        Assert.True(Shown("IAPScreen") && Shown("CoinsPanel"));
+        Assert.False(Shown("CoinsButton") || Shown("CashButton"));
+
+        Host.Click("IAPScreen", "GoldOfferSelected", "2");
+        Host.Wait(1);
+        Assert.Contains("billing: purchase sase0003: failed, not paid", Log);
+        Assert.Contains("InAppHandler: purchaseFailedEvent", Log);
+        Assert.Equal(PreferenceManager.BASE_COINS, PreferenceManager.getPlayerCoins());
+        Assert.Equal(PreferenceManager.BASE_CASH, PreferenceManager.getPlayerCash());
+
+        Host.Click("MainMenuManager", "PopMenuAct");
+        Host.Wait(1);
+        Assert.False(Shown("CoinsPanel"));
+        Assert.True(Shown("CoinsButton") && Shown("CashButton"));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void APaidPurchaseIsRefusedByTheReceiptServerAndGrantsNothing()
+    {
+        PlayerPrefs.SetInt("EnergyManager.Energy", 3);
+        Host.Start();
+        GoogleIAB.TestPaid = true;
+        Host.Click("MainMenuManager", "OnEnergyPressed");
+        Host.Click("Energy", "OnEnergyRefillPressed");
+        Host.Wait(1);
+
+        Assert.Contains("billing: purchase wise.energy: paid (test), awaiting verification", Log);
+        Assert.Contains("server: verify purchase: refused", Log);
+        Assert.Equal(3, EnergyManager.EnergyValue);
+        Assert.DoesNotContain("billing: consume", Log);
+    }
+
+    [Fact]
+    public void InAppScreenOpensThePanelTheStoreAskedForAndCloses()
+    {
+        PlayerPrefs.SetInt("PlayerCoins", 40);
+        Host.Start();
+        Host.Load("InAppScreen");
+        Host.Wait(1);
+        Assert.True(Find("InAppScreen/CoinsPanel").activeSelf);
+        Assert.False(Find("InAppScreen/CashPanel").activeSelf);
+        Assert.Equal("40", Get<TextMesh>("coinCurrency").text);
+
+        Host.Click("InAppScreen", "Offer1Selected");
+        Host.Wait(1);
+        Assert.Contains("billing: purchase sase0008: failed, not paid", Log);
+        Assert.Contains("analytics: design Level1:Store:Coins25", Log);
+        Assert.Equal(40, PreferenceManager.getPlayerCoins());
+
+        Host.Click("InAppScreen", "OnClosePressed");
+        Assert.False(Find("InAppScreen").activeSelf);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+}
