@@ -70,8 +70,8 @@ namespace Host
             }).ToArray(),
         }).ToArray();
 
-        // The menu's tutorial hints and the store's gun-buying tutorial: hints start hidden. The menu tutorial's hints are
-        // named "...Hint", as the store has a PlayButton of its own; BuyButton sits on the panel that the tutorial hides.
+        // The menu's tutorial hints and the store's gun-buying tutorial (its BuyButton is the store's, set in MenuStore):
+        // hints start hidden. The menu tutorial's hints are named "...Hint", as the store has a PlayButton of its own.
         static void MenuTutorials(SceneBuilder s, GameObject menu)
         {
             GameObject tutorial = s.Add(menu, "MenuTutorial", "Sniper3DMenuTutorialManager");
@@ -82,7 +82,6 @@ namespace Host
             foreach (string hint in new[] { "Welcome", "SelectGun", "ClickBuy", "ConfirmBuy", "EquipGun", "PlayPanel" })
                 s.AddInactive(storeTutorial, hint);
             s.AddInactive(storeTutorial, "HandAnimation");
-            s.Add(s.Add(storeTutorial, "BuyPanel", "RectTransform"), "BuyButton", "Button");
         }
     }
 }

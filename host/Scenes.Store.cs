@@ -40,7 +40,7 @@ namespace Host
             Transform topBar = menu.transform.Find("TopBar");
             s.Set(store, "txtPlayerCash", (topBar.Find("_PlayerCash") ?? s.Add(topBar.gameObject, "_PlayerCash", "Text").transform).GetComponent<Text>());
             s.Set(store, "txtPlayerCoins", (topBar.Find("_PlayerCoins") ?? s.Add(topBar.gameObject, "_PlayerCoins", "Text").transform).GetComponent<Text>());
-            s.Set(s.Add(menu, "GunBuyStoreTutorial", "GunBuyStoreTutorial"), "BuyButton", buy);
+            s.Set(menu.transform.Find("StoreTutorial").gameObject, "BuyButton", buy);
 
             GameObject iap = s.Add(menu, "IAPScreen", "AnimateTweenUsingPositionArray", "IAPScreenManager");
             s.Add(iap, "CoinsPanel", "AnimateTweenUsingPositionArray");
