@@ -107,17 +107,17 @@ namespace Host
         }
 
         Transform Named(string name) =>
-            EngineLoop.Objects().Concat(prefabs).FirstOrDefault(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase))?.transform;
+            built.FirstOrDefault(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase))?.transform;
 
         // The scene's object named like the field with that component; else, for an engine component, the one on the
-        // field's own object; else, for a script, the scene's existing one.
+        // field's own object; else, for a script, the scene's existing one. Never an object kept from an earlier scene.
         Component FindComponent(Type type, string name, GameObject at)
         {
-            Component c = EngineLoop.Objects().Concat(prefabs).Where(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase))
+            Component c = built.Where(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase))
                 .Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null);
             if (c != null || typeof(Transform).IsAssignableFrom(type)) return c;
             if (type.Assembly != Game) return at.GetComponent(type);
-            return EngineLoop.Objects().Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null);
+            return EngineLoop.Objects().Where(built.Contains).Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null);
         }
     }
 }

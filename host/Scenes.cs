@@ -13,6 +13,8 @@ namespace Host
         {
             ["Menu"] = Menu,
             ["LoadingScene"] = s => s.Add("SwitchScreenScript", "SwitchScreenScript"),
+            ["MainMenu"] = OldMainMenu,
+            ["hintMode"] = OldHintMode,
         };
 
         public static bool Build(string name)

@@ -1,8 +1,8 @@
 /*
- * The player's state beside its control script (a Controller3DExample). It raises OnGameOver once,
- * on the first frame the player is dead. isPlayerDead reads the control script; hideGuns hides the
- * player's gun and flamethrower; directStart puts the player at a start position and gives control
- * back.
+ * The player's state beside its control script (a Controller3DExample). It raises OnGameOver on the
+ * first frame the player is dead, once for each death (a revived player can die again). isPlayerDead
+ * reads the control script; hideGuns hides the player's gun and flamethrower; directStart puts the
+ * player at a start position and gives control back.
  */
 using System;
 using UnityEngine;
@@ -13,18 +13,16 @@ public class PlayerScript : MonoBehaviour
 
     public Controller3DExample controlScript;
 
-    private bool gameOverSent;
+    private bool wasDead;
 
     void Update()
     {
-        if (!gameOverSent && isPlayerDead())
+        bool dead = isPlayerDead();
+        if (dead && !wasDead && OnGameOver != null)
         {
-            gameOverSent = true;
-            if (OnGameOver != null)
-            {
-                OnGameOver();
-            }
+            OnGameOver();
         }
+        wasDead = dead;
     }
 
     public bool isPlayerDead()
