@@ -14,6 +14,8 @@ namespace Host
             ["Menu"] = Menu,
             ["LoadingScene"] = s => s.Add("SwitchScreenScript", "SwitchScreenScript"),
             ["InAppScreen"] = InAppScreen, ["Sounds"] = Sounds,
+            ["MainMenu"] = OldMainMenu,
+            ["hintMode"] = OldHintMode,
         };
 
         public static bool Build(string name)
