@@ -27,6 +27,7 @@ namespace Host
             player.tag = Constants.TANK3D_TAG_PLAYER;
             player.GetComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
             var control = player.GetComponent<Controller3DExample>();
+            control.runThreshold = 0.5f;
             var escaper = player.GetComponent<StickManEscape>();
             var attacks = player.GetComponent<AttackAnimationEventReciever>();
             player.GetComponent<HealthController>().characterType = HealthController.ObjectType.PLAYER;
@@ -239,6 +240,7 @@ namespace Host
             // Its AI and patrol wait, off, until the mission starts (StickManSpawnManager.EnableEnemiesAndKids).
             var ai = enemy.GetComponent<AIController>();
             ai.enabled = enemy.GetComponent<EnemyPetrol>().enabled = false;
+            enemy.GetComponent<EnemyPetrol>().turningStay = 2;
             ai.isEnabled = true;
             ai.RayCastPositions = new[] { Child(s, enemy, "eyes") };
             ai.RayCastPositions[0].transform.localPosition = new Vector3(0, 1.6f, 0);

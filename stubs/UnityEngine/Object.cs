@@ -101,6 +101,7 @@ namespace UnityEngine
                 if (c is Transform) continue;
                 var copy = (Component)Activator.CreateInstance(c.GetType());
                 copy.gameObject = go;
+                if (c is Behaviour b) ((Behaviour)copy).enabled = b.enabled;
                 go.components.Add(copy);
                 map[c] = copy;
             }

@@ -1,0 +1,185 @@
+// The gameplay scene's jobs (IslandSurvivalEscape), run as the host runs them: the level comes from the menu's
+// choice (Constants.Selected_Level), the player's moves are clicks, trigger messages and animation events.
+using System.Collections.Generic;
+using CnControls;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+public class GameplayTests : GameTest
+{
+    // The menu is up, as when the player comes from it; then the chosen level is played.
+    void Play(int level, bool begin = true)
+    {
+        Host.Start();
+        Constants.Selected_Level = level;
+        Host.Load("IslandSurvivalEscape");
+        Host.Wait(1);
+        if (begin) Host.Click("beginScreen", "onMissionContinuePressed");
+    }
+
+    // Runs frames until the condition holds, for at most the given seconds.
+    bool WaitFor(System.Func<bool> condition, float seconds)
+    {
+        for (float t = 0; t < seconds && !condition(); t += 0.1f) Host.Wait(0.1f);
+        return condition();
+    }
+
+    static PointerEventData At(float x, float y) => new PointerEventData { position = new Vector2(x, y) };
+
+    [Fact]
+    public void EveryLevelLoadsItsDefinitionAndSpawnsItsEnemies()
+    {
+        Host.Start();
+        for (int level = 1; level <= 25; level++)
+        {
+            Constants.Selected_Level = level;
+            Host.Load("IslandSurvivalEscape");
+            Host.Wait(0.5f);
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
+            Assert.True(enemies.Length > 0, "level " + level);
+            Assert.Equal(Constants.totalEnemies, enemies.Length);
+            Assert.Equal(Constants.timeToCompleteLevel, Get<HudScript_old>("Hud").timeToComplete);
+            if (level == 17) Assert.Equal("4521", Constants.Password);
+        }
+        Assert.Equal(new Vector3(0, 0, 40), Find("EscapeCheckPoint").transform.position);
+        Assert.Equal(new[] { new Vector3(5, 0, 14), new Vector3(-5, 0, 14) },
+            System.Array.ConvertAll(Get<EnemyPetrol>("Gunner(Clone)").points, p => p.position));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void BeginScreenTypesTheObjectiveAndContinueStartsEnemiesTimerAndHealthDrain()
+    {
+        Play(3, begin: false);
+        Host.Wait(7.5f);
+        Assert.Equal("The factory is on fire. Put\nthe fire out and escape.", Get<Text>("Objective").text);
+        Assert.False(Get<AIController>("Guard(Clone)").enabled);
+
+        Host.Click("beginScreen", "onMissionContinuePressed");
+        Host.Wait(5.1f);
+        Assert.True(Get<AIController>("Guard(Clone)").enabled);
+        Assert.True(Find("hudItems").activeSelf);
+        Assert.Equal(new Vector3(0, -720, 0), Find("beginScreen").transform.localPosition);
+        Assert.Equal("02:55", Get<Text>("timerText").text);
+        Assert.Equal(99, Get<HealthController>("player_character").health);
+        Assert.Equal(0.99f, Get<Image>("HealthBar").fillAmount, 3);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void JoysticksTurnThePlayerAndSetHisWalkWhileTheKeysAndShipJoysticksDriveTheShip()
+    {
+        Play(6);
+        Animator player = Get<Animator>("player_character");
+        var stick = Get<SensitiveJoystick>("MoveJoystick");
+        stick.OnPointerDown(At(100, 100));
+        stick.OnDrag(At(130, 140));
+        Host.Wait(0.2f);
+        Assert.Equal(5.9f, player.GetFloat("Translate"), 3);
+        Assert.Equal(1, player.GetInteger("State"));
+        Assert.Equal(36.87f, Find("player_character").transform.eulerAngles.y, 1);
+        stick.OnPointerUp(At(130, 140));
+        Get<Dpad>("Dpad").OnPointerDown(At(140, 200));
+        Host.Wait(0.2f);
+        Assert.Equal(270, Find("player_character").transform.eulerAngles.y, 1);
+        Get<Dpad>("Dpad").OnPointerUp(At(140, 200));
+        Host.Wait(0.2f);
+        Assert.Equal(0, player.GetInteger("State"));
+        Assert.Equal(0, player.GetFloat("Translate"));
+
+        Transform turret = Find("Ship/Turret").transform;
+        Host.Run("key A down");
+        Host.Wait(1);
+        Host.Run("key A up");
+        Assert.Equal(345, turret.eulerAngles.y, 1);
+        var turretStick = Get<UMJDemo_Joystick>("TurretJoystick");
+        turretStick.OnPointerDown(At(0, 0));
+        turretStick.OnDrag(At(80, 0));
+        Host.Wait(1);
+        Assert.Equal(0, Mathf.DeltaAngle(0, turret.eulerAngles.y), 1);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void PunchKickAndTheSuperMovesHurtEnemiesAndKillsAreCounted()
+    {
+        Play(14);
+        GameObject[] guards = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
+        HealthController Health(int i) => guards[i].GetComponent<HealthController>();
+        Animator player = Get<Animator>("player_character");
+        Host.Click("Hud", "punch");
+        Assert.True(player.GetBool("Attacking"));
+        Host.Send("PlayerBat", "OnTriggerEnter", "Guard(Clone)");
+        Host.Send("PlayerBat", "OnTriggerEnter", "Guard(Clone)");
+        Assert.Equal(90, Health(0).health);
+        Host.Send("player_character", "EndPunching");
+        Assert.False(player.GetBool("Attacking"));
+        Host.Click("Hud", "kick");
+        Host.Send("Leg", "OnTriggerEnter", "Guard(Clone)");
+        Host.Send("player_character", "endKickingE");
+        Assert.Equal(80, Health(0).health);
+
+        Host.Send("KillRange", "OnTriggerEnter", "Guard(Clone)");
+        Host.Click("player_character", "OnStrangleAtackStart");
+        Assert.Equal(6, player.GetInteger("AttackType"));
+        Assert.True(Health(0).enemyDie);
+        Assert.Equal(1, Constants.enemieskilledinSession);
+
+        Host.Click("player_character", "startMagic");
+        Host.Send("player_character", "endMagic");
+        Assert.True(Health(1).enemyDie);
+        Assert.Equal(100, Health(2).health);
+        Assert.Equal(2, Constants.enemieskilledinSession);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void FiringShootsBulletsThatHurtEnemiesAndAGunnerShootsBack()
+    {
+        Play(6);
+        Host.Run("axis FiringX 1");
+        Host.Wait(0.6f);
+        Assert.True(Find("player_character/gun").activeSelf);
+        Host.Run("axis FiringX 0");
+        Host.Wait(0.3f);
+        Transform bullet = Find("Bullet(Clone)").transform;
+        Assert.True(bullet.position.x > 5);
+        Host.Send("Bullet(Clone)", "OnCollisionEnter", "Gunner(Clone)");
+        Assert.Equal(75, Get<HealthController>("Gunner(Clone)").health);
+        Assert.True(Get<AIController>("Gunner(Clone)").isAlert);
+        Host.Wait(1.1f);
+        Assert.False(bullet);
+
+        Assert.True(WaitFor(() => Get<Animator>("Gunner(Clone)").GetBool("TriggerAttack2"), 15));
+        float health = Get<HealthController>("player_character").health;
+        Host.Send("Gunner(Clone)", "animFireEvent");
+        Assert.Equal(health - 10, Get<HealthController>("player_character").health);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void AGuardPatrolsSpotsThePlayerOnlyWhenHeStandsThenChasesAndStrikes()
+    {
+        Play(16);
+        var sneak = Get<SneakMode>("player_character");
+        sneak.ModeChange(sneak.tapScreen);
+        Assert.Equal(1, Constants.sneakMode);
+        var guard = Get<AIController>("Guard(Clone)");
+        Host.Wait(9);
+        Assert.True(Vector3.Distance(guard.transform.position, Vector3.zero) < guard.runThreshold);
+        Assert.False(guard.isAlert);
+
+        sneak.ModeChange(sneak.tapScreen);
+        Host.Wait(3);
+        Assert.True(guard.isAlert && guard.isNeedToChase && guard.isAttacking);
+        Assert.True(Get<Animator>("Guard(Clone)").GetBool("sword"));
+        Host.Send("Guard(Clone)", "OnWeaponAttackStart");
+        Host.Send("Guard(Clone)/weapon", "OnTriggerEnter", "player_character");
+        Host.Send("Guard(Clone)", "OnWeaponAttackEnd");
+        Assert.Equal(88, Get<HealthController>("player_character").health);
+        Assert.Equal(0.88f, Get<Image>("HealthBar").fillAmount, 3);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+}
