@@ -182,4 +182,180 @@ public class GameplayTests : GameTest
         Assert.Equal(0.88f, Get<Image>("HealthBar").fillAmount, 3);
         Assert.Empty(EngineLoop.Exceptions);
     }
+
+    [Fact]
+    public void DeathShowsTheFailScreenAndRetryPlaysTheLevelAgain()
+    {
+        Play(16);
+        for (int i = 0; i < 10; i++)
+        {
+            Host.Send("Guard(Clone)", "OnWeaponAttackStart");
+            Host.Send("Guard(Clone)/weapon", "OnTriggerEnter", "player_character");
+        }
+        Assert.True(Get<Controller3DExample>("player_character").isDead);
+        Assert.Equal(0, Get<Image>("HealthBar").fillAmount);
+        Assert.True(WaitFor(() => Constants.LevelFail, 20));
+        Assert.True(Find("levelFailComplete").activeSelf);
+        Assert.True(Find("LoseTitle").activeSelf && Find("RetryButton").activeSelf);
+        Assert.False(Find("WinTitle").activeSelf || Find("NextButton").activeSelf || Find("hudItems").activeSelf);
+
+        Host.Click("levelFailComplete", "OnRetry");
+        Host.Wait(2);
+        Assert.Equal("IslandSurvivalEscape", EngineLoop.CurrentScene);
+        Assert.Equal(16, Constants.Selected_Level);
+        Assert.Equal(100, Get<HealthController>("player_character").health);
+        Assert.Equal(9, PlayerPrefs.GetInt("EnergyManager.Energy"));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void TheTimeRunningOutShowsTheFailScreen()
+    {
+        Play(3);
+        Assert.False(WaitFor(() => Find("levelFailComplete").activeSelf, 170));
+        Assert.True(WaitFor(() => Constants.LevelFail, 30));
+        Assert.Equal("00:00", Get<Text>("timerText").text);
+        Assert.True(Find("levelFailComplete").activeSelf);
+        Assert.True(Find("LoseTitle").activeSelf);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void PauseFreezesTheGameNoGoesOnAndYesReturnsToTheMenu()
+    {
+        Play(6);
+        Host.Wait(2);
+        Host.Click("Hud", "onPause");
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Find("pausePanel").activeSelf);
+        Assert.False(Find("hudItems").activeSelf);
+        string time = Get<Text>("timerText").text;
+        Host.Wait(3);
+        Assert.Equal(time, Get<Text>("timerText").text);
+
+        Host.Click("Hud", "onPauseNo");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(Find("hudItems").activeSelf);
+        Assert.False(Find("pausePanel").activeSelf);
+        Host.Wait(2);
+        Assert.NotEqual(time, Get<Text>("timerText").text);
+
+        Host.Click("Hud", "onPause");
+        Host.Click("Hud", "onPauseYes");
+        Host.Wait(2);
+        Assert.Equal("Menu", EngineLoop.CurrentScene);
+        Assert.True(Constants.MenuFromPause);
+        Assert.Equal(1, Time.timeScale);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    // Reaches the escape checkpoint, walks to its centre and waits for the win screen.
+    void Escape()
+    {
+        Host.Send("player_character", "OnTriggerEnter", "EscapeCheckPoint");
+        Assert.True(Constants.startWalking);
+        Assert.False(Get<Controller3DExample>("player_character").enabled);
+        Host.Wait(2);
+        Assert.False(Constants.isLevelComplete);
+        Host.Send("player_character", "OnTriggerEnter", "EscapeCheckPoint/EscapeCentralPoint");
+        Host.Wait(1.1f);
+        Assert.True(Constants.isLevelComplete);
+        Host.Wait(2.1f);
+    }
+
+    [Fact]
+    public void ReachingTheEscapeWinsSavesProgressAndNextPlaysTheNextLevel()
+    {
+        PlayerPrefs.SetInt("EscapeLevel", 3);
+        Play(3);
+        Escape();
+        Assert.Equal(4, PlayerPrefs.GetInt("EscapeLevel"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Latest_Level"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Hunts"));
+        Assert.True(Find("levelFailComplete").activeSelf && Find("WinTitle").activeSelf && Find("NextButton").activeSelf);
+        Assert.False(Find("LoseTitle").activeSelf);
+        Assert.True(Get<Animator>("player_character").GetBool("playerVictory"));
+
+        Host.Click("levelFailComplete", "OnNext");
+        Host.Wait(2);
+        Assert.Equal("IslandSurvivalEscape", EngineLoop.CurrentScene);
+        Assert.Equal(4, Constants.Selected_Level);
+        Assert.Equal(9, PlayerPrefs.GetInt("EnergyManager.Energy"));
+        Assert.Contains("analytics: design Mission4:Start", Log);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void WithoutEnergyNextTakesThePlayerToTheMenu()
+    {
+        PlayerPrefs.SetInt("EnergyManager.Energy", 0);
+        Play(7);
+        Escape();
+        Host.Click("levelFailComplete", "OnNext");
+        Host.Wait(2);
+        Assert.Equal("Menu", EngineLoop.CurrentScene);
+        Assert.Equal(7, Constants.Selected_Level);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void HintsShowOneAtATimeUnderTheArrowAndLeadTheFirstLevelsTutorial()
+    {
+        Play(1, begin: false);
+        Host.Wait(1.5f);
+        Text message = Get<Text>("Tutorial/TutorialMsg");
+        Transform arrow = Find("GuidingArrow").transform;
+        Assert.Equal("Use JoyStick to move forward.", message.text);
+        Assert.True(Find("Hint1").activeSelf);
+        Assert.False(Find("Hint2").activeSelf);
+        Assert.Equal(0, arrow.eulerAngles.y, 1);
+
+        Host.Send("player_character", "OnTriggerEnter", "Hint1");
+        Host.Wait(2);
+        Assert.Equal("Move forward.", Get<TextMesh>("EquipedText").text);
+        Assert.False(Find("Hint1").activeSelf);
+        Assert.True(Find("Hint2").activeSelf);
+        Assert.Equal(20.56f, arrow.eulerAngles.y, 1);
+        Assert.Equal("Move JoyStick right to move right side.", message.text);
+
+        Host.Send("player_character", "OnTriggerEnter", "Hint2");
+        Host.Wait(2);
+        Assert.Equal(1, PlayerPrefs.GetInt("MovementTutorial"));
+        Assert.Equal("Just move towards escape point.", message.text);
+        Host.Send("player_character", "OnTriggerEnter", "Hint3");
+        Host.Wait(1);
+        Assert.Equal("Tap on attack button to kill \n the guard.", message.text);
+        Assert.Equal(0, arrow.eulerAngles.y, 1);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void TheAxeAndSuperMoveTutorialsRunOnTheirLevelsAndSaveTheirFlags()
+    {
+        Play(10);
+        Host.Send("player_character", "OnTriggerEnter", "Hint1");
+        Host.Wait(1.2f);
+        Host.Send("player_character", "OnTriggerEnter", "Hint2");
+        Host.Wait(1.5f);
+        Assert.True(Find("AxeTutorialHand").activeSelf);
+        Assert.True(Get<Controller3DExample>("player_character").JamJoystick);
+        Host.Send("player_character", "OnTriggerEnter", "Hint3");
+        Host.Wait(4);
+        Assert.Equal(1, PlayerPrefs.GetInt("AxeTutorial"));
+        Assert.True(Find("spear").activeSelf);
+        Assert.False(Get<Controller3DExample>("player_character").JamJoystick);
+
+        Play(5);
+        Host.Wait(1);
+        TextMesh message = Get<TextMesh>("SuperMoveMsg");
+        Assert.Equal("Pick up the gun.", message.text);
+        Host.Send("player_character", "OnTriggerEnter", "GunProp(Clone)");
+        Host.Wait(1.5f);
+        Assert.True(Constants.gunEquiped);
+        Assert.Equal(" ", message.text);
+        Host.Send("player_character", "OnTriggerEnter", "Hint1");
+        Host.Wait(1);
+        Assert.Equal(1, PlayerPrefs.GetInt("SuperMoveTutorial"));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
 }
