@@ -86,6 +86,11 @@ namespace Host
             escaper.cam = rig;
             control.CameraFollowObject = rig.GetComponent<Follow>();
 
+            // Where the intros fly the camera: to the cannibals (level 9), the lion (level 2), the player, and back.
+            foreach (var (name, at) in new[] { ("showCannibals", new Vector3(0, 6, 30)), ("camTarget", new Vector3(10, 4, 20)),
+                ("showPlayer", new Vector3(0, 3, -5)), ("camReset", Vector3.zero) })
+                Child(s, null, name).transform.position = at;
+
             // The HUD: the new one (HudScript) with the old one's script beside it, as the scripts reach both by the tag Hud.
             GameObject hud = s.Add("Hud", "HudScript", "HudScript_old", "PlayerHealthController");
             hud.tag = "Hud";
@@ -206,6 +211,7 @@ namespace Host
             spawn.civilianPrefabs = new[] { s.Prefab("CivilianPerson", "Animator", "NavMeshAgent", "CivilianPetrol") };
             spawn.kidsPrefabs = new[] { s.Prefab("Kid", "NavMeshAgent", "SphereCollider", "follow_player") };
             spawn.wifePrefab = s.Prefab("Wife", "NavMeshAgent", "Civilian");
+            spawn.kidsPrefabs[0].GetComponent<follow_player>().enabled = spawn.wifePrefab.GetComponent<Civilian>().enabled = false;
             spawn.friendPrefab = s.Prefab("Friend");
             spawn.hurdlesPrefabs = Hurdles(s);
             // The items, each a trigger with the tag that the player's scripts pick it up by.
@@ -222,6 +228,13 @@ namespace Host
                 typeof(StickManSpawnManager).GetField(field).SetValue(spawn, item);
             }
             spawn.TextMeshOnWall = s.Prefab("TextOnWall", "TextMesh");
+            spawn.LaserFence = s.Prefab("LaserFence", "BoxCollider", "MeshRenderer", "Light", "DoneLaserBlinking");
+            spawn.LaserFence.tag = "LaserFence";
+            spawn.LaserFence.GetComponent<BoxCollider>().isTrigger = true;
+            GameObject flameThrower = s.Add("FlameThrower", "BoxCollider");
+            flameThrower.tag = "fireThrow";
+            flameThrower.GetComponent<BoxCollider>().isTrigger = true;
+            flameThrower.transform.position = new Vector3(-3, 0, 4);
         }
 
         // An enemy as the spawn manager places it: a guard who swings a weapon, or one who shoots.

@@ -42,6 +42,7 @@ public class GameplayTests : GameTest
             Assert.Equal(Constants.totalEnemies, enemies.Length);
             Assert.Equal(Constants.timeToCompleteLevel, Get<HudScript_old>("Hud").timeToComplete);
             if (level == 17) Assert.Equal("4521", Constants.Password);
+            if (level == 24) Assert.False(Get<follow_player>("Kid(Clone)").enabled || Get<Civilian>("Wife(Clone)").enabled);
         }
         Assert.Equal(new Vector3(0, 0, 40), Find("EscapeCheckPoint").transform.position);
         Assert.Equal(new[] { new Vector3(5, 0, 14), new Vector3(-5, 0, 14) },
@@ -65,6 +66,21 @@ public class GameplayTests : GameTest
         Assert.Equal("02:55", Get<Text>("timerText").text);
         Assert.Equal(99, Get<HealthController>("player_character").health);
         Assert.Equal(0.99f, Get<Image>("HealthBar").fillAmount, 3);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void TheCannibalsIntroFliesTheCameraThereAndBackBeforeTheMissionStarts()
+    {
+        Play(9);
+        Host.Wait(8);
+        Transform rig = Find("CameraRig").transform;
+        Assert.False(Get<Follow>("CameraRig").enabled);
+        Assert.True(rig.position.z > 20);
+        Assert.False(Get<AIController>("Guard(Clone)").enabled);
+        Assert.True(WaitFor(() => Get<Follow>("CameraRig").enabled, 20));
+        Assert.InRange(rig.eulerAngles.y, 229, 231);
+        Assert.True(Get<AIController>("Guard(Clone)").enabled && Constants.isContinuePressed);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -99,6 +115,12 @@ public class GameplayTests : GameTest
         turretStick.OnDrag(At(80, 0));
         Host.Wait(1);
         Assert.Equal(0, Mathf.DeltaAngle(0, turret.eulerAngles.y), 1);
+        turretStick.OnPointerUp(At(80, 0));
+        Input.Touches.Add(new Touch { fingerId = 3, phase = TouchPhase.Began, position = new Vector2(100, 100) });
+        Host.Wait(0.1f);
+        Input.Touches[0] = new Touch { fingerId = 3, phase = TouchPhase.Moved, position = new Vector2(420, 100) };
+        Host.Wait(0.05f);
+        Assert.Equal(0.5f, Mathf.DeltaAngle(0, turret.eulerAngles.y), 2);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -149,13 +171,27 @@ public class GameplayTests : GameTest
         Host.Send("Bullet(Clone)", "OnCollisionEnter", "Gunner(Clone)");
         Assert.Equal(75, Get<HealthController>("Gunner(Clone)").health);
         Assert.True(Get<AIController>("Gunner(Clone)").isAlert);
+        Assert.NotNull(GameObject.Find("BloodSplat(Clone)"));
         Host.Wait(1.1f);
         Assert.False(bullet);
+        Assert.Null(GameObject.Find("BloodSplat(Clone)"));
 
         Assert.True(WaitFor(() => Get<Animator>("Gunner(Clone)").GetBool("TriggerAttack2"), 15));
         float health = Get<HealthController>("player_character").health;
         Host.Send("Gunner(Clone)", "animFireEvent");
         Assert.Equal(health - 10, Get<HealthController>("player_character").health);
+
+        Host.Send("player_character", "OnTriggerEnter", "FlameThrower");
+        Host.Wait(0.5f);
+        Assert.Null(GameObject.Find("FlameThrower"));
+        Host.Run("axis FiringY 1");
+        Host.Wait(0.1f);
+        Assert.True(Find("Flame").activeSelf);
+        Host.Send("Flame", "OnTriggerEnter", "Gunner(Clone)");
+        Assert.True(Get<HealthController>("Gunner(Clone)").enemyDie);
+        Host.Run("axis FiringY 0");
+        Host.Wait(0.1f);
+        Assert.False(Find("Flame").activeSelf);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -163,17 +199,20 @@ public class GameplayTests : GameTest
     public void AGuardPatrolsSpotsThePlayerOnlyWhenHeStandsThenChasesAndStrikes()
     {
         Play(16);
-        var sneak = Get<SneakMode>("player_character");
-        sneak.ModeChange(sneak.tapScreen);
+        var tap = Get<CNAbstractController>("TapScreen");
+        tap.OnPointerDown(At(600, 300));
         Assert.Equal(1, Constants.sneakMode);
+        Transform civilian = Find("CivilianPerson(Clone)").transform;
         var guard = Get<AIController>("Guard(Clone)");
         Host.Wait(9);
         Assert.True(Vector3.Distance(guard.transform.position, Vector3.zero) < guard.runThreshold);
         Assert.False(guard.isAlert);
+        Assert.NotEqual(new Vector3(-6, 0, 6), civilian.position);
 
-        sneak.ModeChange(sneak.tapScreen);
+        tap.OnPointerDown(At(600, 300));
         Host.Wait(3);
         Assert.True(guard.isAlert && guard.isNeedToChase && guard.isAttacking);
+        Assert.Equal(Color.red.r, Get<tk2dSprite>("Guard(Clone)/lineofsight").color.r);
         Assert.True(Get<Animator>("Guard(Clone)").GetBool("sword"));
         Host.Send("Guard(Clone)", "OnWeaponAttackStart");
         Host.Send("Guard(Clone)/weapon", "OnTriggerEnter", "player_character");
