@@ -121,6 +121,8 @@ namespace Host
             AnimateTweenUsingPositionArray Panel(GameObject parent, string name) =>
                 s.Add(parent, name, "AnimateTweenUsingPositionArray").GetComponent<AnimateTweenUsingPositionArray>();
             GameObject result = s.AddInactive(hud, "levelFailComplete", "AnimateTweenUsingPositionArray", "LevelWinFail");
+            // The old HUD slides the whole screen in; the new one slides its main screen, so the whole screen starts in place.
+            result.GetComponent<AnimateTweenUsingPositionArray>().Positions = new[] { Vector3.zero, new Vector3(0, -Screen.height, 0) };
             var winFail = result.GetComponent<LevelWinFail>();
             winFail.MainScreen = Panel(result, "MainScreen");
             winFail.BottomArea = Panel(result, "BottomArea");

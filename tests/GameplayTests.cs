@@ -143,6 +143,12 @@ public class GameplayTests : GameTest
         Host.Send("player_character", "endKickingE");
         Assert.Equal(80, Health(0).health);
 
+        Assert.False(Constants.AttackEnabled);
+        Host.Send("player_character", "changeAttackState");
+        Host.Click("player_character", "OnStabAtackStart");
+        Assert.Equal(5, player.GetInteger("AttackType"));
+        Host.Send("player_character", "OnAtackEnd");
+        Assert.False(player.GetBool("Attacking"));
         Host.Send("KillRange", "OnTriggerEnter", "Guard(Clone)");
         Host.Click("player_character", "OnStrangleAtackStart");
         Assert.Equal(6, player.GetInteger("AttackType"));
@@ -325,8 +331,14 @@ public class GameplayTests : GameTest
     }
 
     [Fact]
-    public void WithoutEnergyNextTakesThePlayerToTheMenu()
+    public void TheMenuButtonAndNextWithoutEnergyTakeThePlayerToTheMenu()
     {
+        Play(7);
+        Escape();
+        Host.Click("levelFailComplete", "OnMainMenu");
+        Host.Wait(2);
+        Assert.Equal("Menu", EngineLoop.CurrentScene);
+
         PlayerPrefs.SetInt("EnergyManager.Energy", 0);
         Play(7);
         Escape();
