@@ -16,6 +16,7 @@ namespace Host
             ["InAppScreen"] = InAppScreen, ["Sounds"] = Sounds,
             ["MainMenu"] = OldMainMenu,
             ["hintMode"] = OldHintMode,
+            ["IslandSurvivalEscape"] = IslandSurvivalEscape,
         };
 
         public static bool Build(string name)
@@ -37,6 +38,6 @@ namespace Host
             panel.transform.localPosition = hidden;
         }
 
-        public static Object Asset(string path) => null;
+        public static Object Asset(string path) => GameAsset(path);
     }
 }
