@@ -35,6 +35,6 @@ namespace Host
             panel.transform.localPosition = hidden;
         }
 
-        public static Object Asset(string path) => GameAsset(path);
+        public static Object Asset(string path) => GameAsset(path) ?? Props2Asset(path);
     }
 }
