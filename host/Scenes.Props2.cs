@@ -33,8 +33,8 @@ namespace Host
             GameObject Tagged(GameObject go, string tag) { go.tag = tag; return go; }
             foreach (string sound in new[] { "FileCutSound", "WallBreakSound", "VaultSound", "FadeSound" })
                 Tagged(s.Add(sound, "AudioSource"), sound);
-            foreach (string button in new[] { "KickButton", "FireExtingusherButton", "spearButton" })
-                s.AddInactive(items, button);
+            Child(s, items, "KickButton");
+            foreach (string button in new[] { "FireExtingusherButton", "spearButton" }) s.AddInactive(items, button);
 
             // The fire hurdle goes out under the extinguisher's spray; the extinguisher lies where level 3 puts it.
             spawn.hurdlesPrefabs[0].GetComponent<BoxCollider>().isTrigger = true;
