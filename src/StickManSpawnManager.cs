@@ -47,6 +47,7 @@ public class StickManSpawnManager : MonoBehaviour
 	{
 
 		if (Constants.Selected_Level == 1 ){
+			cinematic.SetActive(true);
 		}
 
 		Constants.isLevelComplete = false;

@@ -14,11 +14,12 @@ namespace UnityEngine
         public Vector3 center;
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
         internal virtual Vector3 Extents => new Vector3(0.5f, 0.5f, 0.5f);
+        internal virtual Vector3 Center => center;
         // World bounds: the centre moved with the transform, the extents scaled (rotation ignored). As in Unity, a ray
         // that starts inside the collider does not hit it.
         internal bool Hit(Vector3 origin, Vector3 dir, float max, out float distance)
         {
-            Vector3 c = transform.TransformPoint(center), e = Vector3.Scale(Extents, transform.lossyScale);
+            Vector3 c = transform.TransformPoint(Center), e = Vector3.Scale(Extents, transform.lossyScale);
             float tmin = 0, tmax = max;
             bool inside = true;
             distance = 0;
@@ -51,7 +52,13 @@ namespace UnityEngine
         internal override Vector3 Extents => new Vector3(radius, height / 2, radius);
     }
     public class MeshCollider : Collider { }
-    public class TerrainCollider : Collider { }
+    // The terrain's ground: flat at the terrain's height, from its corner across its size.
+    public class TerrainCollider : Collider
+    {
+        Vector3 Size => GetComponent<Terrain>()?.terrainData.size ?? Vector3.zero;
+        internal override Vector3 Extents => new Vector3(Size.x / 2, 0, Size.z / 2);
+        internal override Vector3 Center => Extents;
+    }
     public class WheelCollider : Collider
     {
         public float motorTorque, brakeTorque, steerAngle, rpm, radius = 0.5f;
@@ -186,11 +193,20 @@ namespace UnityEngine
         public Vector3 size = new Vector3(100, 10, 100);
         public int alphamapWidth = 1, alphamapHeight = 1;
         public SplatPrototype[] splatPrototypes = { new SplatPrototype { texture = new Texture { name = "ground" } } };
+        float[,,] alphamaps;
+        // The mix of textures at each cell ([z, x, texture]); until one is set, the first texture covers the terrain.
         public float[,,] GetAlphamaps(int x, int y, int width, int height)
         {
             var map = new float[height, width, splatPrototypes.Length];
-            for (int i = 0; i < height; i++) for (int j = 0; j < width; j++) map[i, j, 0] = 1;
+            for (int i = 0; i < height; i++) for (int j = 0; j < width; j++) for (int k = 0; k < map.GetLength(2); k++)
+                map[i, j, k] = alphamaps != null ? alphamaps[y + i, x + j, k] : k == 0 ? 1 : 0;
             return map;
+        }
+        public void SetAlphamaps(int x, int y, float[,,] map)
+        {
+            alphamaps = alphamaps ?? GetAlphamaps(0, 0, alphamapWidth, alphamapHeight);
+            for (int i = 0; i < map.GetLength(0); i++) for (int j = 0; j < map.GetLength(1); j++) for (int k = 0; k < map.GetLength(2); k++)
+                alphamaps[y + i, x + j, k] = map[i, j, k];
         }
     }
     public class Terrain : Behaviour
