@@ -238,6 +238,7 @@ namespace Host
             flameThrower.GetComponent<BoxCollider>().isTrigger = true;
             flameThrower.transform.position = new Vector3(-3, 0, 4);
             Props2(s);
+            Props3(s);
         }
 
         // An enemy as the spawn manager places it: a guard who swings a weapon, or one who shoots.
