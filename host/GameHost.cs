@@ -102,6 +102,11 @@ namespace Host
 
         static object Parse(string arg, Type type)
         {
+            if (type == null && arg.Contains(',') || type == typeof(Vector3))
+            {
+                float[] v = arg.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+                return new Vector3(v[0], v[1], v[2]);
+            }
             if (type == null) return int.TryParse(arg, out int i) ? i : float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : (object)arg;
             if (type == typeof(string)) return arg;
             if (type.IsEnum) return Enum.Parse(type, arg, true);

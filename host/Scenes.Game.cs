@@ -221,6 +221,7 @@ namespace Host
                 typeof(StickManSpawnManager).GetField(field).SetValue(spawn, item);
             }
             spawn.TextMeshOnWall = s.Prefab("TextOnWall", "TextMesh");
+            Props4(s);
         }
 
         // An enemy as the spawn manager places it: a guard who swings a weapon, or one who shoots.
