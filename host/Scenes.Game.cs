@@ -239,6 +239,7 @@ namespace Host
             flameThrower.transform.position = new Vector3(-3, 0, 4);
             Props2(s);
             Props3(s);
+            Props4(s);
         }
 
         // An enemy as the spawn manager places it: a guard who swings a weapon, or one who shoots.
