@@ -27,6 +27,7 @@ namespace Host
             player.tag = Constants.TANK3D_TAG_PLAYER;
             player.GetComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
             var control = player.GetComponent<Controller3DExample>();
+            control.runThreshold = 0.5f;
             var escaper = player.GetComponent<StickManEscape>();
             var attacks = player.GetComponent<AttackAnimationEventReciever>();
             player.GetComponent<HealthController>().characterType = HealthController.ObjectType.PLAYER;
@@ -85,6 +86,11 @@ namespace Host
             escaper.cam = rig;
             control.CameraFollowObject = rig.GetComponent<Follow>();
 
+            // Where the intros fly the camera: to the cannibals (level 9), the lion (level 2), the player, and back.
+            foreach (var (name, at) in new[] { ("showCannibals", new Vector3(0, 6, 30)), ("camTarget", new Vector3(10, 4, 20)),
+                ("showPlayer", new Vector3(0, 3, -5)), ("camReset", Vector3.zero) })
+                Child(s, null, name).transform.position = at;
+
             // The HUD: the new one (HudScript) with the old one's script beside it, as the scripts reach both by the tag Hud.
             GameObject hud = s.Add("Hud", "HudScript", "HudScript_old", "PlayerHealthController");
             hud.tag = "Hud";
@@ -115,6 +121,8 @@ namespace Host
             AnimateTweenUsingPositionArray Panel(GameObject parent, string name) =>
                 s.Add(parent, name, "AnimateTweenUsingPositionArray").GetComponent<AnimateTweenUsingPositionArray>();
             GameObject result = s.AddInactive(hud, "levelFailComplete", "AnimateTweenUsingPositionArray", "LevelWinFail");
+            // The old HUD slides the whole screen in; the new one slides its main screen, so the whole screen starts in place.
+            result.GetComponent<AnimateTweenUsingPositionArray>().Positions = new[] { Vector3.zero, new Vector3(0, -Screen.height, 0) };
             var winFail = result.GetComponent<LevelWinFail>();
             winFail.MainScreen = Panel(result, "MainScreen");
             winFail.BottomArea = Panel(result, "BottomArea");
@@ -205,6 +213,7 @@ namespace Host
             spawn.civilianPrefabs = new[] { s.Prefab("CivilianPerson", "Animator", "NavMeshAgent", "CivilianPetrol") };
             spawn.kidsPrefabs = new[] { s.Prefab("Kid", "NavMeshAgent", "SphereCollider", "follow_player") };
             spawn.wifePrefab = s.Prefab("Wife", "NavMeshAgent", "Civilian");
+            spawn.kidsPrefabs[0].GetComponent<follow_player>().enabled = spawn.wifePrefab.GetComponent<Civilian>().enabled = false;
             spawn.friendPrefab = s.Prefab("Friend");
             spawn.hurdlesPrefabs = Hurdles(s);
             // The items, each a trigger with the tag that the player's scripts pick it up by.
@@ -221,6 +230,16 @@ namespace Host
                 typeof(StickManSpawnManager).GetField(field).SetValue(spawn, item);
             }
             spawn.TextMeshOnWall = s.Prefab("TextOnWall", "TextMesh");
+            spawn.LaserFence = s.Prefab("LaserFence", "BoxCollider", "MeshRenderer", "Light", "DoneLaserBlinking");
+            spawn.LaserFence.tag = "LaserFence";
+            spawn.LaserFence.GetComponent<BoxCollider>().isTrigger = true;
+            GameObject flameThrower = s.Add("FlameThrower", "BoxCollider");
+            flameThrower.tag = "fireThrow";
+            flameThrower.GetComponent<BoxCollider>().isTrigger = true;
+            flameThrower.transform.position = new Vector3(-3, 0, 4);
+            Props2(s);
+            Props3(s);
+            Props4(s);
             Props1(s);
         }
 
@@ -240,6 +259,7 @@ namespace Host
             // Its AI and patrol wait, off, until the mission starts (StickManSpawnManager.EnableEnemiesAndKids).
             var ai = enemy.GetComponent<AIController>();
             ai.enabled = enemy.GetComponent<EnemyPetrol>().enabled = false;
+            enemy.GetComponent<EnemyPetrol>().turningStay = 2;
             ai.isEnabled = true;
             ai.RayCastPositions = new[] { Child(s, enemy, "eyes") };
             ai.RayCastPositions[0].transform.localPosition = new Vector3(0, 1.6f, 0);

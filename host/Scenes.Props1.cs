@@ -31,8 +31,8 @@ namespace Host
 
             // The HUD's item buttons and icons, out until an item shows them; the energy text that pick-ups float.
             GameObject items = GameObject.Find("hudItems");
-            foreach (string button in new[] { "KeyButton", "BatButton", "CylinderIcon", "TimeBombIcon", "HammerButton", "FireExtingusherButton",
-                "magicMoveButton", "ClimbButton", "climbDown", "LadderButton" })
+            foreach (string button in new[] { "KeyButton", "BatButton", "TimeBombIcon", "HammerButton", "magicMoveButton", "ClimbButton", "climbDown",
+                "LadderButton" })
                 s.AddInactive(items, button, "Button");
             s.Add(items, "AttackButton", "Button");
             s.AddInactive(hud, "energyAdded", "Text");
@@ -63,13 +63,11 @@ namespace Host
             bonus.GetComponent<Bonus>().value = 50;
             bonus.GetComponent<FruitEnergy>().energyValue = 10;
 
-            // Items that stand in the scene: the gift, the gun that opens the way out, the uniform, the extinguisher, hose,
-            // candy stick and magic move; the gun of the gun tutorial; where the potion takes him; the dragon's fire the
-            // lever puts out.
+            // Items that stand in the scene: the gift, the gun that opens the way out, the uniform, the hose, candy stick and
+            // magic move; the gun of the gun tutorial; where the potion takes him; the dragon's fire the lever puts out.
             Trigger(null, "GiftBox", "gift", new Vector3(10, 0, 8));
             Trigger(null, "EscapeGun", "Gun", new Vector3(10, 0, 11));
             Trigger(null, "Uniform", "Uniform", new Vector3(10, 0, 14));
-            Trigger(null, "FireExtinguisherProp", Constants.TANK3D_Fire_Extingusher, new Vector3(-10, 0, 10));
             Trigger(null, "WaterHoseProp", Constants.TANK3D_Water_Hose, new Vector3(-10, 0, 12));
             Trigger(null, "CandyStickProp", Constants.TANK3D_CandyStick, new Vector3(-10, 0, 14));
             Trigger(null, "MagicMoveProp", Constants.TANK3D_magicMove, new Vector3(-10, 0, 16));
@@ -78,7 +76,6 @@ namespace Host
             GameObject dropped = spawn.enemyPrefabs[1].transform.Find("droppedGun").gameObject;
             dropped.AddComponent<GunPickFromEnemy>().gun = dropped;
             s.Add("finalcheckpointposition").transform.position = new Vector3(0, 0, 36);
-            s.AddInactive(null, "FadeIn");
             s.AddInactive(null, "SecondCamera", "Camera");
             spawn.hurdlesPrefabs[3].tag = "DragonFire";
             s.Add(player, "PLayerMesh", "SkinnedMeshRenderer");
@@ -115,19 +112,17 @@ namespace Host
             for (int digit = 0; digit <= 9; digit++) s.Add(panel, digit.ToString(), "passwordButton");
 
             // The security props that the level places: CCTV and sniper with their light cones, the search light, the
-            // laser fence, the electric fence.
+            // electric fence.
             GameObject cctv = s.Prefab("CCTVCamera");
             Trigger(cctv, "CCTVLight", "CCTVLight", Vector3.zero);
             GameObject sniper = s.Prefab("Sniper");
             Trigger(sniper, "SniperLight", "SniperLight", Vector3.zero);
             Prefab("SearchLight", "SearchLight");
-            Prefab("LaserFence", "LaserFence", "MeshRenderer", "Light", "DoneLaserBlinking");
             Prefab("ElectricFence", "ElectricFence").transform.position = new Vector3(0, 0, 34);
 
             // The pipe and the ladder beside the start: a climb button at the foot, climb-down at the top, the hand's catch at
-            // the top (the fight buttons go while he climbs); a guard that patrols by the ladder on the ladder level.
+            // the top; a guard that patrols by the ladder on the ladder level.
             Animator body = player.GetComponent<Animator>();
-            s.Set(player, "ClimbDisableList", new[] { "PunchButton", "ComboButton" }.Select(b => items.transform.Find(b).gameObject).ToArray());
             GameObject pipe = s.Add("ClimbPipe");
             pipe.tag = Constants.PipeTag;
             pipe.transform.position = new Vector3(-1.5f, 0, 1);

@@ -13,6 +13,9 @@ namespace Host
         {
             ["Menu"] = Menu,
             ["LoadingScene"] = s => s.Add("SwitchScreenScript", "SwitchScreenScript"),
+            ["InAppScreen"] = InAppScreen, ["Sounds"] = Sounds,
+            ["MainMenu"] = OldMainMenu,
+            ["hintMode"] = OldHintMode,
             ["IslandSurvivalEscape"] = IslandSurvivalEscape,
         };
 
@@ -35,6 +38,6 @@ namespace Host
             panel.transform.localPosition = hidden;
         }
 
-        public static Object Asset(string path) => GameAsset(path);
+        public static Object Asset(string path) => GameAsset(path) ?? Props2Asset(path);
     }
 }

@@ -50,9 +50,6 @@ public class Props1Tests : GameTest
         Assert.Equal(1, Body.GetFloat("IdelEmptyHandorNot"));
         Assert.Contains("audio: play HammerProp(Clone)", Log);
 
-        Play(16);
-        Touch("LaserCard(Clone)");
-        Assert.True(Constants.CardEquiped);
         foreach (var (level, item, icon) in new[] { (22, "GasCylinderProp", "CylinderIcon"), (23, "TimeBombProp", "TimeBombIcon") })
         {
             Play(level);
@@ -95,10 +92,6 @@ public class Props1Tests : GameTest
     {
         Constants.SelectedGameMode = Constants.GAME_MODE.SURVIVAL;         // no way out until the gun is found
         Play(6);
-        Touch("FireExtinguisherProp");
-        Assert.True(Shown("FireExtingusherButton") && Shown("FireExtingusher") && !Shown("FireExtinguisherProp"));
-        Host.Wait(0.7f);
-        Assert.False(Shown("FireExtingusher"));                            // put away until its button is used
         Touch("WaterHoseProp");
         Assert.False(Shown("WaterHoseProp"));
         Touch("CandyStickProp");
@@ -245,20 +238,24 @@ public class Props1Tests : GameTest
     }
 
     [Fact]
-    public void LaserFencesKillWithoutACardAndTheUniformLetsThePlayerThrough()
+    public void LaserFencesKillWithoutACardAndTheCardOrUniformLetsThePlayerThrough()
     {
-        Play(17);
+        Play(16);
         Touch("LaserFence(Clone)");
         Assert.True(Get<HealthController>(P).health <= 0);
+
+        Play(16);
+        Touch("LaserCard(Clone)");
+        Assert.True(Constants.CardEquiped && !Shown("LaserCard(Clone)"));
+        Touch("LaserFence(Clone)");
+        Assert.Equal(100, Get<HealthController>(P).health, 0);
+        Assert.False(Get<MeshRenderer>("LaserFence(Clone)").enabled || Get<Light>("LaserFence(Clone)").enabled);
 
         Play(17);
         Touch("Uniform");
         Assert.Equal("policeman", Get<SkinnedMeshRenderer>("PLayerMesh").material.name);
         Assert.True(Constants.CardEquiped);
         Assert.All(Guards, g => Assert.True(g.lineofsight == null && g.runThreshold == 0));
-        Touch("LaserFence(Clone)");
-        Assert.Equal(100, Get<HealthController>(P).health, 0);
-        Assert.False(Get<MeshRenderer>("LaserFence(Clone)").enabled || Get<Light>("LaserFence(Clone)").enabled);
         Touch("ElectricFence(Clone)");
         Assert.True(Get<HealthController>(P).health <= 0);
         Assert.Empty(EngineLoop.Exceptions);
@@ -272,11 +269,11 @@ public class Props1Tests : GameTest
         tap.OnPointerDown(new UnityEngine.EventSystems.PointerEventData());
         Assert.Equal(1, Body.GetFloat("SneakMode"));
         Assert.True(Control.ifSneakMode && Constants.sneakMode == 1);
-        Assert.Equal(0.3f, Get<AudioSource>(P).volume);
+        Assert.Equal(0.3f, Get<SneakMode>(P).rightFootAudio.volume);
         tap.OnPointerDown(new UnityEngine.EventSystems.PointerEventData());
         Assert.Equal(0, Body.GetFloat("SneakMode"));
         Assert.False(Control.ifSneakMode);
-        Assert.Equal(1f, Get<AudioSource>(P).volume);
+        Assert.Equal(1f, Get<SneakMode>(P).leftFootAudio.volume);
         Assert.Empty(EngineLoop.Exceptions);
     }
 

@@ -53,7 +53,7 @@ namespace UnityEngine
                 if (!go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) found.Add(go);
                 foreach (Component c in go.components)
-                    if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
+                    if (type.IsInstanceOfType(c)) found.Add(c);
             }
             return found.ToArray();
         }
@@ -101,6 +101,7 @@ namespace UnityEngine
                 if (c is Transform) continue;
                 var copy = (Component)Activator.CreateInstance(c.GetType());
                 copy.gameObject = go;
+                if (c is Behaviour b) ((Behaviour)copy).enabled = b.enabled;
                 go.components.Add(copy);
                 map[c] = copy;
             }
