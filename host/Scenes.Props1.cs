@@ -37,7 +37,7 @@ namespace Host
             s.Add(items, "AttackButton", "Button");
             s.AddInactive(hud, "energyAdded", "Text");
             Child(s, hud, "energyTarget").transform.localPosition = new Vector3(0, 200, 0);
-            foreach (string sound in new[] { "alarm_sound", "alarm_sound2", "WrongPassword", "CorrectPassword" })
+            foreach (string sound in new[] { "alarm_sound", "alarm_sound2", "WrongPassword", "CorrectPassword", "eatSFX" })
             {
                 GameObject go = s.Add(sound, "AudioSource");
                 if (sound.EndsWith("Password")) go.tag = sound;
@@ -108,7 +108,9 @@ namespace Host
             var password = panel.AddComponent<passwordpanel>();
             password.Password = s.Add(panel, "Password", "TextMesh").GetComponent<TextMesh>();
             password.Correct = s.AddInactive(panel, "Correct", "TextMesh").GetComponent<TextMesh>();
+            password.Correct.text = "Access granted";
             password.Wrong = s.AddInactive(panel, "Wrong", "TextMesh").GetComponent<TextMesh>();
+            password.Wrong.text = "Wrong password";
             for (int digit = 0; digit <= 9; digit++) s.Add(panel, digit.ToString(), "passwordButton");
 
             // The security props that the level places: CCTV and sniper with their light cones, the search light, the
@@ -125,14 +127,14 @@ namespace Host
             Animator body = player.GetComponent<Animator>();
             GameObject pipe = s.Add("ClimbPipe");
             pipe.tag = Constants.PipeTag;
-            pipe.transform.position = new Vector3(-1.5f, 0, 1);
+            pipe.transform.position = new Vector3(-1, 0, 1);
             Child(s, pipe, "grip").transform.localPosition = new Vector3(0, 0, -0.5f);
             Trigger(pipe, "PipeFoot", "Untagged", Vector3.zero, "EnableClimbButton").GetComponent<EnableClimbButton>().HudButton = items.transform.Find("ClimbButton").gameObject;
             GameObject pipeTop = Trigger(pipe, "PipeTop", "Untagged", new Vector3(0, 6, 0), "EnableClimbDown", "DetectClimbPlayer");
             pipeTop.GetComponent<DetectClimbPlayer>().anim = body;
             GameObject ladder = s.Add("Ladder");
             ladder.tag = Constants.LadderTag;
-            ladder.transform.position = new Vector3(1.5f, 0, 1);
+            ladder.transform.position = new Vector3(1, 0, 1);
             Child(s, ladder, "baseChild").transform.localPosition = new Vector3(0, 0, -0.6f);
             Child(s, ladder, "baseChildTop").transform.localPosition = new Vector3(0, 6, 0.6f);
             var foot = Trigger(ladder, "LadderFoot", "Untagged", Vector3.zero, "EnableClimbButton").GetComponent<EnableClimbButton>();

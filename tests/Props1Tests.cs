@@ -286,7 +286,7 @@ public class Props1Tests : GameTest
         Host.Click("Hud", "Climbing");
         Assert.True(Constants.isHangingWithObject && Constants.isPipeClimb && Body.GetBool("EnablePipeMovement"));
         Assert.False(Get<NavMeshAgent>(P).enabled || Shown("PunchButton"));
-        Assert.Equal(new Vector3(-1, 0, 1), Find(P).transform.position);
+        Assert.Equal(new Vector3(-0.5f, 0, 1), Find(P).transform.position);
         Host.Run("axis Vertical 1");
         Host.Wait(0.5f);
         Assert.Equal(6, Body.GetFloat("MoveWithPipes"));
@@ -313,7 +313,7 @@ public class Props1Tests : GameTest
         Assert.True(Shown("LadderButton") && Constants.is_onladderBase);
         Host.Click(P, "startLadderClimbing");
         Assert.True(Constants.isladder && Body.GetBool("EnableLadderMovement"));
-        Assert.Equal(0, Vector3.Distance(new Vector3(1.5f, 0, 0.4f), Find(P).transform.position), 3);   // at the ladder's foot
+        Assert.Equal(0, Vector3.Distance(new Vector3(1, 0, 0.4f), Find(P).transform.position), 3);   // at the ladder's foot
         Host.Run("axis Vertical 1");
         Host.Wait(0.5f);
         Assert.Equal(6, Body.GetFloat("MoveWithLadder"));
