@@ -33,7 +33,8 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>Every static field of the game's code back to its initial value, as in a new process: the values are
-    /// taken once, before any test runs the game, and put back (arrays and lists as copies) before each test.</summary>
+    /// taken once, before any test runs the game, and put back before each test (arrays and collections as copies;
+    /// a read-only field's array or collection refilled in place).</summary>
     static readonly List<(FieldInfo field, object value)> initial = Initial();
 
     static List<(FieldInfo, object)> Initial()
@@ -43,15 +44,34 @@ public abstract class GameTest : IDisposable
         foreach (Type t in game.GetTypes().Where(t => !t.ContainsGenericParameters))
             for (Type b = t; b != null && b.Assembly == game; b = b.BaseType) types.Add(b);
         return types.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-            .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, Copy(f.GetValue(null)))).ToList();
+            .Where(f => !f.IsLiteral).Select(f => (f, Copy(f.GetValue(null)))).ToList();
     }
 
     static object Copy(object value) => value is Array a ? a.Clone()
-        : value is System.Collections.IList l && value.GetType().IsGenericType ? Activator.CreateInstance(value.GetType(), l) : value;
+        : value is System.Collections.IList l && value.GetType().IsGenericType ? Activator.CreateInstance(value.GetType(), l)
+        : value is System.Collections.IDictionary d ? CopyInto(d, (System.Collections.IDictionary)Activator.CreateInstance(value.GetType()))
+        : value;
+
+    static object CopyInto(System.Collections.IDictionary from, System.Collections.IDictionary to)
+    {
+        to.Clear();
+        foreach (System.Collections.DictionaryEntry e in from) to.Add(e.Key, e.Value);
+        return to;
+    }
 
     static void ResetStatics()
     {
-        foreach (var (field, value) in initial) field.SetValue(null, Copy(value));
+        foreach (var (field, value) in initial)
+        {
+            if (!field.IsInitOnly) field.SetValue(null, Copy(value));
+            else if (value is Array a) Array.Copy(a, (Array)field.GetValue(null), a.Length);
+            else if (value is System.Collections.IDictionary d) CopyInto(d, (System.Collections.IDictionary)field.GetValue(null));
+            else if (value is System.Collections.IList l && field.GetValue(null) is System.Collections.IList now)
+            {
+                now.Clear();
+                foreach (object item in l) now.Add(item);
+            }
+        }
     }
 
     protected string Log => Output.ToString();
