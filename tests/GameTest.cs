@@ -74,6 +74,18 @@ public abstract class GameTest : IDisposable
         }
     }
 
+    /// <summary>The menu up, as when the player comes from it, then the level the menu chose played, its begin screen passed.</summary>
+    protected void Play(int level, bool begin = true)
+    {
+        if (EngineLoop.CurrentScene == null) Host.Start();
+        Constants.Selected_Level = level;
+        Host.Load("IslandSurvivalEscape");
+        Host.Wait(1);
+        if (!begin) return;
+        Host.Click("beginScreen", "onMissionContinuePressed");
+        Host.Wait(0.5f);
+    }
+
     protected string Log => Output.ToString();
     protected static GameObject Find(string name) => GameHost.Find(name);
     protected static T Get<T>(string name) => GameHost.Find(name).GetComponent<T>();

@@ -9,16 +9,6 @@ using Xunit;
 
 public class GameplayTests : GameTest
 {
-    // The menu is up, as when the player comes from it; then the chosen level is played.
-    void Play(int level, bool begin = true)
-    {
-        Host.Start();
-        Constants.Selected_Level = level;
-        Host.Load("IslandSurvivalEscape");
-        Host.Wait(1);
-        if (begin) Host.Click("beginScreen", "onMissionContinuePressed");
-    }
-
     // Runs frames until the condition holds, for at most the given seconds.
     bool WaitFor(System.Func<bool> condition, float seconds)
     {

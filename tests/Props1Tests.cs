@@ -9,16 +9,6 @@ public class Props1Tests : GameTest
 {
     const string P = "player_character";
 
-    void Play(int level)
-    {
-        if (EngineLoop.CurrentScene == null) Host.Start();
-        Constants.Selected_Level = level;
-        Host.Load("IslandSurvivalEscape");
-        Host.Wait(1);
-        Host.Click("beginScreen", "onMissionContinuePressed");
-        Host.Wait(0.5f);
-    }
-
     void Touch(string thing, string message = "OnTriggerEnter") => Host.Send(P, message, thing);
     static bool Shown(string name) => Find(name).activeInHierarchy;
     static int Count(string name) => EngineLoop.Objects().Count(g => g.name == name);

@@ -5,16 +5,6 @@ using Xunit;
 
 public class Props2Tests : GameTest
 {
-    void Play(int level)
-    {
-        Host.Start();
-        Constants.Selected_Level = level;
-        Host.Load("IslandSurvivalEscape");
-        Host.Wait(1);
-        Host.Click("beginScreen", "onMissionContinuePressed");
-        Host.Wait(0.5f);
-    }
-
     void Enter(string target, string other) => Host.Send(target, "OnTriggerEnter", other);
     static GameObject Player => Find("player_character");
     static Animator Anim => Player.GetComponent<Animator>();

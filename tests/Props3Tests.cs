@@ -8,21 +8,12 @@ using Xunit;
 
 public class Props3Tests : GameTest
 {
-    void Play(int level, bool begin = false)
-    {
-        Host.Start();
-        Constants.Selected_Level = level;
-        Host.Load("IslandSurvivalEscape");
-        Host.Wait(1);
-        if (begin) Host.Click("beginScreen", "onMissionContinuePressed");
-    }
-
     static Vector3 At(string name) => Find(name).transform.position;
 
     [Fact]
     public void LevelOneOpensWithTheShipwreckInTheStormAndTheBeginScreenWaitsForItsEnd()
     {
-        Play(1);
+        Play(1, begin: false);
         Assert.True(Find("Level1Cinematics").activeSelf);
         Assert.False(Find("MainCamera").activeSelf);
         Assert.Equal(18.8f, Get<uSkyManager>("DayNight").Timeline);
@@ -72,7 +63,7 @@ public class Props3Tests : GameTest
     [Fact]
     public void ALevelsHourTintsTheSceneAndTheSkyWhileOnlyRainLevelsRainAndTheSkullBlinks()
     {
-        Play(8);                                        // 22 h
+        Play(8, begin: false);                          // 22 h
         var sky = Get<uSkyManager>("DayNight");
         Assert.Equal(22, sky.Timeline);
         Color dusk = Color.Lerp(Color.white, new Color(1, 0.5f, 0.2f), 22f / 24);
@@ -92,7 +83,7 @@ public class Props3Tests : GameTest
     [Fact]
     public void FeetSoundTheTextureThatCoversMostOfTheTerrainUnderThem()
     {
-        Play(6, begin: true);
+        Play(6);
         Transform player = Find("player_character").transform;
         int start = Log.Length;
         for (int i = 0; i < 75; i++)                    // 10 m forward at 4 m/s, as the walk animation carries him
@@ -108,7 +99,7 @@ public class Props3Tests : GameTest
     [Fact]
     public void TheCopterCutsceneHidesTheHudUntilTheCopterHasLandedAndFlownOff()
     {
-        Play(6, begin: true);
+        Play(6);
         Find("AgentCinematics").SetActive(true);       // as a scene that holds it on
         Host.Wait(0.1f);
         Assert.False(Find("Hud").activeSelf);

@@ -7,16 +7,6 @@ using Xunit;
 
 public class Props4Tests : GameTest
 {
-    // The level that the menu chose, its begin screen passed.
-    void Play(int level, bool begin = true)
-    {
-        Host.Start();
-        Constants.Selected_Level = level;
-        Host.Load("IslandSurvivalEscape");
-        Host.Wait(1);
-        if (begin) Host.Click("beginScreen", "onMissionContinuePressed");
-    }
-
     [Fact]
     public void SpaceShakesTheCameraTheJoystickSteersTheShipWithItsSoundAndItsArrowsBlinkInTurn()
     {
