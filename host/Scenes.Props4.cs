@@ -29,6 +29,12 @@ namespace Host
             ship.AddComponent<ShipFireScript>().Muzzle = Child(s, ship, "ShipMuzzle");
             s.Add("TempScript", "TempScript");
 
+            // The player's character controller (Controller3DExample and the older HUD reach for it), which pushes the
+            // bodies it walks into, and his root motion, which the animator's Runspeed drives.
+            foreach (string script in new[] { "CharacterController", "CharacterControllerPhysicsPush", "RootMotionScript" })
+                player.AddComponent(SceneBuilder.TypeOf(script));
+            s.Add("Crate", "BoxCollider", "Rigidbody").transform.position = new Vector3(4, 0, 4);
+
             // The air strike: a jet that flies over the player and drops its bombs on him.
             var strike = s.Add("AirStrike", "AirStrikeScript").GetComponent<AirStrikeScript>();
             strike.player = player;

@@ -40,6 +40,26 @@ public class Props4Tests : GameTest
     }
 
     [Fact]
+    public void ThePlayerPushesTheBodiesHeWalksIntoButNotFromAboveAndRootMotionCarriesHim()
+    {
+        Play(1, begin: false);
+        var crate = Get<Rigidbody>("Crate");
+        var hit = new ControllerColliderHit { collider = crate.GetComponent<Collider>(), moveDirection = new Vector3(1, 0, 0) };
+        Find("player_character").SendMessage("OnControllerColliderHit", hit);
+        Assert.Equal(new Vector3(2, 0, 0), crate.velocity);
+        crate.velocity = Vector3.zero;
+        hit.moveDirection = new Vector3(0, -1, 0);
+        Find("player_character").SendMessage("OnControllerColliderHit", hit);
+        Assert.Equal(Vector3.zero, crate.velocity);
+
+        Transform player = Find("player_character").transform;
+        Get<Animator>("player_character").SetFloat("Runspeed", 3);
+        float z = player.position.z;
+        Host.Send("player_character", "OnAnimatorMove");
+        Assert.Equal(z + 3 * Time.deltaTime, player.position.z, 3);
+    }
+
+    [Fact]
     public void AirStrikeBombsThePlayerWithBombsByItsLevelAndTheJetLeaves()
     {
         PlayerPrefs.SetInt("AirStrikeLevel", 2);
