@@ -1,6 +1,7 @@
 // The scenes of the older generation of scripts: MainMenu, the older menu (MainMenu.cs with its level screen,
 // top bar and energy bar), and hintMode, the level scene that the older code loads for the riot mode, built on the
 // older HUD (HudScript_old, whose level complete/fail screen is a LevelCompleteFailScript) with LevelSwitchHandler.
+using System.Linq;
 using UnityEngine;
 
 namespace Host
@@ -19,6 +20,18 @@ namespace Host
             foreach (string panel in new[] { "BackButton", "Energy", "LevelsMain", "LevelScreen", "RiotLevelScreen", "RateUs", "LevelUp", "IAPScreen" })
                 s.Add(menu, panel, "AnimateTweenUsingPositionArray");
             OldLevelScreen(s, menu);
+
+            // The store's items, each with its buy and equip buttons and its equipped tag.
+            GameObject store = s.Add(menu, "StorePrefab", "NewStoreScript");
+            s.Set(store, "items", new[] { 1, 2 }.Select(n =>
+            {
+                var item = s.Add(store, "Item" + n, "StoreItemSctipt").GetComponent<StoreItemSctipt>();
+                item.itemNumber = n;
+                item.buyButton = s.Add(item.gameObject, "Buy", new string[0]);
+                item.equipButton = s.Add(item.gameObject, "Equip", new string[0]);
+                item.equippedTag = s.Add(item.gameObject, "Equipped", new string[0]);
+                return item;
+            }).ToArray());
         }
 
         // The level screen: three chapters of ten levels, a chapter opening once the escape level is past the one before.

@@ -43,6 +43,26 @@ public class OldPathTests : GameTest
     }
 
     [Fact]
+    public void TheStoreShowsEachItemBoughtEquippedOrForSaleAndEquipsAnother()
+    {
+        PlayerPrefs.SetInt("ITEM_BOUGHT2", 1);
+        LoadMainMenu();
+        Host.Click("MainMenu", "onStorePressed");
+        Assert.True(Find("StorePrefab/Item1/Equipped").activeSelf);           // the default item, bought and equipped
+        Assert.False(Find("StorePrefab/Item1/Buy").activeSelf);
+        Assert.True(Find("StorePrefab/Item2/Equip").activeSelf);              // bought, not equipped
+        Assert.False(Find("StorePrefab/Item2/Equipped").activeSelf);
+
+        Host.Click("StorePrefab/Item2", "setEquipped");
+        Host.Click("MainMenu", "onStorePressed");
+        Assert.Equal(2, PlayerPrefs.GetInt("ITEM_EQUIPPED"));
+        Assert.False(Find("StorePrefab/Item1/Equipped").activeSelf);
+        Assert.True(Find("StorePrefab/Item1/Equip").activeSelf);
+        Assert.True(Find("StorePrefab/Item2/Equipped").activeSelf);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
     public void PlayWithTutorialsDoneOpensTheLevelScreenOfTheCurrentChapterAndBackClosesIt()
     {
         TutorialsDone();
