@@ -27,9 +27,9 @@ namespace Host
             {
                 var item = s.Add(store, "Item" + n, "StoreItemSctipt").GetComponent<StoreItemSctipt>();
                 item.itemNumber = n;
-                item.buyButton = s.Add(item.gameObject, "Buy", new string[0]);
-                item.equipButton = s.Add(item.gameObject, "Equip", new string[0]);
-                item.equippedTag = s.Add(item.gameObject, "Equipped", new string[0]);
+                item.buyButton = Child(s, item.gameObject, "Buy");
+                item.equipButton = Child(s, item.gameObject, "Equip");
+                item.equippedTag = Child(s, item.gameObject, "Equipped");
                 return item;
             }).ToArray());
         }
@@ -52,7 +52,7 @@ namespace Host
             }
             for (int i = 0; i < 10; i++)
             {
-                positions[i] = s.Add(levels, "LevelPosition" + (i + 1), new string[0]);
+                positions[i] = Child(s, levels, "LevelPosition" + (i + 1));
                 positions[i].transform.localPosition = new Vector3(i * 250, 0, 0);
             }
             levels.GetComponent<Sniper3dEpisodeInfo>()._EpisodeData = episodes;
@@ -95,9 +95,9 @@ namespace Host
             var pab = new Transform[2];
             for (int i = 0; i < 2; i++)
             {
-                sad[i] = s.Add(switcher, "SADstartingPos" + i, new string[0]).transform;
+                sad[i] = Child(s, switcher, "SADstartingPos" + i).transform;
                 sad[i].position = new Vector3(10 * (i + 1), 0, 0);
-                pab[i] = s.Add(switcher, "PABstartingPos" + i, new string[0]).transform;
+                pab[i] = Child(s, switcher, "PABstartingPos" + i).transform;
                 pab[i].position = new Vector3(0, 0, 10 * (i + 1));
             }
             s.Set(switcher, "SADstartingPos", sad);

@@ -75,8 +75,8 @@ namespace Host
             // The tree that the axe fells into a spear, and the spears the player throws.
             GameObject tree = GameHost.Find("AxeTree");
             var fall = tree.AddComponent<TreeFall>();
-            fall.UpperPortion = s.Add(tree, "UpperPortion", new string[0]);
-            fall.treeUpperPortion = s.Add(fall.UpperPortion, "treeUpperPortion", new string[0]);
+            fall.UpperPortion = Child(s, tree, "UpperPortion");
+            fall.treeUpperPortion = Child(s, fall.UpperPortion, "treeUpperPortion");
             fall.fallAngle = 80;
             fall.player = player;
             fall.target = tree;
@@ -96,7 +96,7 @@ namespace Host
             // The sign that bribes a guard off to his idle post, which he stops at.
             foreach (GameObject enemy in spawn.enemyPrefabs) enemy.AddComponent<MoveToIdlePosition>().enabled = false;
             GameObject shout = Prop(null, "Shout", -60, 0, "shoutScript");
-            s.Set(shout, "ShoutSprite", s.Add(shout, "ShoutSprite", new string[0]));
+            s.Set(shout, "ShoutSprite", Child(s, shout, "ShoutSprite"));
             s.Set(shout, "BribeText", s.AddInactive(shout, "BribeText", "TextMesh"));
             s.Set(shout, "Position", Prop(null, "IdlePosition", 10, 14).transform);
 
@@ -165,7 +165,7 @@ namespace Host
             tunnel.fadeIn = s.AddInactive(hud, "FadeIn");
             Trigger("Grill", -80, 10, "JumpOverGrill");
             var lid = Trigger("Lid", -80, 20, "rotate_lid").GetComponent<rotate_lid>();
-            lid.pivot = s.Add(lid.gameObject, "LidPivot", new string[0]);
+            lid.pivot = Child(s, lid.gameObject, "LidPivot");
             lid.angle = 90;
             lid.time = 1;
         }

@@ -1,6 +1,5 @@
 // The Menu scene's gun store and in-app purchase screens; the in-app coins and cash screen of the older screens
 // (InAppScreen) and the level sounds (Sounds), each in a small scene of its own.
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,16 +23,16 @@ namespace Host
             }).ToList());
             s.Add(store, "CategoryScreenUpgrdaesection", "AnimateTweenUsingPositionArray");
             GameObject model = s.Add(store, "GunsModel", "AnimateTweenUsingPositionArray");
-            s.Set(store, "Guns", StoreGuns.Select((g, i) => Empty(s, model, "Gun" + (i + 1))).ToArray());
+            s.Set(store, "Guns", StoreGuns.Select((g, i) => Child(s, model, "Gun" + (i + 1))).ToArray());
             GameObject buttons = s.Add(store, "ButtonsCategorySection", "AnimateTweenUsingPositionArray");
             s.Set(store, "GunNames", StoreGuns.Select((g, i) => s.Add(buttons, "GunName" + (i + 1), "Text").GetComponent<Text>()).ToArray());
             GameObject bottomBar = s.Add(store, "MachineBottomBar", "AnimateTweenUsingPositionArray");
-            GameObject buy = Empty(s, bottomBar, "ButtonBuyGun");
-            Empty(s, buy, "Gold");
-            Empty(s, buy, "Cash");
-            Empty(s, bottomBar, "ButtonquipGun");
-            Empty(s, bottomBar, "EquippedTag");
-            s.Add(Empty(s, bottomBar, "LevelNeededGO"), "LvlNumber", "Text");
+            GameObject buy = Child(s, bottomBar, "ButtonBuyGun");
+            Child(s, buy, "Gold");
+            Child(s, buy, "Cash");
+            Child(s, bottomBar, "ButtonquipGun");
+            Child(s, bottomBar, "EquippedTag");
+            s.Add(Child(s, bottomBar, "LevelNeededGO"), "LvlNumber", "Text");
             s.Add(store, "LevelScreen", "AnimateTweenUsingPositionArray");
             s.Add(store, "LevelScreen2", "AnimateTweenUsingPositionArray");
             // The store counts the player's cash and coins on the top bar's texts.
@@ -50,13 +49,11 @@ namespace Host
                 s.Set(s.Add(iap, button, "AnimateTweenUsingPositionArray"), "Positions", new[] { Vector3.zero, new Vector3(0, -Screen.height, 0) });
         }
 
-        static GameObject Empty(SceneBuilder s, GameObject parent, string name) => s.Add(parent, name, Type.EmptyTypes);
-
         static void InAppScreen(SceneBuilder s)
         {
             GameObject screen = s.Add("InAppScreen", "InAppScreenHandler");
-            s.Set(screen, "CoinsPanel", Empty(s, screen, "CoinsPanel"));
-            s.Set(screen, "CashPanel", Empty(s, screen, "CashPanel"));
+            s.Set(screen, "CoinsPanel", Child(s, screen, "CoinsPanel"));
+            s.Set(screen, "CashPanel", Child(s, screen, "CashPanel"));
         }
 
         static void Sounds(SceneBuilder s)
