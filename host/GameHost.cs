@@ -1,5 +1,5 @@
 // The host: plays the Unity player's part. It builds scenes and assets on request, runs the frame loop at a fixed
-// step and carries out the commands (load, wait, click, send, axis, key, prefs, show, quit).
+// step and carries out the commands (load, wait, click, send, touch, axis, key, prefs, show, quit).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Object = UnityEngine.Object;
 
 namespace Host
@@ -60,45 +61,121 @@ namespace Host
             return found ?? throw new ArgumentException($"no object named {name}");
         }
 
-        /// <summary>A UI button's call: the named method, public or private, of the first script on the object that has it.</summary>
+        /// <summary>A UI button's call, pressed on the named object, which the player must see: active, and, if it is a Button,
+        /// interactable. The named method, public or private, of the first script that has it on the object, else on its
+        /// nearest parent (a screen's button calls its screen's script).</summary>
         public void Click(string target, string method, string arg = null)
         {
             GameObject go = Find(target);
-            foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
-            {
-                MethodInfo m = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    .Where(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1)).FirstOrDefault();
-                if (m == null) continue;
-                object[] args = arg == null ? null : new[] { Parse(arg, m.GetParameters()[0].ParameterType) };
-                try { m.Invoke(mb, args); }
-                catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
-                return;
-            }
+            if (!go.activeInHierarchy) throw new ArgumentException($"{target} is not shown: it can't be pressed");
+            if (go.GetComponent<UnityEngine.UI.Selectable>() is UnityEngine.UI.Selectable button && !button.interactable)
+                throw new ArgumentException($"{target} is not interactable");
+            for (Transform t = go.transform; t != null; t = t.parent)
+                foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
+                {
+                    MethodInfo m = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                        .Where(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1)).FirstOrDefault();
+                    if (m == null) continue;
+                    object[] args = arg == null ? null : new[] { Parse(arg, m.GetParameters()[0].ParameterType) };
+                    try { m.Invoke(mb, args); }
+                    catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+                    return;
+                }
             throw new ArgumentException($"no script on {target} has {method}");
         }
 
-        /// <summary>What the engine sends: trigger and collision messages with the other's collider (to both objects,
-        /// as Unity sends them), or any other message, such as an animation event, with an optional argument.</summary>
+        /// <summary>What the engine sends, to active objects only: a trigger message where one of the two objects' enabled
+        /// colliders is a trigger, a collision message where neither is (with the other's collider, to both objects, as
+        /// Unity sends them), or any other message, such as an animation event, with an optional argument.</summary>
         public void Send(string target, string message, string other = null)
         {
-            GameObject go = Find(target);
-            if (message.StartsWith("OnTrigger") || message.StartsWith("OnCollision") || message == "OnControllerColliderHit")
+            GameObject go = Shown(target);
+            if (message.StartsWith("OnPointer") || message == "OnDrag") throw new ArgumentException($"{message} comes from a finger: touch {target}");
+            bool trigger = message.StartsWith("OnTrigger");
+            if (trigger || message.StartsWith("OnCollision") || message == "OnControllerColliderHit")
             {
-                GameObject o = Find(other);
-                go.SendMessage(message, Contact(message, o), SendMessageOptions.DontRequireReceiver);
-                if (message != "OnControllerColliderHit") o.SendMessage(message, Contact(message, go), SendMessageOptions.DontRequireReceiver);
+                GameObject o = Shown(other);
+                var (mine, theirs) = (from a in Colliders(go) from b in Colliders(o) where (a.isTrigger || b.isTrigger) == trigger
+                    orderby (a.gameObject == go ? 0 : 1) + (b.gameObject == o ? 0 : 1) select (a, b)).FirstOrDefault();
+                if (mine == null)
+                    throw new ArgumentException($"{target} and {other} have no enabled colliders that {(trigger ? "trigger" : "collide")}");
+                go.SendMessage(message, Contact(message, theirs), SendMessageOptions.DontRequireReceiver);
+                if (message != "OnControllerColliderHit") o.SendMessage(message, Contact(message, mine), SendMessageOptions.DontRequireReceiver);
                 return;
             }
             go.SendMessage(message, other == null ? null : Parse(other, null), SendMessageOptions.RequireReceiver);
         }
 
-        static object Contact(string message, GameObject from)
+        // An object's enabled colliders: its own, then, on a rigid body, those of its shown children that move with it.
+        static IEnumerable<Collider> Colliders(GameObject go)
         {
-            Collider c = from.GetComponent<Collider>() ?? from.AddComponent<BoxCollider>();
+            Rigidbody body = go.GetComponent<Rigidbody>();
+            IEnumerable<Collider> children = body == null ? Enumerable.Empty<Collider>()
+                : go.GetComponentsInChildren<Collider>().Where(c => c.gameObject != go && c.attachedRigidbody == body);
+            return go.GetComponents<Collider>().Concat(children).Where(c => c.enabled);
+        }
+
+        static GameObject Shown(string name) =>
+            Find(name) is GameObject go && go.activeInHierarchy ? go : throw new ArgumentException($"{name} is inactive: the engine sends it nothing");
+
+        static object Contact(string message, Collider c)
+        {
             if (message.StartsWith("OnTrigger")) return c;
             if (message.StartsWith("OnCollision"))
-                return new Collision { collider = c, contacts = new[] { new ContactPoint { point = from.transform.position, normal = Vector3.up } } };
-            return new ControllerColliderHit { collider = c, point = from.transform.position };
+                return new Collision { collider = c, contacts = new[] { new ContactPoint { point = c.transform.position, normal = Vector3.up } } };
+            return new ControllerColliderHit { collider = c, point = c.transform.position };
+        }
+
+        /// <summary>A finger on the touch screen: down on an on-screen control at a screen point, dragged, lifted. As the event
+        /// system delivers them: OnPointerDown to the enabled handlers of the control (or its nearest parent that has one),
+        /// then OnDrag and OnPointerUp to those that took the press, with the finger's PointerEventData.</summary>
+        public void Touch(string target, string phase, string point = null)
+        {
+            GameObject go = Find(target);
+            touches.TryGetValue(go, out PointerEventData finger);
+            if (phase == "down")
+            {
+                if (!go.activeInHierarchy) throw new ArgumentException($"{target} is not shown: it can't be touched");
+                GameObject pressed = Handler<IPointerDownHandler>(go) ?? throw new ArgumentException($"{target} takes no touch");
+                touches[go] = finger = new PointerEventData { position = Point(point), pointerId = nextFinger++, pointerPress = pressed };
+                Deliver<IPointerDownHandler>(pressed, h => h.OnPointerDown(finger));
+                return;
+            }
+            if (finger == null) throw new ArgumentException($"no finger is down on {target}");
+            Vector2 at = point == null ? finger.position : Point(point);
+            finger.delta = at - finger.position;
+            finger.position = at;
+            if (phase == "drag") Deliver<IDragHandler>(finger.pointerPress, h => h.OnDrag(finger));
+            else if (phase == "up")
+            {
+                touches.Remove(go);
+                Deliver<IPointerUpHandler>(finger.pointerPress, h => h.OnPointerUp(finger));
+            }
+            else throw new ArgumentException($"touch {phase}: down, drag or up");
+        }
+
+        readonly Dictionary<GameObject, PointerEventData> touches = new Dictionary<GameObject, PointerEventData>();
+        int nextFinger;
+
+        static GameObject Handler<T>(GameObject go)
+        {
+            for (Transform t = go.transform; t != null; t = t.parent)
+                if (t.GetComponents<MonoBehaviour>().Any(b => b is T && b.isActiveAndEnabled)) return t.gameObject;
+            return null;
+        }
+
+        static void Deliver<T>(GameObject go, Action<T> handle)
+        {
+            foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
+                if (b is T handler && b.isActiveAndEnabled)
+                    try { handle(handler); }
+                    catch (Exception e) { Debug.LogException(e); }
+        }
+
+        static Vector2 Point(string xy)
+        {
+            float[] v = (xy ?? "0,0").Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+            return new Vector2(v[0], v[1]);
         }
 
         static object Parse(string arg, Type type)
@@ -130,6 +207,7 @@ namespace Host
                     case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                     case "click": Click(w[1], w[2], Arg(3)); break;
                     case "send": Send(w[1], w[2], Arg(3)); break;
+                    case "touch": Touch(w[1], w[2], Arg(3)); break;
                     case "axis": Input.SetAxis(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
                     case "key": Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true), w[2] == "down"); break;
                     case "prefs": foreach (var p in PlayerPrefs.All()) output.WriteLine($"  {p.Key} = {p.Value}"); break;
@@ -138,7 +216,7 @@ namespace Host
                     default: output.WriteLine($"unknown command: {w[0]}"); break;
                 }
             }
-            catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException)
+            catch (Exception e)
             {
                 output.WriteLine("error: " + e.Message);
             }
@@ -148,7 +226,8 @@ namespace Host
         public static string Show(GameObject go)
         {
             var s = new System.Text.StringBuilder();
-            s.AppendLine($"{go.name}: {(go.activeInHierarchy ? "active" : "inactive")}, position {go.transform.position}, local {go.transform.localPosition}");
+            s.AppendLine($"{go.name}: {(go.activeInHierarchy ? "active" : "inactive")}, position {go.transform.position}, local {go.transform.localPosition}, "
+                + $"rotation {go.transform.eulerAngles}, scale {go.transform.localScale}");
             foreach (Component c in go.GetComponents<Component>())
             {
                 if (c is Transform) continue;

@@ -42,15 +42,15 @@ namespace Host
                 return w.GetComponent<WeaponCollisionCheck>();
             }
             WeaponCollisionCheck fist = Weapon("Fist"), bat = Weapon("PlayerBat", false), candy = Weapon("CandyStick", false);
-            WeaponCollisionCheck hammer = Weapon("PlayerHammer", false);
+            GameObject hammer = s.AddInactive(player, "PlayerHammer", "BoxCollider");
             control.weapons = new[] { fist, bat };
             control.bat = attacks.bat = escaper.Bat = bat.gameObject;
             attacks.punch2Weapon = Weapon("Fist2");
             attacks.LegWeapon = Weapon("Leg");
-            attacks.Hammer = hammer.gameObject;
+            attacks.Hammer = hammer;
             attacks.CandyStick = candy.gameObject;
             attacks.FireExtingusher = s.AddInactive(player, "FireExtingusher");
-            attacks.playerHandComponents = new[] { attacks.FireExtingusher, s.AddInactive(player, "Hose"), hammer.gameObject, candy.gameObject,
+            attacks.playerHandComponents = new[] { attacks.FireExtingusher, s.AddInactive(player, "Hose"), hammer, candy.gameObject,
                 fist.gameObject, s.AddInactive(player, "MagicMove") };
             escaper.knife = s.AddInactive(player, "PlayerKnife");
             s.Add(player, "KillRange", "BoxCollider", "KillEnemyRange").GetComponent<BoxCollider>().isTrigger = true;
@@ -98,6 +98,9 @@ namespace Host
             GameObject joystick = s.Add(items, "Joystick", "CNJoystick");
             player.GetComponent<SneakMode>().tapScreen = s.Add(hud, "TapScreen", "CNAbstractController").GetComponent<CNAbstractController>();
             control.playerMovementJoyStick = s.Add(items, "MoveJoystick", typeof(SensitiveJoystick)).GetComponent<SensitiveJoystick>();
+            var firing = s.Add(items, "FiringJoystick", typeof(SimpleJoystick)).GetComponent<SimpleJoystick>();
+            (firing.HorizontalAxisName, firing.VerticalAxisName) = ("FiringX", "FiringY");
+            control.firingJoystick = firing.gameObject;
             var dpad = s.Add(items, "Dpad", typeof(RectTransform), typeof(Dpad)).GetComponent<Dpad>();
             dpad.transform.localPosition = new Vector3(200, 200, 0);
             dpad.DpadAxis = new[] { -1, 1 }.Select(way =>
@@ -293,15 +296,17 @@ namespace Host
             s.Set(fire, "sparkles", s.Add(fire, "sparkles", "ParticleSystem"));
             s.Set(fire, "Glow", s.Add(fire, "Glow", "ParticleSystem"));
             GameObject spikes = s.Prefab("SpikeHurdle");
-            s.Add(spikes, "spike", "BoxCollider", "spike_tiles");
+            s.Add(spikes, "spike", "BoxCollider", "spike_tiles").GetComponent<BoxCollider>().isTrigger = true;
             GameObject dragon = s.Prefab("DragonHurdle");
             s.Add(dragon, "head", "dragon_head");
             GameObject tiles = s.Prefab("SpikeBallTiles");
-            s.Add(tiles, "ball", "BoxCollider", "pendulum_oscilation");
+            s.Add(tiles, "ball", "BoxCollider", "pendulum_oscilation").GetComponent<BoxCollider>().isTrigger = true;
             s.Add(tiles, "tile", "TileMovement");
             GameObject moving = s.Prefab("MovingTile");
             s.Add(moving, "tile", "BoxCollider", "TileMovement");
-            return new[] { fire, spikes, s.Prefab("SpikeBall", "BoxCollider", "pendulum_oscilation"), dragon, s.Prefab("NoHurdle"), moving, tiles,
+            GameObject ball = s.Prefab("SpikeBall", "BoxCollider", "pendulum_oscilation");
+            ball.GetComponent<BoxCollider>().isTrigger = true;
+            return new[] { fire, spikes, ball, dragon, s.Prefab("NoHurdle"), moving, tiles,
                 s.Prefab("DropTile", "BoxCollider", "TileMovement", "drop_tiles") };
         }
 

@@ -123,6 +123,7 @@ namespace Host
             car.wheels = new[] { "WheelFL", "WheelFR", "WheelRL", "WheelRR" }.Select(w => Child(s, truck, w)).ToArray();
             car.colliders = s.AddInactive(truck, "TruckColliders");
             car.park = Tagged(s.AddInactive(null, "TruckPark", "BoxCollider"), "truckPark");
+            car.park.GetComponent<BoxCollider>().isTrigger = true;
             car.park.transform.position = new Vector3(100, 0, 0);
             car.cinematicCamera = s.Add(truck, "TruckCinematicCamera", "Camera");
             car.guard = Prop(null, "TruckGuard", 125, 5, "NavMeshAgent", "Animator", "EnemyPetrol", "superMoveFollow");

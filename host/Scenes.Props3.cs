@@ -92,7 +92,7 @@ namespace Host
             agent.HUD = hud;
             agent.gamePlayCamera = mainCamera;
             agent.camera = At(copterScene, "CopterCamera", 0, 20, -20, "Camera");
-            agent.copter = At(copterScene, "Copter", 0, 10, 0, "Animator");
+            agent.copter = At(copterScene, "Copter", 0, 10, 0, "Animator", "BoxCollider");
             agent.copterAnim = agent.copter.GetComponent<Animator>();
             s.Add(agent.copter, "Blades", "RotateBlades");
             agent.cameraTarget = At(agent.copter, "CopterSideView", 4, 1, 0);

@@ -64,6 +64,7 @@ namespace Host
             s.Add("AlcatrazSoundManager", "AlcatrazSoundManager");
             s.Add("Tank3DSoundManager", "Tank3DSoundManager");
             s.Add("SoundController", "SoundController", "BoxCollider").GetComponent<BoxCollider>().isTrigger = true;
+            s.Add("player", "CapsuleCollider");   // who walks into the sound's trigger
         }
     }
 }

@@ -1,9 +1,7 @@
 // The gameplay scene's jobs (IslandSurvivalEscape), run as the host runs them: the level comes from the menu's
 // choice (Constants.Selected_Level), the player's moves are clicks, trigger messages and animation events.
 using System.Collections.Generic;
-using CnControls;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -16,7 +14,6 @@ public class GameplayTests : GameTest
         return condition();
     }
 
-    static PointerEventData At(float x, float y) => new PointerEventData { position = new Vector2(x, y) };
 
     [Fact]
     public void EveryLevelLoadsItsDefinitionAndSpawnsItsEnemies()
@@ -79,18 +76,17 @@ public class GameplayTests : GameTest
     {
         Play(6);
         Animator player = Get<Animator>("player_character");
-        var stick = Get<SensitiveJoystick>("MoveJoystick");
-        stick.OnPointerDown(At(100, 100));
-        stick.OnDrag(At(130, 140));
+        Host.Run("touch MoveJoystick down 100,100");
+        Host.Run("touch MoveJoystick drag 130,140");
         Host.Wait(0.2f);
         Assert.Equal(5.9f, player.GetFloat("Translate"), 3);
         Assert.Equal(1, player.GetInteger("State"));
         Assert.Equal(36.87f, Find("player_character").transform.eulerAngles.y, 1);
-        stick.OnPointerUp(At(130, 140));
-        Get<Dpad>("Dpad").OnPointerDown(At(140, 200));
+        Host.Run("touch MoveJoystick up");
+        Host.Run("touch Dpad down 140,200");
         Host.Wait(0.2f);
         Assert.Equal(270, Find("player_character").transform.eulerAngles.y, 1);
-        Get<Dpad>("Dpad").OnPointerUp(At(140, 200));
+        Host.Run("touch Dpad up");
         Host.Wait(0.2f);
         Assert.Equal(0, player.GetInteger("State"));
         Assert.Equal(0, player.GetFloat("Translate"));
@@ -100,12 +96,11 @@ public class GameplayTests : GameTest
         Host.Wait(1);
         Host.Run("key A up");
         Assert.Equal(345, turret.eulerAngles.y, 1);
-        var turretStick = Get<UMJDemo_Joystick>("TurretJoystick");
-        turretStick.OnPointerDown(At(0, 0));
-        turretStick.OnDrag(At(80, 0));
+        Host.Run("touch TurretJoystick down 0,0");
+        Host.Run("touch TurretJoystick drag 80,0");
         Host.Wait(1);
         Assert.Equal(0, Mathf.DeltaAngle(0, turret.eulerAngles.y), 1);
-        turretStick.OnPointerUp(At(80, 0));
+        Host.Run("touch TurretJoystick up");
         Input.Touches.Add(new Touch { fingerId = 3, phase = TouchPhase.Began, position = new Vector2(100, 100) });
         Host.Wait(0.1f);
         Input.Touches[0] = new Touch { fingerId = 3, phase = TouchPhase.Moved, position = new Vector2(420, 100) };
@@ -157,10 +152,11 @@ public class GameplayTests : GameTest
     public void FiringShootsBulletsThatHurtEnemiesAndAGunnerShootsBack()
     {
         Play(6);
-        Host.Run("axis FiringX 1");
+        Host.Run("touch FiringJoystick down 500,100");
+        Host.Run("touch FiringJoystick drag 550,100");
         Host.Wait(0.6f);
         Assert.True(Find("player_character/gun").activeSelf);
-        Host.Run("axis FiringX 0");
+        Host.Run("touch FiringJoystick up");
         Host.Wait(0.3f);
         Transform bullet = Find("Bullet(Clone)").transform;
         Assert.True(bullet.position.x > 5);
@@ -180,12 +176,13 @@ public class GameplayTests : GameTest
         Host.Send("player_character", "OnTriggerEnter", "FlameThrower");
         Host.Wait(0.5f);
         Assert.Null(GameObject.Find("FlameThrower"));
-        Host.Run("axis FiringY 1");
+        Host.Run("touch FiringJoystick down 500,100");
+        Host.Run("touch FiringJoystick drag 500,150");
         Host.Wait(0.1f);
         Assert.True(Find("Flame").activeSelf);
         Host.Send("Flame", "OnTriggerEnter", "Gunner(Clone)");
         Assert.True(Get<HealthController>("Gunner(Clone)").enemyDie);
-        Host.Run("axis FiringY 0");
+        Host.Run("touch FiringJoystick up");
         Host.Wait(0.1f);
         Assert.False(Find("Flame").activeSelf);
         Assert.Empty(EngineLoop.Exceptions);
@@ -195,8 +192,8 @@ public class GameplayTests : GameTest
     public void AGuardPatrolsSpotsThePlayerOnlyWhenHeStandsThenChasesAndStrikes()
     {
         Play(16);
-        var tap = Get<CNAbstractController>("TapScreen");
-        tap.OnPointerDown(At(600, 300));
+        Host.Run("touch TapScreen down 600,300");
+        Host.Run("touch TapScreen up");
         Assert.Equal(1, Constants.sneakMode);
         Transform civilian = Find("CivilianPerson(Clone)").transform;
         var guard = Get<AIController>("Guard(Clone)");
@@ -205,7 +202,7 @@ public class GameplayTests : GameTest
         Assert.False(guard.isAlert);
         Assert.NotEqual(new Vector3(-6, 0, 6), civilian.position);
 
-        tap.OnPointerDown(At(600, 300));
+        Host.Run("touch TapScreen down 600,300");
         Host.Wait(3);
         Assert.True(guard.isAlert && guard.isNeedToChase && guard.isAttacking);
         Assert.Equal(Color.red.r, Get<tk2dSprite>("Guard(Clone)/lineofsight").color.r);

@@ -105,7 +105,9 @@ public class MenuTests : GameTest
         Assert.Equal(new[] { true, true }, windows.Select(w => w._LevelButton.interactable).Take(2));
         Assert.All(windows.Skip(2), w => Assert.False(w._LevelButton.interactable));   // locked: cannot be pressed
 
-        windows[1].OnLevelWindowClicked();
+        Host.Run("click LevelButtonPrefab(Clone)[2] OnLevelWindowClicked");
+        Assert.Contains("error: LevelButtonPrefab(Clone)[2] is not interactable", Log);
+        Host.Run("click LevelButtonPrefab(Clone)[1] OnLevelWindowClicked");
         Assert.Equal(12, Constants.Selected_Level);
         Assert.Equal("LEVEL 12", Constants.MissionTitle);
         Host.Wait(0.5f);
@@ -124,7 +126,7 @@ public class MenuTests : GameTest
         Sniper3DLevelWindow[] windows = LevelWindows();
         Assert.Equal(Enumerable.Range(20, 6), windows.Select(w => w.LevelID));
 
-        windows[5].OnLevelWindowClicked();
+        Host.Click("LevelButtonPrefab(Clone)[5]", "OnLevelWindowClicked");
         Host.Wait(1.5f);
         Assert.True(Shown("ComingSoon"));
         Assert.DoesNotContain("scene: load LoadingScene", Log);

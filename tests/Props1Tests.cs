@@ -255,12 +255,12 @@ public class Props1Tests : GameTest
     public void TappingTheScreenTogglesSneaking()
     {
         Play(6);
-        var tap = Get<CNAbstractController>("TapScreen");
-        tap.OnPointerDown(new UnityEngine.EventSystems.PointerEventData());
+        Host.Run("touch TapScreen down 600,300");
+        Host.Run("touch TapScreen up");
         Assert.Equal(1, Body.GetFloat("SneakMode"));
         Assert.True(Control.ifSneakMode && Constants.sneakMode == 1);
         Assert.Equal(0.3f, Get<SneakMode>(P).rightFootAudio.volume);
-        tap.OnPointerDown(new UnityEngine.EventSystems.PointerEventData());
+        Host.Run("touch TapScreen down 600,300");
         Assert.Equal(0, Body.GetFloat("SneakMode"));
         Assert.False(Control.ifSneakMode);
         Assert.Equal(1f, Get<SneakMode>(P).leftFootAudio.volume);

@@ -14,6 +14,8 @@ public class Props2Tests : GameTest
     public void ExtinguisherFromLevel3PutsOutTheFireThatBurnsThePlayer()
     {
         Play(3);
+        Host.Run("touch FiringJoystick down 500,100");                    // no gun before level 5: its joystick is hidden
+        Assert.Contains("error: FiringJoystick is not shown", Log);
         Enter("player_character", "FireExtinguisherProp(Clone)");
         Assert.True(Find("FireExtingusherButton").activeSelf);
         Host.Click("player_character", "clearFireWithExtinguisher");
@@ -78,7 +80,7 @@ public class Props2Tests : GameTest
     [Fact]
     public void FileCutsTheFenceAndCellDoorOnceARoundAndTheHammerBreaksTheWallOnItsFourthBlow()
     {
-        Play(1);
+        Play(17);
         Host.Click("player_character", "OnFile");
         Assert.False(Anim.parameters.ContainsKey("File"));
         Host.Send("Fence", "OnTriggerStay", "player_character");
@@ -97,6 +99,7 @@ public class Props2Tests : GameTest
         Assert.Null(Find("CellDoor").GetComponent<HingeJoint>());
         Assert.False(Find("player_character/File").activeSelf);
 
+        Enter("player_character", "HammerProp(Clone)");
         for (int blow = 1; blow <= 4; blow++)
         {
             Assert.True(Get<Rigidbody>("Wall").isKinematic);

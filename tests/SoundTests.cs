@@ -17,7 +17,7 @@ public class SoundTests : GameTest
         Host.Load("Sounds");
         Host.Wait(1);
         Assert.False(Get<AudioSource>("BackGroundMusic").isPlaying);      // paused by AlcatrazSoundManager
-        Host.Send("SoundController", "OnTriggerEnter", "BackGroundMusic");
+        Host.Send("SoundController", "OnTriggerEnter", "player");
         Assert.True(Get<AudioSource>("walkSound").isPlaying);
         Host.Click("Tank3DSoundManager", "Play", "TurretFire");
         Assert.Contains("audio: play TurretFire once", Log);

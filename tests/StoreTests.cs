@@ -1,5 +1,7 @@
 // The gun store and the in-app purchase screens, run as the host runs them.
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Prime31;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,27 +17,33 @@ public class StoreTests : GameTest
         Host.Wait(1);
     }
 
+    const string BuyButton = "StoreMenu/MachineBottomBar/ButtonBuyGun";
+
     static bool Shown(string panel) => Find(panel).transform.localPosition == Vector3.zero;
 
     [Fact]
     public void BuyingAGunTakesItsPriceFromThePlayersCashAndSavesIt()
     {
-        PlayerPrefs.SetInt("PlayerCash", 3000);
+        PlayerPrefs.SetInt("PlayerCash", 5000);
         OpenStoreAt(2);
         Assert.Equal("1000", Get<Text>("GunPrice").text);
         Assert.True(Find("ButtonBuyGun").activeSelf);
 
-        Host.Click("StoreMenu", "OnBuyGun");
+        Host.Click(BuyButton, "OnBuyGun");
         Host.Wait(1);
-        Assert.Equal(2000, PlayerPrefs.GetInt("PlayerCash"));
+        Assert.Equal(4000, PlayerPrefs.GetInt("PlayerCash"));
         Assert.True(ServerPreference.GetIsWeaponPurchased(2));
-        Assert.Equal("2000", Get<Text>("_PlayerCash").text);
+        Assert.Equal("4000", Get<Text>("_PlayerCash").text);
         Assert.False(Find("ButtonBuyGun").activeSelf);
         Assert.True(Find("ButtonquipGun").activeSelf);
         Assert.Contains("audio: play gunBuySound", Log);
 
         Host.Click("StoreMenu", "OnSelectGun");
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedGun"));
+        Host.Click("StoreMenu", "onSniperButton", "3");
+        Host.Click(BuyButton, "OnBuyGun");
+        Assert.Equal(1500, PlayerPrefs.GetInt("PlayerCash"));
+        Assert.Equal(2, Log.Split("audio: play gunBuySound").Length - 1);   // the first sound has ended
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -44,7 +52,7 @@ public class StoreTests : GameTest
     {
         PlayerPrefs.SetInt("PlayerCash", 900);
         OpenStoreAt(2);
-        Host.Click("StoreMenu", "OnBuyGun");
+        Host.Click(BuyButton, "OnBuyGun");
         Host.Wait(1);
 
         Assert.Equal(900, PlayerPrefs.GetInt("PlayerCash"));
@@ -99,12 +107,14 @@ public class StoreTests : GameTest
     {
         PlayerPrefs.SetInt("EnergyManager.Energy", 3);
         Host.Start();
-        GoogleIAB.TestPaid = true;
         Host.Click("MainMenuManager", "OnEnergyPressed");
         Host.Click("Energy", "OnEnergyRefillPressed");
+        // The store's answer for a paid purchase, made here: the billing stand-in never pays.
+        var paid = (Action<string, string>)typeof(GoogleIABManager)
+            .GetField("purchaseCompleteAwaitingVerificationEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        paid("{\"productId\":\"wise.energy\"}", "");
         Host.Wait(1);
 
-        Assert.Contains("billing: purchase wise.energy: paid (test), awaiting verification", Log);
         Assert.Contains("server: verify purchase: refused", Log);
         Assert.Equal(3, EnergyManager.EnergyValue);
         Assert.DoesNotContain("billing: consume", Log);

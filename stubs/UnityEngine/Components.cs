@@ -39,12 +39,22 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1, pitch = 1;
         public bool loop, mute, playOnAwake = true;
-        public bool isPlaying { get; private set; }
+        bool playing;
+        int playedAt;
+        float endsAt;
+        // A sound that does not loop plays until its clip ends (with no clip, until the next frame).
+        public bool isPlaying => playing && (loop || Time.frameCount == playedAt || Time.realtimeSinceStartup < endsAt);
         // A sound is named by its clip, else by the object that plays it.
         string Sound(AudioClip c) => c != null ? c.name : name;
-        public void Play() { isPlaying = true; Console.WriteLine($"audio: play {Sound(clip)}"); }
-        public void Stop() { if (isPlaying) Console.WriteLine($"audio: stop {Sound(clip)}"); isPlaying = false; }
-        public void Pause() { isPlaying = false; }
+        public void Play()
+        {
+            playing = true;
+            playedAt = Time.frameCount;
+            endsAt = Time.realtimeSinceStartup + (clip != null ? clip.length : 0);
+            Console.WriteLine($"audio: play {Sound(clip)}");
+        }
+        public void Stop() { if (isPlaying) Console.WriteLine($"audio: stop {Sound(clip)}"); playing = false; }
+        public void Pause() { playing = false; }
         public void PlayOneShot(AudioClip c) => Console.WriteLine($"audio: play {Sound(c)} once");
         public void PlayOneShot(AudioClip c, float volumeScale) => PlayOneShot(c);
         public static void PlayClipAtPoint(AudioClip c, Vector3 position) => Console.WriteLine($"audio: play {c?.name} at {position}");

@@ -83,6 +83,7 @@ namespace UnityEngine
             public Vector2 position, delta;
             public int pointerId;
             public Camera pressEventCamera;
+            public GameObject pointerPress;
         }
         public interface IEventSystemHandler { }
         public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }

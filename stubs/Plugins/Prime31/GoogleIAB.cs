@@ -56,16 +56,12 @@ namespace Prime31
 
         internal static void BillingSupported() => Answer(() => billingSupportedEvent?.Invoke());
         internal static void QueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) => Answer(() => queryInventorySucceededEvent?.Invoke(purchases, skus));
-        internal static void PurchaseAwaitingVerification(string purchaseData, string signature) => Answer(() => purchaseCompleteAwaitingVerificationEvent?.Invoke(purchaseData, signature));
         internal static void PurchaseFailed(string error, int code) => Answer(() => purchaseFailedEvent?.Invoke(error, code));
         internal static void ConsumePurchaseFailed(string error) => Answer(() => consumePurchaseFailedEvent?.Invoke(error));
     }
 
     public static class GoogleIAB
     {
-        /// <summary>Tests only: makes the store take a purchase, which then waits on the receipt server (which refuses).</summary>
-        public static bool TestPaid;
-
         public static void init(string publicKey)
         {
             Console.WriteLine("billing: init: billing supported");
@@ -80,14 +76,8 @@ namespace Prime31
 
         public static void purchaseProduct(string sku)
         {
-            if (!TestPaid)
-            {
-                Console.WriteLine($"billing: purchase {sku}: failed, not paid");
-                GoogleIABManager.PurchaseFailed("Purchase failed: not paid", 1);
-                return;
-            }
-            Console.WriteLine($"billing: purchase {sku}: paid (test), awaiting verification");
-            GoogleIABManager.PurchaseAwaitingVerification($"{{\"productId\":\"{sku}\"}}", "");
+            Console.WriteLine($"billing: purchase {sku}: failed, not paid");
+            GoogleIABManager.PurchaseFailed("Purchase failed: not paid", 1);
         }
 
         public static void consumeProduct(string sku)
