@@ -393,6 +393,11 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
     /// </summary>
     public void OnBackButtonPressed()  //Screen after clicking on Play
     {
+        if (isIAPView)
+        {
+            isIAPView = IAPScreen.GetComponent<IAPScreenManager>().onBACK();
+            return;
+        }
         PopMenuAct();
         isPlayButtonPressed = false;
     }

@@ -40,7 +40,7 @@ public class StoreTests : GameTest
     }
 
     [Fact]
-    public void BuyingWithoutEnoughCashTakesNothingAndOpensTheCashOffers()
+    public void BuyingWithoutEnoughCashTakesNothingAndOpensTheCashOffersThatBackCloses()
     {
         PlayerPrefs.SetInt("PlayerCash", 900);
         OpenStoreAt(2);
@@ -52,6 +52,15 @@ public class StoreTests : GameTest
         Assert.Contains("billing: purchase sase0008: failed, not paid", Log);
         Assert.True(Shown("IAPScreen") && Shown("CashPanel"));
         Assert.False(Shown("CoinsPanel"));
+
+        Host.Click("MainMenuManager", "OnBackPressed");
+        Host.Wait(1);
+        Assert.False(Shown("CashPanel"));
+        Assert.True(Shown("IAPScreen") && Shown("MachineBottomBar"));
+        Host.Click("MainMenuManager", "OnBackPressed");
+        Host.Wait(1);
+        Assert.False(Shown("IAPScreen"));
+        Assert.True(Shown("MachineBottomBar"));
         Assert.Empty(EngineLoop.Exceptions);
     }
 
