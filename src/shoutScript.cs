@@ -25,6 +25,8 @@ public class shoutScript : MonoBehaviour {
 			if(BribedSoldier!=null)
 			{
 				BribedSoldier.GetComponent<EnemyPetrol>().enabled = false;
+				BribedSoldier.GetComponent<EnemyPetrol>().StopAllCoroutines();
+				BribedSoldier.GetComponent<EnemyPetrol>().CancelInvoke();
 				BribedSoldier.GetComponent<MoveToIdlePosition>().enabled = true;
 				BribedSoldier.GetComponent<NavMeshAgent>().destination = Position.position;
 				BribedSoldier.GetComponent<AIController>().enabled = false;

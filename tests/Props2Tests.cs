@@ -194,7 +194,7 @@ public class Props2Tests : GameTest
     }
 
     [Fact]
-    public void BribeNeedsFiftyCashThenSendsTheGuardToHisIdlePostWhereHeStops()
+    public void BribeNeedsFiftyCashThenSendsTheGuardToHisIdlePostWhereHeStays()
     {
         Play(1);
         Host.Wait(3);       // the guard walks between his posts
@@ -214,8 +214,20 @@ public class Props2Tests : GameTest
         for (int i = 0; i < 300 && guard.GetComponent<MoveToIdlePosition>().enabled; i++) Host.Wait(1f / 30);
         Assert.False(guard.GetComponent<MoveToIdlePosition>().enabled);
         Assert.Equal(0, guard.GetComponent<Animator>().GetFloat("Translate"));
+        Host.Wait(4);       // his patrol is over: he stays
         Assert.True(Vector3.Distance(guard.transform.position, new Vector3(10, 0, 14)) < 1);
         Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void AGuardBribedBeforeHisPatrolBeginsStaysAtHisIdlePost()
+    {
+        Play(1);
+        Host.Wait(1);       // the guard is out; his patrol begins two seconds after
+        PlayerPrefs.SetInt("PlayerCash", 60);
+        Host.Click("Shout", "OnShoutPressed");
+        Host.Wait(6);
+        Assert.True(Vector3.Distance(Find("Guard(Clone)").transform.position, new Vector3(10, 0, 14)) < 1);
     }
 
     [Fact]
