@@ -464,7 +464,7 @@ public class MainMenu : MonoBehaviour {
   
     void OnEnergyRefillPressed()
     {
-        if(PreferenceManager.getPlayerCash() >= 23 && EnergyManager.EnergyPercentage < 1)
+        if(PreferenceManager.getPlayerCoins() >= 23 && EnergyManager.EnergyPercentage < 1)
         {
             EnergyManager.FillEnergy();
             PreferenceManager.decrementPlayerCoins(23);
@@ -473,7 +473,7 @@ public class MainMenu : MonoBehaviour {
             Methods.playSound(energyRefillSound);
             mEnergyBar.updateBar(EnergyManager.EnergyValue);
         }
-        else if(PreferenceManager.getPlayerCash() < 23)
+        else if(PreferenceManager.getPlayerCoins() < 23)
         {
             StorePrefab.GetComponent<NewStoreScript>().ShowInAppPanel(true);
             OnEnergyRefillCanceled();

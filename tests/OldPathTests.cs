@@ -112,6 +112,23 @@ public class OldPathTests : GameTest
         Assert.Empty(EngineLoop.Exceptions);
     }
 
+    [Fact]
+    public void EnergyRefillWithTooFewCoinsTakesNoneAndOpensTheInAppScreen()
+    {
+        PlayerPrefs.SetInt("EnergyManager.Energy", 4);
+        PlayerPrefs.SetInt("PlayerCoins", 10);
+        MainMenu menu = LoadMainMenu();
+        Host.Click("MainMenu", "OnEnergyPressed");
+        Host.Wait(1);
+        Assert.True(menu.energyFillButton.activeSelf);
+        Host.Click("MainMenu", "OnEnergyRefillPressed");
+        Host.Wait(1);
+        Assert.Equal(10, PreferenceManager.getPlayerCoins());
+        Assert.Equal(4, EnergyManager.EnergyValue);
+        Assert.Equal(Vector3.zero, menu.IAPScreen.transform.localPosition);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
     HudScript_old LoadHintMode()
     {
         Host.Start();
