@@ -71,7 +71,9 @@ namespace Host
             GameObject player = s.Add("player", "PlayerScript_old", "Controller3DExample", "AttackAnimationEventReciever", "HealthController", "Animator", "CharacterController", "AudioSource");
             player.tag = Constants.TANK3D_TAG_PLAYER;
             s.Set(player, "weapons", new[] { s.Add(player, "fist", "WeaponCollisionCheck").GetComponent<WeaponCollisionCheck>() });
-            s.Set(s.Add("spikes", "spike_tiles", "BoxCollider"), "damage_cost", 100f);
+            GameObject spikes = s.Add("spikes", "spike_tiles", "BoxCollider");
+            spikes.GetComponent<BoxCollider>().isTrigger = true;
+            s.Set(spikes, "damage_cost", 100f);
 
             // One HUD, tagged as the scripts look it up: the older HUD hands a completed level to the HudScript beside it.
             GameObject hud = s.Add("HUD", "HudScript_old", "HudScript");

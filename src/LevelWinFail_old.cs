@@ -169,6 +169,7 @@ public class LevelWinFail_old : MonoBehaviour
 				PreferenceManager.setPlayerCash (PreferenceManager.getPlayerCash () + Constants.cashcollected);
 			} else {
 				LoseTitle.SetActive (true);
+				ReviveButton.SetActive (true);
 				StartCoroutine (Revive ());
 			}
 			medalsCollectedLose.text = Constants.cashcollected.ToString ();

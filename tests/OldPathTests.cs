@@ -181,6 +181,7 @@ public class OldPathTests : GameTest
         Assert.True(screen.LoseTitle.activeSelf);
         Assert.False(screen.WinTitle.activeSelf);
         Assert.Equal("4", screen.ReviveTime.text);
+        Assert.True(screen.ReviveButton.activeSelf);
         Assert.Contains("analytics: design Mission1:Fail", Log);
 
         Host.Click("HUD", "OnRevivePressed");
