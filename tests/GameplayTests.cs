@@ -116,14 +116,14 @@ public class GameplayTests : GameTest
         GameObject[] guards = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
         HealthController Health(int i) => guards[i].GetComponent<HealthController>();
         Animator player = Get<Animator>("player_character");
-        Host.Click("Hud", "punch");
+        Host.Click("Hud/hudItems/PunchButton", "punch");
         Assert.True(player.GetBool("Attacking"));
         Host.Send("PlayerBat", "OnTriggerEnter", "Guard(Clone)");
         Host.Send("PlayerBat", "OnTriggerEnter", "Guard(Clone)");
         Assert.Equal(90, Health(0).health);
         Host.Send("player_character", "EndPunching");
         Assert.False(player.GetBool("Attacking"));
-        Host.Click("Hud", "kick");
+        Host.Click("Hud/hudItems/KickButton", "kick");
         Host.Send("Leg", "OnTriggerEnter", "Guard(Clone)");
         Host.Send("player_character", "endKickingE");
         Assert.Equal(80, Health(0).health);
