@@ -74,12 +74,25 @@ public abstract class GameTest : IDisposable
         }
     }
 
-    /// <summary>The menu up, as when the player comes from it, then the level the menu chose played, its begin screen passed.</summary>
+    /// <summary>The level played as a player reaches it, with the progress that opens it saved: from the menu, levels 1
+    /// to 5 by Play, later ones by their window on the level screen; then, unless not asked, its begin screen passed.</summary>
     protected void Play(int level, bool begin = true)
     {
-        if (EngineLoop.CurrentScene == null) Host.Start();
-        Constants.Selected_Level = level;
-        Host.Load("IslandSurvivalEscape");
+        PlayerPrefs.SetInt("endTutorial", Math.Min(level - 1, 5));
+        if (level > 5)
+        {
+            PlayerPrefs.SetInt("EscapeLevel", level);
+            PlayerPrefs.SetInt("Latest_Level", level - 1);
+        }
+        Host.Load("Menu");
+        Host.Wait(1);
+        Host.Click("MainMenuManager", "OnPlayNew");
+        if (level > 5)
+        {
+            Host.Wait(1);
+            Host.Click($"LevelButtonPrefab(Clone)[{(level - 1) % 10}]", "OnLevelWindowClicked");
+        }
+        for (int frame = 0; frame < 300 && EngineLoop.CurrentScene != "IslandSurvivalEscape"; frame++) Host.Wait(GameHost.Step);
         Host.Wait(1);
         if (!begin) return;
         Host.Click("beginScreen", "onMissionContinuePressed");

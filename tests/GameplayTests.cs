@@ -236,7 +236,7 @@ public class GameplayTests : GameTest
         Assert.Equal("IslandSurvivalEscape", EngineLoop.CurrentScene);
         Assert.Equal(16, Constants.Selected_Level);
         Assert.Equal(100, Get<HealthController>("player_character").health);
-        Assert.Equal(9, PlayerPrefs.GetInt("EnergyManager.Energy"));
+        Assert.Equal(8, PlayerPrefs.GetInt("EnergyManager.Energy"));        // one for the play, one for the retry
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -312,7 +312,7 @@ public class GameplayTests : GameTest
         Host.Wait(2);
         Assert.Equal("IslandSurvivalEscape", EngineLoop.CurrentScene);
         Assert.Equal(4, Constants.Selected_Level);
-        Assert.Equal(9, PlayerPrefs.GetInt("EnergyManager.Energy"));
+        Assert.Equal(8, PlayerPrefs.GetInt("EnergyManager.Energy"));        // one for the play, one for the next
         Assert.Contains("analytics: design Mission4:Start", Log);
         Assert.Empty(EngineLoop.Exceptions);
     }
@@ -326,7 +326,7 @@ public class GameplayTests : GameTest
         Host.Wait(2);
         Assert.Equal("Menu", EngineLoop.CurrentScene);
 
-        PlayerPrefs.SetInt("EnergyManager.Energy", 0);
+        PlayerPrefs.SetInt("EnergyManager.Energy", 1);                     // the last unit, spent on the play
         Play(7);
         Escape();
         Host.Click("levelFailComplete", "OnNext");

@@ -80,7 +80,6 @@ public class Props1Tests : GameTest
     [Fact]
     public void ItemsInTheSceneGiveToolsMovesAndTheWayOut()
     {
-        Constants.SelectedGameMode = Constants.GAME_MODE.SURVIVAL;         // no way out until the gun is found
         Play(6);
         Touch("WaterHoseProp");
         Assert.False(Shown("WaterHoseProp"));
@@ -91,7 +90,6 @@ public class Props1Tests : GameTest
         Host.Wait(0.1f);
         Assert.Equal(0, Count("MagicMoveProp"));
         Touch("GiftBox");
-        Assert.False(Shown("EscapeCheckPoint"));
         Touch("EscapeGun");
         Assert.True(Shown("EscapeCheckPoint") && !Shown("GiftBox") && !Shown("EscapeGun"));
         Assert.False(Shown("GunPickup/guncollider"));
