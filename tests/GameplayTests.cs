@@ -18,12 +18,10 @@ public class GameplayTests : GameTest
     [Fact]
     public void EveryLevelLoadsItsDefinitionAndSpawnsItsEnemies()
     {
-        Host.Start();
         for (int level = 1; level <= 25; level++)
         {
-            Constants.Selected_Level = level;
-            Host.Load("IslandSurvivalEscape");
-            Host.Wait(0.5f);
+            PlayerPrefs.SetInt("EnergyManager.Energy", 10);
+            Play(level, begin: false);
             GameObject[] enemies = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
             Assert.True(enemies.Length > 0, "level " + level);
             Assert.Equal(Constants.totalEnemies, enemies.Length);
