@@ -15,6 +15,7 @@ namespace Host
         static readonly Assembly Game = Assembly.Load("Game");
         readonly List<GameObject> built = new List<GameObject>();
         readonly List<GameObject> prefabs = new List<GameObject>();
+        readonly HashSet<(object, FieldInfo)> set = new HashSet<(object, FieldInfo)>();
 
         public static Type TypeOf(string name) =>
             Game.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + name)
@@ -51,13 +52,14 @@ namespace Host
             return go;
         }
 
-        /// <summary>Sets a field of the first script on the object that has it, as the scene file sets it.</summary>
+        /// <summary>Sets a field of the first script on the object that has it, as the scene file sets it; set to null, the
+        /// field stays empty, as a field that only the code fills while playing.</summary>
         public void Set(GameObject go, string field, object value)
         {
             foreach (Component c in go.GetComponents<Component>())
             {
                 FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (f != null) { f.SetValue(c, value); return; }
+                if (f != null) { f.SetValue(c, value); set.Add((c, f)); return; }
             }
             throw new ArgumentException($"no script on {go.name} has {field}");
         }
@@ -75,7 +77,7 @@ namespace Host
             for (Type t = target.GetType(); t != null && t.Assembly == Game; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || f.IsInitOnly
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || f.IsInitOnly || set.Contains((target, f))
                         || f.IsDefined(typeof(HideInInspector)) || f.FieldType.IsSubclassOf(typeof(Delegate))) continue;
                     object value = f.GetValue(target);
                     if (value is Object o ? o : value != null) continue;

@@ -53,7 +53,9 @@ namespace Host
             attacks.playerHandComponents = new[] { attacks.FireExtingusher, s.AddInactive(player, "Hose"), hammer.gameObject, candy.gameObject,
                 fist.gameObject, s.AddInactive(player, "MagicMove") };
             escaper.knife = s.AddInactive(player, "PlayerKnife");
-            s.Add(player, "KillRange", "BoxCollider", "KillEnemyRange").GetComponent<BoxCollider>().isTrigger = true;
+            GameObject killRange = s.Add(player, "KillRange", "BoxCollider", "KillEnemyRange");
+            killRange.GetComponent<BoxCollider>().isTrigger = true;
+            s.Set(killRange, "EnemyInKillRange", null);         // the guard in reach, filled while playing
             control.gun = s.AddInactive(player, "gun");
             control.fireController = s.Add(control.gun, "Muzzle", "FireController").GetComponent<FireController>();
             control.fireController.rocketConstant = s.Prefab("Bullet", "Rigidbody", "ConstantForce", "SphereCollider", "BulletController").GetComponent<ConstantForce>();
@@ -159,7 +161,23 @@ namespace Host
             axe.AxeTutorialHand = s.AddInactive(axeTree, "AxeTutorialHand");
             GameObject superMove = s.Add("superMoveObj", "supermoveintroduction");
             superMove.tag = "superMoveObj";
-            superMove.GetComponent<supermoveintroduction>().TutorialMsg = s.Add(superMove, "SuperMoveMsg", "TextMesh");
+            var intro = superMove.GetComponent<supermoveintroduction>();
+            intro.TutorialMsg = s.Add(superMove, "SuperMoveMsg", "TextMesh");
+            // Its guards, out until level 5: in the tutorial they walk up to the spot before the player, to be beaten there.
+            intro.supermoveEnemies = s.AddInactive(superMove, "supermoveEnemies");
+            Transform spot = Child(s, player, "SuperMoveSpot").transform;
+            spot.localPosition = new Vector3(0, 0, 2);
+            intro.enemies = new[] { 1, 2 }.Select(i =>
+            {
+                GameObject guard = Enemy(s, "SuperMoveGuard" + i, false, intro.supermoveEnemies);
+                guard.transform.localPosition = new Vector3(i * 6 - 9, 0, 10);
+                var follow = guard.AddComponent<superMoveFollow>();
+                follow.target = spot;
+                follow.enabled = false;
+                guard.GetComponent<HealthController>().superfollow = follow;
+                guard.GetComponent<HealthController>().is_superMoveEnemy = true;
+                return guard;
+            }).ToArray();
             s.Add("supermoveColliders").tag = "supermoveColliders";
 
             // The hints that a level places (tagged Hint), shown one at a time, and the escape checkpoint with its centre.
@@ -243,12 +261,14 @@ namespace Host
             Props1(s);
         }
 
-        // An enemy as the spawn manager places it: a guard who swings a weapon, or one who shoots.
-        static GameObject Enemy(SceneBuilder s, string name, bool firing)
+        // An enemy as the spawn manager places it: a guard who swings a weapon, or one who shoots; or, under a parent, one
+        // that stands in the scene.
+        static GameObject Enemy(SceneBuilder s, string name, bool firing, GameObject parent = null)
         {
             string[] components = { "Animator", "NavMeshAgent", "CapsuleCollider", "AudioSource", "EnemiesType", "AIController", "EnemyPetrol",
                 "EnemyController", "HealthController", "AttackAnimationEventReciever", "EnemyGunFire" };
-            GameObject enemy = s.Prefab(name, components.Take(firing ? components.Length : components.Length - 1).ToArray());
+            components = components.Take(firing ? components.Length : components.Length - 1).ToArray();
+            GameObject enemy = parent == null ? s.Prefab(name, components) : s.Add(parent, name, components);
             enemy.tag = Constants.TANK3D_TAG_ENEMY;
             enemy.GetComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
             var weapon = s.Add(enemy, "weapon", "BoxCollider", "WeaponCollisionCheck").GetComponent<WeaponCollisionCheck>();
@@ -269,18 +289,20 @@ namespace Host
             ai.Anim = enemy.GetComponent<Animator>();
             ai.enemyType = enemy.GetComponent<EnemiesType>();
             ai.enemyType.is_firing = firing;
-            ai.enemyType.NavAgentStoppingDistance = 0.8f;
+            if (!firing) ai.enemyType.NavAgentStoppingDistance = 0.8f;     // a gunner stops further off (3.5), to shoot
             var health = enemy.GetComponent<HealthController>();
             health.zombieSoundChange = enemy.GetComponent<AudioSource>();
-            health.gun = s.AddInactive(enemy, "droppedGun", "BoxCollider");
             health.healthBar = Child(s, enemy, "healthBar");
             health.BloodSplatter = s.AddInactive(enemy, "BloodSplatter", "BloodSplatterStickMan").GetComponent<BloodSplatterStickMan>();
             foreach (string child in new[] { "Sky001", "tutorialCollider", "sightviewSprite", "runawayDest" }) Child(s, enemy, child);
-            if (firing)
+            if (!firing) s.Set(enemy, "gun", null);                   // a guard has no gun to drop
+            else
             {
-                GameObject gun = s.Add(enemy, "EnemyGun", "EnemyShooting");
-                gun.transform.localPosition = new Vector3(0, 1.4f, 0.6f);
-                enemy.GetComponent<EnemyGunFire>().GunPos = gun;
+                // His gun, in his hand: it shoots, and drops with its collider on when he is killed.
+                health.gun = s.Add(enemy, "EnemyGun", "BoxCollider", "EnemyShooting");
+                health.gun.GetComponent<BoxCollider>().enabled = false;
+                health.gun.transform.localPosition = new Vector3(0, 1.4f, 0.6f);
+                enemy.GetComponent<EnemyGunFire>().GunPos = health.gun;
             }
             return enemy;
         }

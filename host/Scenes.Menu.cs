@@ -31,7 +31,8 @@ namespace Host
         }
 
         // The episode screen (GameModes: a card an episode) and the level screen (Sniper3DLevelManager: a window a
-        // level of the chosen chapter, at its place, and a button a chapter).
+        // level of the chosen chapter, at its place, a button a chapter, and the start button that plays the chosen level,
+        // which the store's tutorial points at).
         static void MenuLevels(SceneBuilder s, GameObject menu)
         {
             GameObject card = s.Prefab("EpisodePanelPrefab", "RectTransform", "EpisodePanelData");
@@ -42,6 +43,7 @@ namespace Host
 
             s.Prefab("LevelButtonPrefab", "Sniper3DLevelWindow", "Button", "Image");
             GameObject levels = s.Add(menu, "LevelsEpisode", "AnimateTweenUsingPositionArray", "Sniper3DLevelManager", "Sniper3dEpisodeInfo");
+            s.Add(levels, "StartButtonEp1", "Button", "Image", "LevelPlayScript");
             s.Set(levels, "_EpisodeData", Episodes());
             s.Set(levels, "chapters", Enumerable.Range(0, 3).Select(i =>
             {

@@ -17,8 +17,9 @@ namespace Host
             s.AddInactive(menu, "ModeObj");
             s.Add(menu, "fadeOverlay", "CameraFade");
             s.Add(menu, "mEnergyBar", "EnergyBar");
-            foreach (string panel in new[] { "BackButton", "Energy", "LevelsMain", "LevelScreen", "RiotLevelScreen", "RateUs", "LevelUp", "IAPScreen" })
+            foreach (string panel in new[] { "BackButton", "Energy", "LevelsMain", "LevelScreen", "RiotLevelScreen", "RateUs", "LevelUp" })
                 s.Add(menu, panel, "AnimateTweenUsingPositionArray");
+            IAPScreen(s, menu);
             OldLevelScreen(s, menu);
 
             // The store's items, each with its buy and equip buttons and its equipped tag.
@@ -65,10 +66,16 @@ namespace Host
         // The player, a spike hurdle to die on, the HUD with its panels and result screens, and the level switching.
         static void OldHintMode(SceneBuilder s)
         {
-            s.Add("cam", "Camera", "Follow").tag = "MainCamera";
+            GameObject cam = s.Add("cam", "Camera", "Follow");
+            cam.tag = "MainCamera";
+            cam.GetComponent<Follow>().CameraCollection = new[] { cam };
+            s.AddInactive(cam, "Heavy Snowfall");
             s.Add("BackGroundMusic", "AudioSource").tag = "BackGroundMusic";
             s.Add("PullPushSound", "AudioSource").tag = "PullPushSound";
-            GameObject player = s.Add("player", "PlayerScript_old", "Controller3DExample", "AttackAnimationEventReciever", "HealthController", "Animator", "CharacterController", "AudioSource");
+            GameObject root = Child(s, null, "PlayerPosition");
+            root.tag = Constants.TAG_PLAYER_POSITION;
+            GameObject player = s.Add(root, "player", "PlayerScript_old", "Controller3DExample", "AttackAnimationEventReciever", "HealthController", "Animator",
+                "CharacterController", "NavMeshAgent", "AudioSource");
             player.tag = Constants.TANK3D_TAG_PLAYER;
             s.Set(player, "weapons", new[] { s.Add(player, "fist", "WeaponCollisionCheck").GetComponent<WeaponCollisionCheck>() });
             s.Set(s.Add("spikes", "spike_tiles", "BoxCollider"), "damage_cost", 100f);
@@ -78,8 +85,9 @@ namespace Host
             hud.tag = "Hud";
             foreach (string panel in new[] { "MissionScreen", "pausePanel_", "RateUs", "LevelUp", "EquipPanel" })
                 s.Add(hud, panel, "AnimateTweenUsingPositionArray");
-            // The riot level's spawning takes its level definition from the gameplay's level data: here it waits, off.
-            s.Add(hud, "spawnManager", "StickManSpawnManager").GetComponent<MonoBehaviour>().enabled = false;
+            // The riot level's spawning, from its level definition (see Asset), and its music.
+            var spawn = s.Add(hud, "spawnManager", "StickManSpawnManager").GetComponent<StickManSpawnManager>();
+            spawn.BGMusic = new[] { new AudioClip { name = "riot music" } };
             GameObject screen = ResultScreen(s, hud, "levelFailComplete", "LevelCompleteFailScript", "AnimateTweenUsingPositionArray", "AudioSource");
             foreach (string part in new[] { "survivalTitle", "toast" })
                 s.AddInactive(screen, part);

@@ -73,7 +73,7 @@ namespace Host
             Trigger(null, "MagicMoveProp", Constants.TANK3D_magicMove, new Vector3(-10, 0, 16));
             GameObject gunTutorial = Trigger(null, "GunPickup", "Untagged", new Vector3(0, 0, 6), "gunpickup");
             gunTutorial.GetComponent<gunpickup>().guncollider = s.AddInactive(gunTutorial, "guncollider", "BoxCollider");
-            GameObject dropped = spawn.enemyPrefabs[1].transform.Find("droppedGun").gameObject;
+            GameObject dropped = spawn.enemyPrefabs[1].transform.Find("EnemyGun").gameObject;
             dropped.AddComponent<GunPickFromEnemy>().gun = dropped;
             s.Add("finalcheckpointposition").transform.position = new Vector3(0, 0, 36);
             s.AddInactive(null, "SecondCamera", "Camera");

@@ -40,7 +40,12 @@ namespace Host
             s.Set(store, "txtPlayerCash", (topBar.Find("_PlayerCash") ?? s.Add(topBar.gameObject, "_PlayerCash", "Text").transform).GetComponent<Text>());
             s.Set(store, "txtPlayerCoins", (topBar.Find("_PlayerCoins") ?? s.Add(topBar.gameObject, "_PlayerCoins", "Text").transform).GetComponent<Text>());
             s.Set(menu.transform.Find("StoreTutorial").gameObject, "BuyButton", buy);
+            IAPScreen(s, menu);
+        }
 
+        // The in-app purchase screen, in the Menu and in the older MainMenu: its coins and cash panels and buttons.
+        static void IAPScreen(SceneBuilder s, GameObject menu)
+        {
             GameObject iap = s.Add(menu, "IAPScreen", "AnimateTweenUsingPositionArray", "IAPScreenManager");
             s.Add(iap, "CoinsPanel", "AnimateTweenUsingPositionArray");
             s.Add(iap, "CashPanel", "AnimateTweenUsingPositionArray");

@@ -13,7 +13,7 @@ namespace Host
         {
             ["Menu"] = Menu,
             ["LoadingScene"] = s => s.Add("SwitchScreenScript", "SwitchScreenScript"),
-            ["InAppScreen"] = InAppScreen, ["Sounds"] = Sounds,
+            ["InAppScreen"] = InAppScreen, ["Sounds"] = Sounds, ["CopterCutscene"] = CopterCutscene,
             ["MainMenu"] = OldMainMenu,
             ["hintMode"] = OldHintMode,
             ["IslandSurvivalEscape"] = IslandSurvivalEscape,
@@ -38,6 +38,8 @@ namespace Host
             panel.transform.localPosition = hidden;
         }
 
-        public static Object Asset(string path) => GameAsset(path) ?? Props2Asset(path);
+        // The older hintMode plays its levels as riot levels (no escape point), each from the riot level definition.
+        public static Object Asset(string path) => GameAsset(EngineLoop.CurrentScene == "hintMode" && path.StartsWith("LevelDetails_EscapePlan/")
+            ? "LevelDetails/RiotLevel" : path) ?? Props2Asset(path);
     }
 }

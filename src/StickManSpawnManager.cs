@@ -47,7 +47,6 @@ public class StickManSpawnManager : MonoBehaviour
 	{
 
 		if (Constants.Selected_Level == 1 ){
-			cinematic.SetActive(true);
 		}
 
 		Constants.isLevelComplete = false;

@@ -139,6 +139,8 @@ public class GameplayTests : GameTest
         Assert.Equal(5, player.GetInteger("AttackType"));
         Host.Send("player_character", "OnAtackEnd");
         Assert.False(player.GetBool("Attacking"));
+        Host.Click("player_character", "OnStrangleAtackStart");            // nobody in reach: no strangle
+        Assert.False(player.GetBool("Attacking"));
         Host.Send("KillRange", "OnTriggerEnter", "Guard(Clone)");
         Host.Click("player_character", "OnStrangleAtackStart");
         Assert.Equal(6, player.GetInteger("AttackType"));
@@ -173,6 +175,8 @@ public class GameplayTests : GameTest
         Assert.Null(GameObject.Find("BloodSplat(Clone)"));
 
         Assert.True(WaitFor(() => Get<Animator>("Gunner(Clone)").GetBool("TriggerAttack2"), 15));
+        Host.Wait(2);                                   // he stops at his gun's range, the gun shown in his hand
+        Assert.True(Find("Gunner(Clone)/EnemyGun").activeInHierarchy);
         float health = Get<HealthController>("player_character").health;
         Host.Send("Gunner(Clone)", "animFireEvent");
         Assert.Equal(health - 10, Get<HealthController>("player_character").health);
@@ -188,6 +192,9 @@ public class GameplayTests : GameTest
         Host.Run("axis FiringY 0");
         Host.Wait(0.1f);
         Assert.False(Find("Flame").activeSelf);
+        Host.Wait(2);                                   // his gun drops
+        Assert.Null(Find("EnemyGun").transform.parent);
+        Assert.True(Find("EnemyGun").activeInHierarchy && Get<BoxCollider>("EnemyGun").enabled);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -395,8 +402,22 @@ public class GameplayTests : GameTest
         Assert.True(Constants.gunEquiped);
         Assert.Equal(" ", message.text);
         Host.Send("player_character", "OnTriggerEnter", "Hint1");
-        Host.Wait(1);
+        Host.Wait(1);                                   // the super-move guards walk up to him
+        Assert.Equal(" ", message.text);
+        Host.Wait(3);
+        Assert.Equal("Rotate Firing Joystick.", message.text);
+        Assert.True(Find("SuperMoveGuard1").transform.position.z < 2.5f);
+        Host.Run("axis FiringX 1");
+        foreach (string guard in new[] { "SuperMoveGuard1", "SuperMoveGuard2" })
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.Equal(0, PlayerPrefs.GetInt("SuperMoveTutorial"));
+                Host.Wait(0.6f);
+                Host.Send("Bullet(Clone)", "OnCollisionEnter", guard);
+            }
+        Host.Wait(0.1f);
         Assert.Equal(1, PlayerPrefs.GetInt("SuperMoveTutorial"));
+        Assert.False(message.gameObject.activeSelf);
         Assert.Empty(EngineLoop.Exceptions);
     }
 }

@@ -179,6 +179,11 @@ public class MenuTests : GameTest
         Assert.False(Find("ShopButtonEp1").activeSelf);
         Assert.NotEqual(1f, Find("StartButtonEp1").transform.localScale.x);
         Assert.Equal(1, PlayerPrefs.GetInt("SNIPER3D_STORE_TUTORIAL_BUY_GUN"));
+
+        Host.Click("StartButtonEp1", "OnLevelPlay");                      // the level start plays the chosen level
+        Host.Wait(1.5f);
+        Assert.Equal("IslandSurvivalEscape", EngineLoop.CurrentScene);
+        Assert.Equal(9, PlayerPrefs.GetInt("EnergyManager.Energy"));
         Assert.Empty(EngineLoop.Exceptions);
     }
 

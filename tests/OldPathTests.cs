@@ -90,6 +90,16 @@ public class OldPathTests : GameTest
         Assert.Equal(MainMenu.View.START, menu.currentView);
         Assert.True(Find("MainMenu/TopBar/menuScreenBar").activeSelf);
         Assert.NotEqual(Vector3.zero, menu.LevelsMain.transform.localPosition);
+
+        Host.Click("MainMenu", "OnAdCoinsPressed");                      // the in-app screen, and back closes it
+        Host.Wait(1);
+        Assert.Equal(Vector3.zero, menu.IAPScreen.transform.localPosition);
+        Host.Click("MainMenu", "OnBackButtonPressed");
+        Host.Wait(1);
+        Assert.NotEqual(Vector3.zero, menu.IAPScreen.transform.localPosition);
+        Host.Click("MainMenu", "OnAdCashPressed");                       // straight to its cash offers
+        Host.Wait(1);
+        Assert.Equal(Vector3.zero, Find("MainMenu/IAPScreen/CashPanel").transform.localPosition);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -133,7 +143,6 @@ public class OldPathTests : GameTest
         Host.Click("LevelSwitchHandler", "setStartingPosition");
         Assert.Equal(new Vector3(0, 0, 20), player.transform.position);     // PointAtoB, place 1
 
-        Constants.shouldRotateCamera = true;      // a level that is no escape level, as its definition sets
         Host.Click("LevelSwitchHandler", "OnLevelComplete");
         Assert.Equal(3, PlayerPrefs.GetInt("Level"));
         Assert.Equal(4, PlayerPrefs.GetInt("EscapeLevel"));

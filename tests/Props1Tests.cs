@@ -14,7 +14,7 @@ public class Props1Tests : GameTest
     static int Count(string name) => EngineLoop.Objects().Count(g => g.name == name);
     static Animator Body => Get<Animator>(P);
     static Controller3DExample Control => Get<Controller3DExample>(P);
-    static AIController[] Guards => EngineLoop.Objects().Select(g => g.GetComponent<AIController>()).Where(a => a != null).ToArray();
+    static AIController[] Guards => Object.FindObjectsOfType<AIController>();
 
     [Fact]
     public void ItemsThatTheLevelPlacesArePickedUpAndEquipThePlayer()

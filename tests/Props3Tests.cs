@@ -99,8 +99,8 @@ public class Props3Tests : GameTest
     [Fact]
     public void TheCopterCutsceneHidesTheHudUntilTheCopterHasLandedAndFlownOff()
     {
-        Play(6);
-        Find("AgentCinematics").SetActive(true);       // as a scene that holds it on
+        Host.Start();
+        Host.Load("CopterCutscene");
         Host.Wait(0.1f);
         Assert.False(Find("Hud").activeSelf);
         Assert.False(Find("MainCamera").activeSelf);
