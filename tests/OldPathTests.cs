@@ -63,7 +63,7 @@ public class OldPathTests : GameTest
     }
 
     [Fact]
-    public void PlayWithTutorialsDoneOpensTheLevelScreenOfTheCurrentChapterAndBackClosesIt()
+    public void PlayWithTutorialsDoneOpensTheLevelScreenOfTheCurrentChapterWhoseWindowsPlayTheirLevels()
     {
         TutorialsDone();
         PlayerPrefs.SetInt("EscapeLevel", 14);
@@ -100,6 +100,12 @@ public class OldPathTests : GameTest
         Host.Click("MainMenu", "OnAdCashPressed");                       // straight to its cash offers
         Host.Wait(1);
         Assert.Equal(Vector3.zero, Find("MainMenu/IAPScreen/CashPanel").transform.localPosition);
+
+        Host.Click("MainMenu", "OnPlayButtonPressed");
+        Host.Wait(1);
+        Host.Click("LevelButtonPrefab(Clone)[3]", "OnLevelWindowClicked");  // an open window plays its level
+        Host.Wait(5);
+        Assert.Equal(("IslandSurvivalEscape", 14), (EngineLoop.CurrentScene, Constants.Selected_Level));
         Assert.Empty(EngineLoop.Exceptions);
     }
 

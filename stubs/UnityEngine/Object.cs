@@ -48,7 +48,8 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
-            foreach (GameObject go in EngineLoop.Objects())
+            // The loaded scene's objects first, then those kept from earlier scenes (Unity's DontDestroyOnLoad scene).
+            foreach (GameObject go in EngineLoop.Objects().OrderBy(g => g.transform.root.gameObject.keptOnLoad))
             {
                 if (!go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) found.Add(go);
