@@ -322,6 +322,38 @@ public class GameplayTests : GameTest
         Assert.Empty(EngineLoop.Exceptions);
     }
 
+    static bool Shown(string panel) => Find(panel).transform.localPosition == Get<AnimateTweenUsingPositionArray>(panel).Positions[0];
+
+    [Fact]
+    public void AWinThatRaisesTheXpLevelShowsTheLevelUpWithACoinAndAsksForARating()
+    {
+        PlayerPrefs.SetInt("PlayerCoins", 5);
+        PlayerPrefs.SetInt("EscapeLevel", 4);                              // XP level 1; opening level 5 makes it 2
+        Play(4);
+        Escape();
+        Assert.True(Shown("LevelUp") && Shown("RateUs"));
+        Assert.Equal(6, PlayerPrefs.GetInt("PlayerCoins"));
+        Host.Click("MainMenuManager", "OnBackPressed");
+        Host.Wait(1);
+        Assert.False(Shown("RateUs"));
+
+        Host.Click("levelFailComplete", "OnMainMenu");
+        Host.Wait(2);
+        Assert.Equal("6", Get<Text>("_PlayerCoins").text);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void NoRatingIsAskedOnceRated()
+    {
+        PlayerPrefs.SetInt("Has_Rated_Us", 1);
+        PlayerPrefs.SetInt("EscapeLevel", 4);
+        Play(4);
+        Escape();
+        Assert.True(Shown("LevelUp"));
+        Assert.False(Shown("RateUs"));
+    }
+
     [Fact]
     public void TheMenuButtonAndNextWithoutEnergyTakeThePlayerToTheMenu()
     {

@@ -135,39 +135,6 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void LevelUpOnReturnGivesACoinAndAsksForARating()
-    {
-        PlayerPrefs.SetInt("PlayerCoins", 5);
-        Constants.ShouldShowLevelUp = true;
-        Constants.Selected_Level = 3;
-        Host.Start();
-        Host.Wait(1);
-        Assert.True(Shown("LevelUp") && Shown("RateUs"));
-        Assert.Equal(6, PlayerPrefs.GetInt("PlayerCoins"));
-        Assert.Equal("6", Get<Text>("_PlayerCoins").text);
-        Assert.False(Constants.ShouldShowLevelUp);
-
-        Menu("OnBackPressed");
-        Assert.False(Shown("RateUs"));
-        Host.Click("LevelUp", "OnProceed");
-        Host.Wait(1);
-        Assert.False(Shown("LevelUp"));
-        Assert.Empty(EngineLoop.Exceptions);
-    }
-
-    [Fact]
-    public void NoRatingIsAskedOnceRated()
-    {
-        PlayerPrefs.SetInt("Has_Rated_Us", 1);
-        Constants.ShouldShowLevelUp = true;
-        Constants.Selected_Level = 3;
-        Host.Start();
-        Host.Wait(1);
-        Assert.True(Shown("LevelUp"));
-        Assert.False(Shown("RateUs"));
-    }
-
-    [Fact]
     public void TheMenuTutorialPointsAtPlayAndTheStoreTutorialAtTheLevelStart()
     {
         Host.Start();
