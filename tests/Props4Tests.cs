@@ -169,9 +169,7 @@ public class Props4Tests : GameTest
         Host.Wait(1.1f);
         Assert.Throws<System.ArgumentException>(() => Find("BulletShell(Clone)"));
 
-        Constants.Selected_Level = Constants.fightLevel;
-        Host.Load("IslandSurvivalEscape");
-        Host.Wait(0.1f);
+        Play(Constants.fightLevel, begin: false);
         Assert.True(Find("Guard(Clone)/tutorialCollider").GetComponent<Collider>().enabled);
         int steps = Constants.tutorialIncremental;
         Host.Send("player_character", "OnTriggerEnter", "Guard(Clone)/tutorialCollider");
@@ -190,9 +188,8 @@ public class Props4Tests : GameTest
         Assert.False(Get<Collider>("Lava").enabled);
         Assert.False(Find("EscapeCheckPoint/Reward1").activeSelf);
 
-        Constants.Selected_Level = 21;
-        Host.Load("IslandSurvivalEscape");
-        Host.Wait(1.1f);
+        Play(21, begin: false);
+        Host.Wait(0.1f);
         Assert.True(Get<Collider>("Lava").enabled);
         Assert.False(Find("ClimbTree/TreeArrow").activeSelf);
         var civilian = Get<CivilianPetrol>("CivilianPerson(Clone)");
@@ -236,9 +233,7 @@ public class Props4Tests : GameTest
         Host.Send("Level7Door", "EnableEscapePoint");
         Assert.True(Find("Level7Door/Level7EscapePoint").activeSelf);
 
-        Constants.Selected_Level = 10;
-        Host.Load("IslandSurvivalEscape");
-        Host.Click("beginScreen", "onMissionContinuePressed");
+        Play(10);
         var player = Get<Animator>("player_character");
         player.SetFloat("Translate", 4);
         Host.Send("AxeTree", "Escape");
