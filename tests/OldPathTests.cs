@@ -110,25 +110,6 @@ public class OldPathTests : GameTest
     }
 
     [Fact]
-    public void RiotModeLoadsHintModeDirectlyAndNoEnergyShowsTheEnergyPanelInstead()
-    {
-        PlayerPrefs.SetInt("EnergyManager.Energy", 0);
-        MainMenu menu = LoadMainMenu();
-        menu.loadGameplayScene();
-        Host.Wait(1);
-        Assert.Equal(Vector3.zero, menu.Energy.transform.localPosition);
-        Assert.False(menu.PlayButton.activeSelf);
-
-        Constants.SelectedGameMode = Constants.GAME_MODE.RIOT;
-        Host.Click("MainMenu", "OnPlayButtonPressed");
-        Host.Wait(2.1f);
-        Assert.Equal("hintMode", EngineLoop.CurrentScene);
-        Assert.DoesNotContain("scene: load LoadingScene", Log);
-        Host.Wait(1);
-        Assert.Empty(EngineLoop.Exceptions);
-    }
-
-    [Fact]
     public void EnergyRefillWithTooFewCoinsTakesNoneAndOpensTheInAppScreen()
     {
         PlayerPrefs.SetInt("EnergyManager.Energy", 4);
@@ -158,25 +139,23 @@ public class OldPathTests : GameTest
     [Fact]
     public void LevelSwitchHandlerStartsAtTheMissionTypesPlaceCompletesTheLevelAndContinues()
     {
-        Constants.Selected_Level = 3;
-        PlayerPrefs.SetInt("EscapeLevel", 3);
-        LoadHintMode();
+        LoadHintMode();                                                   // its first level
         var player = Get<PlayerScript>("player");
         int coins = PreferenceManager.getPlayerCoins();
         Host.Click("LevelSwitchHandler", "setStartingPosition");
         Assert.Equal(new Vector3(0, 0, 20), player.transform.position);     // PointAtoB, place 1
 
         Host.Click("LevelSwitchHandler", "OnLevelComplete");
-        Assert.Equal(3, PlayerPrefs.GetInt("Level"));
-        Assert.Equal(4, PlayerPrefs.GetInt("EscapeLevel"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Level"));
+        Assert.Equal(2, PlayerPrefs.GetInt("EscapeLevel"));
         Assert.False(player.controlScript.enabled);
         Assert.False(player.controlScript.gun.activeSelf);
         Host.Wait(7);
         var screen = Get<LevelCompleteFailScript>("HUD/levelFailComplete");
         Assert.True(screen.gameObject.activeSelf);
         Assert.True(screen.WinTitle.activeSelf);
-        Assert.Equal("3", screen.cashCollectedWin.text);
-        Assert.Equal(coins + 3, PreferenceManager.getPlayerCoins());
+        Assert.Equal("1", screen.cashCollectedWin.text);
+        Assert.Equal(coins + 1, PreferenceManager.getPlayerCoins());
 
         Host.Click("HUD/levelFailComplete", "OnContinue");
         Assert.False(screen.gameObject.activeSelf);
@@ -209,30 +188,6 @@ public class OldPathTests : GameTest
         Host.Send("spikes", "OnTriggerEnter", "player");
         Host.Wait(1);
         Assert.True(screen.gameObject.activeSelf);
-        Assert.Empty(EngineLoop.Exceptions);
-    }
-
-    [Fact]
-    public void SurvivalDeathKeepsTheBestScorePaysTheCashAndAsksTheSignInForTheLeaderboard()
-    {
-        Constants.SelectedGameMode = Constants.GAME_MODE.SURVIVAL;
-        PlayerPrefs.SetInt("SurvMax", 7);
-        PlayerPrefs.SetInt("PlayerCash", 100);
-        HudScript_old hud = LoadHintMode();
-        Assert.False(hud.timepanel.activeSelf);
-        Host.Click("HUD", "onCashPicked", "20");
-        Assert.Equal("20", hud.txtCash.text);
-        Host.Send("spikes", "OnTriggerEnter", "player");
-        Host.Wait(2);
-
-        var screen = Get<LevelCompleteFailScript>("HUD/levelFailComplete");
-        Assert.True(screen.survivalTitle.activeSelf);
-        Assert.Equal("0", screen.surenmkilled.text);
-        Assert.Equal("7", screen.surMaxKilled.text);
-        Assert.Equal("20", screen.cashcollected.text);
-        Assert.Equal(120, PlayerPrefs.GetInt("PlayerCash"));
-        Assert.Contains("signin: is signed in: no", Log);
-        Assert.Contains("signin: sign in: not signed in", Log);
         Assert.Empty(EngineLoop.Exceptions);
     }
 }

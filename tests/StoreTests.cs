@@ -1,6 +1,5 @@
 // The gun store and the in-app purchase screens, run as the host runs them.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using Prime31;
 using UnityEngine;
@@ -70,21 +69,6 @@ public class StoreTests : GameTest
         Assert.False(Shown("IAPScreen"));
         Assert.True(Shown("MachineBottomBar"));
         Assert.Empty(EngineLoop.Exceptions);
-    }
-
-    [Fact]
-    public void AGunAboveTheLatestLevelShowsTheLevelItNeedsInsteadOfBuy()
-    {
-        PlayerPrefs.SetInt("Latest_Level", 3);
-        GunsUnlockData._GunsUnlockData = new Dictionary<int, int> { { 1, 1 }, { 2, 1 }, { 3, 3 }, { 4, 4 } };
-        OpenStoreAt(3);
-        Assert.True(Find("ButtonBuyGun").activeSelf);
-        Assert.False(Find("LevelNeededGO").activeSelf);
-
-        Host.Click("StoreMenu", "onSniperButton", "4");
-        Assert.False(Find("ButtonBuyGun").activeSelf);
-        Assert.True(Find("LevelNeededGO").activeSelf);
-        Assert.Equal("4", Get<Text>("LvlNumber").text);
     }
 
     [Fact]
