@@ -66,8 +66,7 @@ namespace Host
         /// nearest parent (a screen's button calls its screen's script).</summary>
         public void Click(string target, string method, string arg = null)
         {
-            GameObject go = Find(target);
-            if (!go.activeInHierarchy) throw new ArgumentException($"{target} is not shown: it can't be pressed");
+            GameObject go = Shown(target, "it can't be pressed");
             if (go.GetComponent<UnityEngine.UI.Selectable>() is UnityEngine.UI.Selectable button && !button.interactable)
                 throw new ArgumentException($"{target} is not interactable");
             for (Transform t = go.transform; t != null; t = t.parent)
@@ -89,12 +88,12 @@ namespace Host
         /// Unity sends them), or any other message, such as an animation event, with an optional argument.</summary>
         public void Send(string target, string message, string other = null)
         {
-            GameObject go = Shown(target);
+            GameObject go = Shown(target, "the engine sends it nothing");
             if (message.StartsWith("OnPointer") || message == "OnDrag") throw new ArgumentException($"{message} comes from a finger: touch {target}");
             bool trigger = message.StartsWith("OnTrigger");
             if (trigger || message.StartsWith("OnCollision") || message == "OnControllerColliderHit")
             {
-                GameObject o = Shown(other);
+                GameObject o = Shown(other, "the engine sends it nothing");
                 var (mine, theirs) = (from a in Colliders(go) from b in Colliders(o) where (a.isTrigger || b.isTrigger) == trigger
                     orderby (a.gameObject == go ? 0 : 1) + (b.gameObject == o ? 0 : 1) select (a, b)).FirstOrDefault();
                 if (mine == null)
@@ -115,8 +114,9 @@ namespace Host
             return go.GetComponents<Collider>().Concat(children).Where(c => c.enabled);
         }
 
-        static GameObject Shown(string name) =>
-            Find(name) is GameObject go && go.activeInHierarchy ? go : throw new ArgumentException($"{name} is inactive: the engine sends it nothing");
+        // The named object, which must be shown (active in the hierarchy) for the player or the engine to reach it.
+        static GameObject Shown(string name, string refusal) =>
+            Find(name) is GameObject go && go.activeInHierarchy ? go : throw new ArgumentException($"{name} is not shown: {refusal}");
 
         static object Contact(string message, Collider c)
         {
@@ -131,11 +131,10 @@ namespace Host
         /// then OnDrag and OnPointerUp to those that took the press, with the finger's PointerEventData.</summary>
         public void Touch(string target, string phase, string point = null)
         {
-            GameObject go = Find(target);
+            GameObject go = phase == "down" ? Shown(target, "it can't be touched") : Find(target);
             touches.TryGetValue(go, out PointerEventData finger);
             if (phase == "down")
             {
-                if (!go.activeInHierarchy) throw new ArgumentException($"{target} is not shown: it can't be touched");
                 GameObject pressed = Handler<IPointerDownHandler>(go) ?? throw new ArgumentException($"{target} takes no touch");
                 touches[go] = finger = new PointerEventData { position = Point(point), pointerId = nextFinger++, pointerPress = pressed };
                 Deliver<IPointerDownHandler>(pressed, h => h.OnPointerDown(finger));

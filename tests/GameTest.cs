@@ -102,4 +102,6 @@ public abstract class GameTest : IDisposable
     protected string Log => Output.ToString();
     protected static GameObject Find(string name) => GameHost.Find(name);
     protected static T Get<T>(string name) => GameHost.Find(name).GetComponent<T>();
+    /// <summary>Whether a sliding panel stands at its shown place.</summary>
+    protected static bool Shown(string panel) => Find(panel).transform.localPosition == Get<AnimateTweenUsingPositionArray>(panel).Positions[0];
 }

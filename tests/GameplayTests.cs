@@ -322,8 +322,6 @@ public class GameplayTests : GameTest
         Assert.Empty(EngineLoop.Exceptions);
     }
 
-    static bool Shown(string panel) => Find(panel).transform.localPosition == Get<AnimateTweenUsingPositionArray>(panel).Positions[0];
-
     [Fact]
     public void AWinThatRaisesTheXpLevelShowsTheLevelUpWithACoinAndAsksForARating()
     {

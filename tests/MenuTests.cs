@@ -6,7 +6,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    static bool Shown(string panel) => Find(panel).transform.localPosition == Get<AnimateTweenUsingPositionArray>(panel).Positions[0];
 
     void Menu(string method)
     {

@@ -10,7 +10,7 @@ public class Props1Tests : GameTest
     const string P = "player_character";
 
     void Touch(string thing, string message = "OnTriggerEnter") => Host.Send(P, message, thing);
-    static bool Shown(string name) => Find(name).activeInHierarchy;
+    new static bool Shown(string name) => Find(name).activeInHierarchy;
     static int Count(string name) => EngineLoop.Objects().Count(g => g.name == name);
     static Animator Body => Get<Animator>(P);
     static Controller3DExample Control => Get<Controller3DExample>(P);

@@ -18,7 +18,7 @@ public class StoreTests : GameTest
 
     const string BuyButton = "StoreMenu/MachineBottomBar/ButtonBuyGun";
 
-    static bool Shown(string panel) => Find(panel).transform.localPosition == Vector3.zero;
+    new static bool Shown(string panel) => Find(panel).transform.localPosition == Vector3.zero;
 
     [Fact]
     public void BuyingAGunTakesItsPriceFromThePlayersCashAndSavesIt()
