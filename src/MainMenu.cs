@@ -388,7 +388,7 @@ public class MainMenu : MonoBehaviour {
         Constants.IAPEventFlowString = "IAPScreen";
         GAManager.Instance.LogDesignEvent(Constants.IAPEventFlowString);
         isIAPView = true;
-        IAPScreen.MoveToPostion(0, false, 0f, () => IAPScreen.SendMessage("onGetCash"));
+        IAPScreen.MoveToPostion(0, false, 0f, () => { SetIgnoreInput(false); IAPScreen.SendMessage("onGetCash"); });
     }
     #endregion
 

@@ -100,6 +100,13 @@ public class OldPathTests : GameTest
         Host.Click("MainMenu", "OnAdCashPressed");                       // straight to its cash offers
         Host.Wait(1);
         Assert.Equal(Vector3.zero, Find("MainMenu/IAPScreen/CashPanel").transform.localPosition);
+        Host.Click("MainMenu", "OnBackButtonPressed");                   // a first back closes the cash offers, a second the screen
+        Host.Wait(1);
+        Assert.NotEqual(Vector3.zero, Find("MainMenu/IAPScreen/CashPanel").transform.localPosition);
+        Assert.Equal(Vector3.zero, menu.IAPScreen.transform.localPosition);
+        Host.Click("MainMenu", "OnBackButtonPressed");
+        Host.Wait(1);
+        Assert.NotEqual(Vector3.zero, menu.IAPScreen.transform.localPosition);
 
         Host.Click("MainMenu", "OnPlayButtonPressed");
         Host.Wait(1);
