@@ -18,12 +18,7 @@ namespace Host
             var spawn = GameHost.Find("StickManSpawnManager").GetComponent<StickManSpawnManager>();
             var attacks = player.GetComponent<AttackAnimationEventReciever>();
             var control = player.GetComponent<Controller3DExample>();
-            GameObject Prop(GameObject parent, string name, float x, float z, params string[] components)
-            {
-                GameObject go = s.Add(parent, name, components);
-                go.transform.localPosition = new Vector3(x, 0, z);
-                return go;
-            }
+            GameObject Prop(GameObject parent, string name, float x, float z, params string[] components) => At(s, parent, name, x, 0, z, components);
             GameObject Trigger(string name, float x, float z, params string[] components)
             {
                 GameObject go = Prop(null, name, x, z, new[] { "BoxCollider" }.Concat(components).ToArray());

@@ -14,7 +14,6 @@ public class GameplayTests : GameTest
         return condition();
     }
 
-
     [Fact]
     public void EveryLevelLoadsItsDefinitionAndSpawnsItsEnemies()
     {

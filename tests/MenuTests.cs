@@ -6,7 +6,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-
     void Menu(string method)
     {
         Host.Click("MainMenuManager", method);
