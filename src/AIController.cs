@@ -64,6 +64,7 @@ public class AIController : MonoBehaviour {
 	public AudioClip holdSound ;
 	private AudioSource audio; 
 	private bool onceplayed = false;
+	private float oldPitch = 1f;
 	public bool freezeMe = false;
 
 	public bool is_superMoveEnemy;
@@ -169,6 +170,7 @@ public class AIController : MonoBehaviour {
 			{
 				timer += Time.deltaTime;
 				yield return null;
+				continue;
 			}
 
 			if(!hudOverride)
@@ -205,6 +207,8 @@ public class AIController : MonoBehaviour {
 		float remainDist=0;
 		if(TVposition)
 			remainDist = Vector3.Distance(this.gameObject.transform.position,TVposition.position);
+		else
+			return;
 
 		float movement = Vector3.Distance(this.gameObject.transform.position,prevLocation);
 		prevLocation = this.gameObject.transform.position;
@@ -389,6 +393,11 @@ public class AIController : MonoBehaviour {
 	{
 		Constants.enemySound = false;
 	}
+
+	private void restorePitch()
+	{
+		audio.pitch = oldPitch;
+	}
 	
 	IEnumerator FixedUpdateDelay ()
 	{
@@ -426,7 +435,7 @@ public class AIController : MonoBehaviour {
 								if(Physics.Raycast(RayCastPositions[0].transform.position, pos_dest + new Vector3(0,1,0), out objectHit , RaycastSightDistance)
 									|| shouldattack )
 								{
-									GameObject targetEnemy = objectHit.collider.gameObject;
+									GameObject targetEnemy = objectHit.collider != null ? objectHit.collider.gameObject : player;
 									//to run away from  human
 									if( targetEnemy.tag.Equals(Constants.TANK3D_TAG_PLAYER) && isHumanFearingAnimal && !isattackedByHuman && !isRunningAway)
 									{
@@ -453,10 +462,10 @@ public class AIController : MonoBehaviour {
 															{
 																onceplayed = true;
 																Constants.enemySound = true;
-																float oldPitch = audio.pitch;
+																oldPitch = audio.pitch;
 																audio.pitch = hold_pitch;
 																audio.PlayOneShot(holdSound);
-																audio.pitch = oldPitch;
+																Invoke("restorePitch", holdSound.length / hold_pitch);
 																Invoke("soundDelay",2f);
 															}
 													}
@@ -496,7 +505,7 @@ public class AIController : MonoBehaviour {
 									if(Physics.Raycast(RayCastPositions[0].transform.position, pos_dest + new Vector3(0,1,0), out objectHit , RaycastSightDistance)
 									   || shouldattack )
 									{
-										GameObject targetEnemy = objectHit.collider.gameObject;
+										GameObject targetEnemy = objectHit.collider != null ? objectHit.collider.gameObject : player;
 										//to run away from  human
 										if( targetEnemy.tag.Equals(Constants.TANK3D_TAG_PLAYER) && isHumanFearingAnimal && !isattackedByHuman && !isRunningAway)
 										{

@@ -45,7 +45,7 @@ public class AgentFiring : MonoBehaviour
 				Invoke ("EnableGun", 1);
 			
 				Controller3DExample gunController = this.gameObject.GetComponent<Controller3DExample> ();
-				if (gunController && !gunController.hasFireThrower) {
+				if (gunController && gunController.hasFireThrower) {
 					gunController.hasFireThrower = false;
 				}
 				Constants.pickGun++;

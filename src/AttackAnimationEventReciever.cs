@@ -706,8 +706,8 @@ public class AttackAnimationEventReciever : MonoBehaviour
     void OnWeaponAttackStart()
     {
         Constants.AttackEnabled = false;
-        StopCoroutine(EnableAttackOnException());
-        StartCoroutine(EnableAttackOnException());
+        StopCoroutine("EnableAttackOnException");
+        StartCoroutine("EnableAttackOnException");
         if (weapon != null)
         {
             weapon.enableCollider();
@@ -738,8 +738,8 @@ public class AttackAnimationEventReciever : MonoBehaviour
     void OnPunch2AttackStart()
     {
         Constants.AttackEnabled = false;
-        StopCoroutine(EnableAttackOnException());
-        StartCoroutine(EnableAttackOnException());
+        StopCoroutine("EnableAttackOnException");
+        StartCoroutine("EnableAttackOnException");
         if (punch2Weapon != null)
         {
             punch2Weapon.enableCollider();

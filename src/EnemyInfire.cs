@@ -1,7 +1,7 @@
 /*
  * Trigger zone that sets enemies on fire. When an enemy-tagged collider enters, its
  * HealthController fire flags are set, its on-fire object is shown and isInFireDamage is called.
- * On exit the flags are cleared only when isInFire already reads false.
+ * On exit the flags are cleared.
  */
 using UnityEngine;
 
@@ -36,7 +36,7 @@ public class EnemyInfire : MonoBehaviour {
         if (col.gameObject.CompareTag(Constants.TANK3D_TAG_ENEMY))
         {
             HealthController healthcontroller = col.gameObject.GetComponent<HealthController>();
-            if (healthcontroller && !healthcontroller.isInFire)
+            if (healthcontroller && healthcontroller.isInFire)
             {
                 healthcontroller.startFire = false;
                 healthcontroller.isInFire = false;

@@ -34,7 +34,8 @@ public class HealthController : MonoBehaviour
     private bool  FirstTimeWazirTransformation=true;
     public void isInFireDamage()
     {
-        while ((isInFire || startFire) && health>0) {
+        CancelInvoke("isInFireDamage");
+        if ((isInFire || startFire) && health>0) {
             if (!isInFire){
                 getHitWithDamage(continuesDamage,0,true);
 
@@ -42,6 +43,7 @@ public class HealthController : MonoBehaviour
             else{
                 getHitWithDamage(fireDamage,0,true);
             }
+            Invoke("isInFireDamage", 1f);
         }
     }
 
@@ -131,7 +133,7 @@ public class HealthController : MonoBehaviour
 		if (health <= 0)
 			return;
 		health-=damage;
-		if (health < 0) {
+		if (health <= 0) {
 			health = 0;
              if(redHealthBar)
             {

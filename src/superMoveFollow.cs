@@ -37,11 +37,11 @@ public class superMoveFollow : MonoBehaviour
         {
             waitInc++;
 
-            if (agent.enabled ==true)
+            if (agent.enabled ==false)
             {
                 agent.enabled = true;
-                anim.SetFloat("Translate", 0.045f);
             }
+            anim.SetFloat("Translate", 0.045f);
             agent.destination = target.position;
 
             if(agent.remainingDistance <= 1.0f && waitInc>5)

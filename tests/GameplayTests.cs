@@ -183,6 +183,9 @@ public class GameplayTests : GameTest
         Assert.True(Find("Flame").activeSelf);
         Host.Send("Flame", "OnTriggerEnter", "Gunner(Clone)");
         Assert.True(Get<HealthController>("Gunner(Clone)").enemyDie);
+        Host.Send("Flame", "OnTriggerEnter", "Guard(Clone)");      // fire's 100 takes his 100 to exactly 0: his colliders go
+        Assert.Equal(0, Get<HealthController>("Guard(Clone)").health);
+        Assert.False(Get<CapsuleCollider>("Guard(Clone)").enabled);
         Host.Run("touch FiringJoystick up");
         Host.Wait(0.1f);
         Assert.False(Find("Flame").activeSelf);
