@@ -241,7 +241,7 @@ public class Controller3DExample : MonoBehaviour
             }
 
             if (Constants.isBlackScreenTutorial1) {
-                if (x_axis != 0 && y_axis != 0) {
+                if (x_axis != 0 || y_axis != 0) {
                     GameObject.Find("Tutorial").GetComponent<tutorialScripts>().blackScreen.SetActive(false);
                     Constants.isBlackScreenTutorial1 = false;
                 }
@@ -388,20 +388,21 @@ public class Controller3DExample : MonoBehaviour
             yield break;
 		
         Quaternion lookRotation = Quaternion.LookRotation(direction);
+        Vector3 lookAngles = lookRotation.eulerAngles;
         Vector3 remaining;
         do
         {
            
             if (!ifSneakMode && isFiring) {
-                lookRotation.eulerAngles = new Vector3(lookRotation.eulerAngles.x,lookRotation.eulerAngles.y + Rotation_offset,lookRotation.eulerAngles.z);
+                lookRotation.eulerAngles = new Vector3(lookAngles.x,lookAngles.y + Rotation_offset,lookAngles.z);
             }
             else {
-                lookRotation.eulerAngles = new Vector3(lookRotation.eulerAngles.x,lookRotation.eulerAngles.y + joyStickOffset,lookRotation.eulerAngles.z);
+                lookRotation.eulerAngles = new Vector3(lookAngles.x,lookAngles.y + joyStickOffset,lookAngles.z);
             }
            
             _playerTransform.rotation = Quaternion.Lerp(_playerTransform.rotation, lookRotation, ROTATE_SPEED);;
             yield return null;
-            remaining = direction - _playerTransform.forward;
+            remaining = lookRotation * Vector3.forward - _playerTransform.forward;
         } while (remaining.sqrMagnitude > 0.2f);
     }
 

@@ -138,10 +138,10 @@ public class LeadTowardCar : MonoBehaviour {
 		Player.GetComponent<CapsuleCollider> ().enabled = true;
 	}
 	/// <summary>
-	/// Waits 2 seconds, starts the camera switch, then eases the pivot's yaw toward 180 by a
+	/// Waits 2 seconds, starts the camera switch, then eases the pivot's yaw toward 90 by a
 	/// fraction `Time.deltaTime` of the remaining angle each frame. It stops once the yaw is
-	/// between 89 and 91. For example, at 60 fps starting from yaw 0, the first step moves about 3
-	/// degrees (180 × 1/60).
+	/// between 89 and 91. For example, at 60 fps starting from yaw 0, the first step moves about 1.5
+	/// degrees (90 × 1/60).
 	/// </summary>
 	public IEnumerator RotateCamera() 
 	{
@@ -154,7 +154,7 @@ public class LeadTowardCar : MonoBehaviour {
 		{
 			Vector3 rot = objCam.transform.eulerAngles;
 			rot = new Vector3(rot.x,
-			  Mathf.LerpAngle(rot.y, 180, Time.deltaTime),
+			  Mathf.LerpAngle(rot.y, 90, Time.deltaTime),
 			  rot.z);
 			objCam.transform.eulerAngles = rot;
 			if(objCam.transform.eulerAngles.y >= (90.000f - 1.0f) && objCam.transform.eulerAngles.y <= (90.000f + 1.0f))

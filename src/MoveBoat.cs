@@ -33,7 +33,7 @@ public class MoveBoat:MonoBehaviour {
         x = 0;
         z = 0;
       } else {
-        transform.Translate(transform.forward * z * speed * Time.deltaTime);
+        transform.Translate(Vector3.forward * z * speed * Time.deltaTime);
         transform.Rotate(transform.transform.up * rotate_angle * x * Time.deltaTime);
 
         Debug.Log ("Calling Right");

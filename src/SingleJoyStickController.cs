@@ -136,7 +136,7 @@ public class SingleJoyStickController : MonoBehaviour {
 						Touch t = Input.GetTouch(i);
 						if (isJoystickTouch && t.fingerId == joystickFinger.fingerId)
 							continue;
-						if(myFingerId == t.fingerId && t.phase==TouchPhase.Ended)
+						if(myFingerId == t.fingerId && (t.phase==TouchPhase.Ended || t.phase==TouchPhase.Canceled))
 						{
 							isMouseDown=false;
 							myFingerId= -1;

@@ -93,10 +93,10 @@ public class SpearThrow : MonoBehaviour
         spearPrefab = (ConstantForce)Instantiate(spear, spearThrowPOS.transform.position, transform.rotation);
         spearPrefab.GetComponent<Rigidbody>().isKinematic = false;
         spearPrefab.relativeForce = new Vector3(0, 0, spearSpeed);
-        // The yaw in degrees is scaled by 3.14/185. Its sine becomes the x velocity and its cosine
+        // The yaw in degrees is turned into radians. Its sine becomes the x velocity and its cosine
         // the z velocity, so a yaw of 0 throws straight along +z at spearSpeed.
-        float dz = Mathf.Sin(transform.rotation.eulerAngles.y * 3.14f / 185);
-        float dx = Mathf.Cos(transform.rotation.eulerAngles.y * 3.14f / 185);
+        float dz = Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
+        float dx = Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
         spearPrefab.GetComponent<Rigidbody>().velocity = new Vector3(dz * spearSpeed, 0, dx * spearSpeed);
         spearController = spearPrefab.gameObject.GetComponent<SpearController>();
         // Damage is copied onto each new spear, so later changes here don't affect spears already

@@ -168,7 +168,7 @@ public class StickManEscape : MonoBehaviour
             cam.fieldOfView = Mathf.Lerp(cam.fieldOfView, 27.0f, (Time.deltaTime));
             if (cam.fieldOfView < 28)
             {
-                isWinCam = false;
+                break;
             }
             yield return new WaitForEndOfFrame();
         }

@@ -13,6 +13,7 @@ public class Tank3DAnimator : MonoBehaviour {
 		StartCoroutine (AnimateArrows ());
 	}
 	void OnDisable() {
+		StopAllCoroutines ();
 		foreach (Transform t in Arrows) {
 			if(t != null)
 			{

@@ -59,6 +59,7 @@ public class Props2Tests : GameTest
         Assert.False(Find("TruckCinematicCamera").activeSelf);
         Host.Wait(8);
         Assert.True(Find("CameraRig").activeSelf);
+        Assert.InRange(Find("CameraRig").transform.eulerAngles.y, 89, 91);   // the camera turned to the truck's side and stays
         Assert.True(Find("TruckPark").activeSelf);
         Assert.True(Get<MoveCar>("Truck").isMove);
 
@@ -181,6 +182,19 @@ public class Props2Tests : GameTest
         Assert.Equal(60, Get<HealthController>("Guard(Clone)").health);
         Host.Wait(0.1f);
         Assert.Throws<System.ArgumentException>(() => Find("ThrownSpear(Clone)"));
+
+        Host.Run("touch MoveJoystick down 100,100");                     // turned, he throws where he faces
+        Host.Run("touch MoveJoystick drag 130,140");
+        Host.Wait(0.2f);
+        Host.Run("touch MoveJoystick up");
+        Host.Click("player_character", "GetReadyToThrowSpear");
+        Host.Wait(0.1f);
+        Host.Click("player_character", "ThrowSpearEnable");
+        Host.Send("player_character", "ThrowSpear");
+        Assert.Equal(36.87f, Player.transform.eulerAngles.y, 1);
+        Vector3 velocity = Get<Rigidbody>("ThrownSpear(Clone)").velocity;
+        Assert.Equal(25 * Player.transform.forward.x, velocity.x, 2);
+        Assert.Equal(25 * Player.transform.forward.z, velocity.z, 2);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -300,6 +314,16 @@ public class Props2Tests : GameTest
         Input.SetAxis("Horizontal", 0.1f);
         Host.Wait(1);
         Assert.Equal(z + 25, jetSki.transform.position.z, 0);
+        Input.SetAxis("Horizontal", 1);                                    // turned, it goes where it faces
+        Host.Wait(10);
+        Input.SetAxis("Horizontal", 0);
+        Vector3 at = jetSki.transform.position, heading = jetSki.transform.forward;
+        Assert.InRange(heading.x, 0.1f, 0.3f);
+        Input.SetAxis("Vertical", 1);
+        Host.Wait(1);
+        Input.SetAxis("Vertical", 0);
+        Assert.Equal(at.x + 25 * heading.x, jetSki.transform.position.x, 1);
+        Assert.Equal(at.z + 25 * heading.z, jetSki.transform.position.z, 1);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
