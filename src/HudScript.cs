@@ -16,6 +16,7 @@ public class HudScript : MonoBehaviour {
 	public Text missionTitle,Objective,Target,Intel, WinMsg, FailMsg;
 	public Text txtCash, txtCoin, txtLvl, txtEnemyCount,txtEscapeCount,timerText;
 	public Image HealthBar;
+	Color healthBarColor;
 	public bool levelOver;
 	public LevelWinFail levelFailComplete;
 	public Text failReasonText, successText;
@@ -227,6 +228,7 @@ public class HudScript : MonoBehaviour {
 
 	
 	void Awake(){
+		healthBarColor = HealthBar.color;
 		if(Constants.Selected_Level ==1)
 		{
 			waitForCinematics = true;
@@ -400,10 +402,17 @@ public class HudScript : MonoBehaviour {
 		{
 			HealthBar.color = Color.red;
 		}
+		else
+		{
+			HealthBar.color = healthBarColor;
+		}
 	}
 	
 	void gameOver(){
 		
+		if(levelOver)
+			return;
+		setLevelOver();
 		if(playerLoose)
 			playerLoose.Play();
 		Invoke("ResumeBgMusic",5);

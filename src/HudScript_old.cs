@@ -78,7 +78,7 @@ public class HudScript_old : MonoBehaviour {
     public GameObject camTarget;
     public GameObject camReset;
     static Action aho;
-    private GameObject fireButtons;
+    public GameObject fireButtons;
 
 
     public int timeToComplete = 60;
@@ -248,6 +248,7 @@ public class HudScript_old : MonoBehaviour {
 		}
 		StartCoroutine(GameResumeCoroutine());
 		Methods.resumeGame();
+        fireButtons.SetActive(true);
     }
 
     public void OnMenuPressed()
@@ -357,6 +358,7 @@ public class HudScript_old : MonoBehaviour {
     public void gameOver()
     {
 		Methods.resumeGame();
+        StopCoroutine("startTimer");
 
         playerLoose.Play();
         Invoke("ResumeBgMusic", 5f);
@@ -504,8 +506,8 @@ public class HudScript_old : MonoBehaviour {
                 Constants.showTruck = true;
             }
             spawnManager.EnableEnemiesAndKids();
-            StartCoroutine(TimerProgress());
-            StartCoroutine(startTimer());
+            StartCoroutine("TimerProgress");
+            StartCoroutine("startTimer");
         }
     }
     void ShowZombies()
@@ -596,8 +598,8 @@ public class HudScript_old : MonoBehaviour {
         else if (Constants.Selected_Level == Constants.superMoveTutorial && PreferenceManager.getSuperMovetutorial() != 1)
             pauseBtn.SetActive(false);
         spawnManager.EnableEnemiesAndKids();
-        StartCoroutine(TimerProgress());
-        StartCoroutine(startTimer());
+        StartCoroutine("TimerProgress");
+        StartCoroutine("startTimer");
     }
     public void playfollowme()
     {

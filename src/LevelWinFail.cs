@@ -435,7 +435,7 @@ public class LevelWinFail : MonoBehaviour
             if (PreferenceManager.getLevelNumber() != 31 && Constants.Selected_Level == PreferenceManager.getLevelNumber() && Constants.Selected_Level > 0)
             {
                 // we complete a level for the first time
-                PreferenceManager.setLevelNumber(Constants.Selected_Level);
+                PreferenceManager.setLevelNumber(Constants.Selected_Level + 1);
             }
             else if (Constants.Selected_Level < 0)
             {
@@ -497,6 +497,7 @@ public class LevelWinFail : MonoBehaviour
         int total = Convert.ToInt32(TotalReward.text);
         TotalReward.text = "0";
         TotalReward.gameObject.SetActive(true);
+        Constants.AnimateText(this, TotalReward, 0, total, 0.2f);
     }
 
     private void SetValuesToPreference(int cashToGive, int goldToGive, int killPointsToGive, int xpToGive, bool won)

@@ -302,7 +302,7 @@ public class Methods
 
     public static LevelData loadAndGetLevelData(int epi, int lvl)
     {
-	    LevelData returnData = Resources.Load("Assets/GWLevelFiles/EP" + epi + "LVL" + lvl + ".asset") as LevelData;
+	    LevelData returnData = Resources.Load("GWLevelFiles/EP" + epi + "LVL" + lvl) as LevelData;
 
         return returnData;
     }

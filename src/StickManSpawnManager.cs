@@ -493,7 +493,7 @@ public class StickManSpawnManager : MonoBehaviour
 			{
 				GameObject LaserFence = (GameObject)Instantiate(InvisibleLaserFence, def.InvisibleLaserPositions[i].position, def.InvisibleLaserPositions[i].rotation);
 				LaserFence.transform.localScale = new Vector3(def.InvisibleLaserPositions[i].localScale.x, def.InvisibleLaserPositions[i].localScale.y, def.InvisibleLaserPositions[i].localScale.z);
-				if (LaserFence.GetComponent<DoneLaserBlinking>() != null)
+				if (LaserFence.GetComponent<DoneLaserBlinking>() != null && def.InvisibleLaserPositions[i].GetComponent<DoneLaserBlinking>() != null)
 				{
 					LaserFence.GetComponent<DoneLaserBlinking>().offTime = def.InvisibleLaserPositions[i].GetComponent<DoneLaserBlinking>().offTime;
 					LaserFence.GetComponent<DoneLaserBlinking>().onTime = def.InvisibleLaserPositions[i].GetComponent<DoneLaserBlinking>().onTime;

@@ -234,6 +234,8 @@ public class GameplayTests : GameTest
         Assert.True(Find("levelFailComplete").activeSelf);
         Assert.True(Find("LoseTitle").activeSelf && Find("RetryButton").activeSelf);
         Assert.False(Find("WinTitle").activeSelf || Find("NextButton").activeSelf || Find("hudItems").activeSelf);
+        Host.Wait(200);                                                    // the time runs out on the fail screen
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "progression Fail Castle:MissionFail:Mission16 score 0"));
 
         Host.Click("levelFailComplete", "OnRetry");
         Host.Wait(2);
@@ -303,9 +305,14 @@ public class GameplayTests : GameTest
     public void ReachingTheEscapeWinsSavesProgressAndNextPlaysTheNextLevel()
     {
         PlayerPrefs.SetInt("EscapeLevel", 3);
+        PlayerPrefs.SetInt("Level", 3);
         Play(3);
+        Host.Send("player_character", "OnTriggerEnter", "CashBag");
         Escape();
         Assert.Equal(4, PlayerPrefs.GetInt("EscapeLevel"));
+        Assert.Equal(4, PlayerPrefs.GetInt("Level"));
+        Host.Wait(3.5f);
+        Assert.Equal("50", Get<Text>("TotalReward").text);
         Assert.Equal(3, PlayerPrefs.GetInt("Latest_Level"));
         Assert.Equal(2, PlayerPrefs.GetInt("Hunts"));
         Assert.True(Find("levelFailComplete").activeSelf && Find("WinTitle").activeSelf && Find("NextButton").activeSelf);

@@ -191,10 +191,17 @@ public class OldPathTests : GameTest
         Assert.True(hud.hudItems.activeSelf);
         Assert.Equal(100, Get<HealthController>("player").health);
         Assert.False(Get<Controller3DExample>("player").isDead);
+        Host.Wait(1.75f);
+        Assert.Equal("05:00", hud.timerText.text);                         // one countdown, a second a second
+        Host.Wait(4);
+        Assert.Equal("04:56", hud.timerText.text);
 
         Host.Send("spikes", "OnTriggerEnter", "player");
         Host.Wait(1);
         Assert.True(screen.gameObject.activeSelf);
+        string time = hud.timerText.text;                                 // the countdown stops at death
+        Host.Wait(5);
+        Assert.Equal(time, hud.timerText.text);
         Assert.Empty(EngineLoop.Exceptions);
     }
 }
