@@ -8,18 +8,21 @@ public class GetMoreEnergyScript : MonoBehaviour {
 	public Text energyFillText;
 	public GameObject energyFillButton;
 	public bool canRefill = false;
+	string energyFillMessage;
 	
 	// Use this for initialization
 	void Start () {
+		energyFillMessage = energyFillText.text;
 		if (MainMenuManager.Instance.Energy == null) {
 			MainMenuManager.Instance.Energy = GetComponent<AnimateTweenUsingPositionArray>();
 		}
 	}
 	
 	public void UpdateEnergyStats() {
-		int remainingTimeInMinutes = (int)(EnergyManager.RemainingSeconds / 600) + 1;
+		int remainingTimeInMinutes = (int)(EnergyManager.RemainingSeconds / 60) + 1;
 		
 		energyTime.text = remainingTimeInMinutes.ToString();
+		energyFillText.text = energyFillMessage;
 		
 		energyFillButton.SetActive(EnergyManager.EnergyValue < 10);
 		

@@ -44,8 +44,6 @@ public class LevelUpScript : MonoBehaviour
 
         Constants.incrementPlayerCoins(1);
 
-        _LevelNo.text = "" + Constants.getPlayerCoins();
-        
         if (TopBarScript.Instance != null)
         {
             TopBarScript.Instance.UpdateLevelUpInTopBar();

@@ -87,6 +87,7 @@ public class MainMenu : MonoBehaviour {
 
 	bool isShowingConnectingForLeaderboard;
     bool loadingEnergy;
+    string energyFillMessage;
 
     public void SetIgnoreInput(bool flag)
     {
@@ -134,6 +135,7 @@ public class MainMenu : MonoBehaviour {
         }
         Constants.level = PreferenceManager.getXP_LEVEL();
         mEnergyBar.updateBar(EnergyManager.EnergyValue);
+        energyFillMessage = energyFillText.text;
 
         if (!Constants.OnNextPressed)
             GAManager.Instance.LogDesignEvent("SplashStart:MainMenuScreen");
@@ -449,9 +451,10 @@ public class MainMenu : MonoBehaviour {
         hideTapdaqAd();
 
         isEnergyView = true;
-        int remainingMins = (int) (EnergyManager.RemainingSeconds / (60 * 10)) + 1;
+        int remainingMins = (int) (EnergyManager.RemainingSeconds / 60) + 1;
 
         energyTime.text = remainingMins.ToString();
+        energyFillText.text = energyFillMessage;
         energyFillButton.SetActive(EnergyManager.EnergyValue < 10);
         if(EnergyManager.EnergyValue == 10)
         {

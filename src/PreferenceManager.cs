@@ -269,7 +269,7 @@ public class PreferenceManager
 
     public static int getAirGunCapacity(int index)
     {
-        return STATCONSTANTS.GunMinCapacity[index];
+        return PlayerPrefs.GetInt(K_AirGunCapacity + index.ToString(), STATCONSTANTS.GunMinCapacity[index]);
     }
 
     public static void upgradeAirGunCapacity(int index, int pCapacity)
@@ -310,7 +310,7 @@ public class PreferenceManager
 
     public static float getAirGunZoom(int index)
     {
-        return STATCONSTANTS.GunMinZoom[index];
+        return PlayerPrefs.GetFloat(K_AirGunZoom + index.ToString(), STATCONSTANTS.GunMinZoom[index]);
     }
 
     public static float getAirGunRateOfFire(int index)
@@ -347,7 +347,7 @@ public class PreferenceManager
 
     public static float getAirGunStability(int index)
     {
-        return STATCONSTANTS.GunMinStability[index];
+        return PlayerPrefs.GetFloat(K_AirGunStability + index.ToString(), STATCONSTANTS.GunMinStability[index]);
     }
 
     public static void upgradeAirGunStability(int index, float pStability)
@@ -380,7 +380,7 @@ public class PreferenceManager
 
     public static float getAirGunDamage(int index)
     {
-        return STATCONSTANTS.GunMinDamage[index];
+        return PlayerPrefs.GetFloat(K_AirGunDamage + index.ToString(), STATCONSTANTS.GunMinDamage[index]);
     }
 
     public static void upgradeAirGunDamage(int index, int pDamage)

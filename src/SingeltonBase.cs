@@ -27,7 +27,7 @@ public class SingeltonBase<T> : MonoBehaviour where T : Component
         {
             _instance = this as T;
         }
-        else
+        else if (_instance != this)
         {
             Destroy(gameObject);
         }

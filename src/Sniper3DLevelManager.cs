@@ -210,7 +210,7 @@ public class Sniper3DLevelManager : MonoBehaviour
         CurrentLevel = Constants.Selected_Level;
         for (int i = 0; i < _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData.Length; i++)
         {
-            if (i == CurrentLevel - 1)
+            if (i == CurrentLevel - 1 - _EpisodeInfo._EpisodeData[EpisodeNum].LevelToUnlockEpisode)
             {
                 _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].IsSelected = true;
             }

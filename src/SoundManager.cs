@@ -148,19 +148,9 @@ public class SoundManager : MonoBehaviour {
 		}
 		
 		else if (sound == Sound.THUNDER) {
-			int rand = Random.Range(1, 10);
-			if(rand%3 == 0)
-			{
-				Thunder1.Stop();
-			}
-			else if(rand%3 == 1)
-			{
-				Thunder2.Stop();
-			}
-			else if(rand%3 == 2)
-			{
-				Thunder3.Stop();
-			}
+			Thunder1.Stop();
+			Thunder2.Stop();
+			Thunder3.Stop();
 		}
 		
 		else if (sound == Sound.MENU_BG) {
@@ -189,6 +179,18 @@ public class SoundManager : MonoBehaviour {
 		}
 		else if (sound == Sound.ZOOMOFF) {
 			ZoomOff.Stop();
+		}
+		else if (sound == Sound.HITIMPACT) {
+			HitImpact.Stop();
+		}
+		else if (sound == Sound.PARTSSCATTER) {
+			PartsScatter.Stop();
+		}
+		else if (sound == Sound.ButtonPress) {
+			ButtonPress.Stop();
+		}
+		else if (sound == Sound.FireSound) {
+			FireSound.Stop();
 		}
 		else if (sound == Sound.CROWDCHEER) {
 			CrowdCheer.Stop();
@@ -223,8 +225,14 @@ public class SoundManager : MonoBehaviour {
 		ZoomOn.Stop();
 		ZoomIn.Stop();
 		ZoomOff.Stop();
+		HitImpact.Stop();
+		PartsScatter.Stop();
 		ButtonPress.Stop();
+		FireSound.Stop();
 		CrowdCheer.Stop();   
+		HoverStart.Stop();
+		Hover.Stop();
+		HoverStop.Stop();
 		CheckPoint.Stop();
 	}
 

@@ -57,5 +57,16 @@ public class EnergyTests : GameTest
         Assert.DoesNotContain("billing: purchase", Log);
         Assert.NotEqual(Vector3.zero, Find("Energy").transform.localPosition);
         Assert.Empty(EngineLoop.Exceptions);
+
+        Play(6);                                                            // a unit spent, then back to the kept menu
+        Host.Click("Hud", "onPause");
+        Host.Click("Hud", "onPauseYes");
+        Host.Wait(2);
+        Host.Click("MainMenuManager", "OnEnergyPressed");
+        Assert.Equal(9, EnergyManager.EnergyValue);
+        Assert.Equal("", Get<Text>("energyFillText").text);                // no longer full
+        Assert.InRange(EnergyManager.RemainingSeconds, 541, 599);
+        Assert.Equal("10", Get<Text>("energyTime").text);                  // in minutes, rounded up
+        Assert.Empty(EngineLoop.Exceptions);
     }
 }

@@ -329,6 +329,7 @@ public class GameplayTests : GameTest
         Play(4);
         Escape();
         Assert.True(Shown("LevelUp") && Shown("RateUs"));
+        Assert.Equal("2", Get<Text>("_LevelNo").text);
         Assert.Equal(6, PlayerPrefs.GetInt("PlayerCoins"));
         Host.Click("MainMenuManager", "OnBackPressed");
         Host.Wait(1);

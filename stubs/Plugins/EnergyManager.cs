@@ -9,8 +9,8 @@ using UnityEngine;
 
 public class EnergyManager
 {
-    // Full at 10, the count that GetMoreEnergyScript and MainMenu test for; they count the wait for the next unit in
-    // steps of 60 * 10 seconds, the refill interval.
+    // Full at 10, the count that GetMoreEnergyScript and MainMenu test for; they show the wait for the next unit in
+    // minutes, of the 60 * 10 seconds of the refill interval.
     const int MaxEnergy = 10;
     const double RefillSeconds = 600;
     const string EnergyKey = "EnergyManager.Energy", RefillStartKey = "EnergyManager.RefillStart";
