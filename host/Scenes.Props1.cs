@@ -87,10 +87,10 @@ namespace Host
             s.AddInactive(null, "BribedEnemy").transform.position = new Vector3(-20, 0, 33);
             player.GetComponent<StickManEscape>().policemanmat = new Material { name = "policeman" };
 
-            // The locked door (frozen shut on the key level, no trigger elsewhere) with the key hint before it, and the
-            // hacking table (its trigger on only on the computer room's level).
+            // The locked door (frozen shut on its levels, the key level and level 8, no trigger elsewhere) with the key hint
+            // before it, and the hacking table (its trigger on only on the computer room's level).
             GameObject door = Trigger(null, "LockedDoor", "LockedDoor", new Vector3(0, 0, 20), "Rigidbody", "AudioSource", "DoorUnlock");
-            door.GetComponent<DoorUnlock>().levels = new[] { Constants.KeyTutorialLevel };
+            door.GetComponent<DoorUnlock>().levels = new[] { Constants.KeyTutorialLevel, 8 };
             door.GetComponent<AudioSource>().clip = new AudioClip { name = "door unlocked" };
             GameObject keyHint = Trigger(null, "KeyHint", "Untagged", new Vector3(0, 0, 18), "keyPopup");
             var popup = keyHint.GetComponent<keyPopup>();

@@ -29,7 +29,8 @@ namespace Host
             s.Set(skull, "waittime", 0.5f);
             s.Set(skull, "eye", s.Add(skull, "SkullEye", "Light"));
 
-            // The terrain: grass up to z = 5, then mostly sand; the player's feet sound by the texture under them.
+            // The terrain: grass up to z = 5, then mostly sand; the player's feet sound by the texture under them, with
+            // walking strides up to 8 m/s and running ones above.
             GameObject ground = At(s, null, "Terrain", -100, 0, -95, "Terrain", "TerrainCollider");
             Texture grass = new Texture { name = "grass" }, sand = new Texture { name = "sand" };
             TerrainData land = ground.GetComponent<Terrain>().terrainData;
@@ -44,8 +45,9 @@ namespace Host
             player.AddComponent<FootStepVolRandomize>();
             var steps = feet.GetComponent<AdvFootstepSystem>();
             steps.defaultMoveClips = new[] { new AudioClip { name = "step" } };
-            TextureGroup Sound(Texture t) => new TextureGroup { textures = new[] { t }, moveClips = new[] { new AudioClip { name = t.name + " step" } } };
-            steps.mapStrideToTextureGroups = new[] { new StrideToSound { maxStrideSpeed = 8, strideLength = 1.5f, textureGroups = new[] { Sound(grass), Sound(sand) } } };
+            TextureGroup Sound(Texture t, string move = " step") => new TextureGroup { textures = new[] { t }, moveClips = new[] { new AudioClip { name = t.name + move } } };
+            steps.mapStrideToTextureGroups = new[] { new StrideToSound { maxStrideSpeed = 8, strideLength = 1.5f, textureGroups = new[] { Sound(grass), Sound(sand) } },
+                new StrideToSound { maxStrideSpeed = 12, strideLength = 3, textureGroups = new[] { Sound(grass, " run"), Sound(sand, " run") } } };
             player.AddComponent<ChangePlayerShader>().playerMaterial = new[] { new Material { name = "PlayerSkin" } };
 
             // Level 1's opening, off until the player's StickManEscape turns it on: the ship in the storm with its cast,
@@ -73,7 +75,7 @@ namespace Host
             var evil = villain.GetComponent<EvilCinematicsActions>();
             evil.currentType = EvilCinematicsActions.Animtypes.ACTION;
             evil.particles = s.Add(villain, "VillainFire", "ParticleSystem");
-            evil.finalPos = At(s, cine, "VillainFinalPos", 2, 1, -97);
+            evil.finalPos = At(s, wreck.ship, "VillainFinalPos", 2, 1, 3);
             At(s, cine, "Princess", 3, 1, -96, "PrincessCinematics");
             foreach (float x in new[] { -4f, 4f }) At(s, cine, "Pirate", x, 1, -102, "Animator", "EnemyCinematicBehaviour");
             var look = At(s, cine, "VillainCamera", 0, 5, -110, "Camera", "CameraLookAt").GetComponent<CameraLookAt>();

@@ -185,7 +185,7 @@ public class AdvFootstepSystem : MonoBehaviour
 		{
 			for( i = 1; i < this.mapStrideToTextureGroups.Length; ++i )
 			{
-				if( mapStrideToTextureGroups[i-1].maxStrideSpeed < curVelocity && curVelocity <= this.mapStrideToTextureGroups[i].maxStrideSpeed )
+				if( curVelocity <= this.mapStrideToTextureGroups[i-1].maxStrideSpeed )
 					break;
 			}
 			strideIndex = i-1;	// -1 if undefined range, will cause default to play
@@ -334,7 +334,10 @@ public class AdvFootstepSystem : MonoBehaviour
 		    i == this.mapStrideToTextureGroups[strideIndex].textureGroups.Length ||
 		    mapStrideToTextureGroups[strideIndex].textureGroups[i].moveClips.Length == 0 )	// Not defined, default
 		{
-			play = PickAndPlay(this.defaultMoveClips, footSoundController );
+			if (zDir == 0)
+				play = PickAndPlay(this.defaultMoveClips, footSoundController );
+			else
+				play = PickAndPlay(new AudioClip[] { zDir > 0 ? this.defaultJumpClip : this.defaultLandClip }, footSoundController );
 		}
 		else
 		if (zDir == 0)		// Walking
@@ -342,7 +345,7 @@ public class AdvFootstepSystem : MonoBehaviour
 		else
 		if (zDir > 0)		// Jumping
 			play = PickAndPlay(this.mapStrideToTextureGroups[strideIndex].textureGroups[i].jumpClips, footSoundController );
-		else				// Landing, this can never default
+		else				// Landing
 			play = PickAndPlay(this.mapStrideToTextureGroups[strideIndex].textureGroups[i].landingClips, footSoundController );
 		
 		return play;

@@ -36,7 +36,7 @@ public class AirStrikeBomb : MonoBehaviour {
 	{
 		while (true) {
 			yield return new WaitForEndOfFrame();
-			diff = Mathf.Abs(transform.position.y - playerY);
+			diff = transform.position.y - playerY;
 			transform.Translate(0, -(speed * Time.deltaTime), 0);
 			
 			if (diff <= 0.5f) { 

@@ -44,12 +44,12 @@ public class DayNightCycle : MonoBehaviour {
 
 		Color resultingColor = Color.black;
 
-		// Worked values: 0.25 blends start toward peak by 0.25, and 0.75 blends peak toward end by
-		// 0.75. Color.Lerp clamps t to the range 0 to 1.
+		// Each half of the day is rescaled to 0..1: 0.25 blends start toward peak by 0.5, 0.5 is the
+		// peak, and 0.75 blends peak toward end by 0.5. Color.Lerp clamps t to the range 0 to 1.
 		if (_dayNightValue <= 0.5f) {
-			resultingColor = Color.Lerp (colValues.colorStartValue, colValues.colorPeakValue, _dayNightValue);
+			resultingColor = Color.Lerp (colValues.colorStartValue, colValues.colorPeakValue, _dayNightValue * 2);
 		} else {
-			resultingColor = Color.Lerp (colValues.colorPeakValue, colValues.colorEndValue, _dayNightValue);
+			resultingColor = Color.Lerp (colValues.colorPeakValue, colValues.colorEndValue, (_dayNightValue - 0.5f) * 2);
 		}
 
 		return resultingColor;

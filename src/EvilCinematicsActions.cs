@@ -60,7 +60,7 @@ public class EvilCinematicsActions : MonoBehaviour {
 
     public void MoveToFinalPosition()
     {
-        destPos = finalPos.transform.localPosition;
+        destPos = finalPos.transform.position;
         isCheck = true;
         agent.destination = destPos;
     }

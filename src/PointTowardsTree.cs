@@ -90,7 +90,7 @@ public class PointTowardsTree : MonoBehaviour
         // Example: a ratio of 0.2 gives red 0.51, and 0.5 gives red 1.275. A ratio of 1.8 gives
         // green 0.51, and any ratio of 2 or more is capped and gives green 0. At exactly 1,
         // neither channel changes.
-        float ratio = remainingDistance / TotalDistance;
+        float ratio = RemDistance / TotalDistance;
 
         if (ratio < 1)
         {

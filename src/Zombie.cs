@@ -18,6 +18,7 @@ public class Zombie:MonoBehaviour {
     public ZombieAnimationHandler animHandler;
 
     public bool isReached;
+    ZombieAnimationHandler.AnimState animBeforeHit;
     // Use this for initialization
     void Start () {
         navAgent.destination= GameObject.FindGameObjectWithTag("PlayerTank").transform.position;
@@ -42,15 +43,19 @@ public class Zombie:MonoBehaviour {
         animHandler.playAnimation(ZombieAnimationHandler.AnimState.Attack);
     }
     public void OnHit() {
-        StartCoroutine(HitAnimationWithRecover());
+        StopCoroutine("HitAnimationWithRecover");
+        StartCoroutine("HitAnimationWithRecover");
     }
 
     IEnumerator HitAnimationWithRecover() {
-        // The state is saved before the Hit call overwrites currAnim. After 0.5 seconds that saved
-        // state is replayed, even if arrival logic changed the state in the meantime.
-        var prevAnim = animHandler.currAnim;
+        // The state is saved before the Hit call overwrites currAnim, unless a hit is still playing
+        // (its recovery is stopped and this one restores the state from before the first hit).
+        // After 0.5 seconds that saved state is replayed, even if arrival logic changed the state
+        // in the meantime.
+        if (animHandler.currAnim != ZombieAnimationHandler.AnimState.Hit)
+            animBeforeHit = animHandler.currAnim;
         animHandler.playAnimation(ZombieAnimationHandler.AnimState.Hit);
         yield return new WaitForSeconds(0.5f);
-        animHandler.playAnimation(prevAnim);
+        animHandler.playAnimation(animBeforeHit);
     }
 }

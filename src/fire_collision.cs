@@ -3,8 +3,9 @@
  * trigger, a loop starts that lowers this particle system's emission once per second, and lowers
  * the glow and sparkle emissions in proportion. When the fire's emission reaches zero, the object
  * is destroyed and Constants.isFire is set. A player who enters takes set_damage through
- * HealthController every two seconds until leaving. The boolean flags keep at most one loop of
- * each kind running.
+ * HealthController every two seconds until leaving. The boolean flags and the running loops'
+ * handles keep at most one loop of each kind running, also when the collider leaves and comes
+ * back before its loop's next check.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -29,6 +30,7 @@ public class fire_collision : MonoBehaviour {
 	public float set_damage; 
 
 	private bool is_player_enter;
+	private Coroutine water_loop, player_loop;
 
 
 	void Start(){
@@ -43,13 +45,15 @@ public class fire_collision : MonoBehaviour {
 
 		if (other.CompareTag("waterSpray") && is_water == false) {
 			is_water = true;
-			StartCoroutine (decrease_emmission ());
+			if (water_loop == null)
+				water_loop = StartCoroutine (decrease_emmission ());
 		}
 
 		if (other.CompareTag (Constants.TANK3D_TAG_PLAYER) && is_player_enter == false){
 			is_player_enter = true;
 
-			StartCoroutine (decrease_player_health(other.gameObject));
+			if (player_loop == null)
+				player_loop = StartCoroutine (decrease_player_health(other.gameObject));
 		}
 	}
 
@@ -66,11 +70,12 @@ public class fire_collision : MonoBehaviour {
 
 	IEnumerator decrease_player_health(GameObject other){
 		// Damage is applied once on entry. After the player leaves, the loop ends only at the next
-		// two-second check.
+		// two-second check; a player back by then stays in this loop.
 		while(is_player_enter){
 			other.gameObject.GetComponent<HealthController>().getHitWithDamage(set_damage,0,false);
 			yield return new WaitForSeconds (2f);
 		}
+		player_loop = null;
 		yield return new WaitForSeconds (0.1f);
 	}
 
@@ -90,6 +95,7 @@ public class fire_collision : MonoBehaviour {
 
 			yield return new WaitForSeconds (1f);
 		}
+		water_loop = null;
 		yield return new WaitForSeconds (0.1f);
 	}
 }

@@ -317,7 +317,6 @@ public class tutorialScripts : MonoBehaviour {
         Constants.isBlackScreenTutorial1 = true;
         blackScreen.SetActive(true);
         LeanTween.moveLocalY(JoystickTutorial_left, -100, 1).setLoopClamp().setUseEstimatedTime(true);
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("Tutorial:Step3");
         JoystickTutorial_left.SetActive(false);
         rotationMovement();
        
@@ -349,7 +348,6 @@ public class tutorialScripts : MonoBehaviour {
         HandFightButton.SetActive(false);
         HandFightHand.SetActive(false);
         Player.GetComponent<Controller3DExample>().JamJoystick = true;
-        Constants.sneakMode = 1;
         while (Constants.sneakMode == 0)
         {
             yield return new WaitForEndOfFrame();

@@ -26,12 +26,18 @@ public class Props2Tests : GameTest
         Enter("FireHurdle(Clone)", "player_character");
         Assert.Equal(health - 5, Get<HealthController>("player_character").health);
         Host.Send("FireHurdle(Clone)", "OnTriggerExit", "player_character");
+        Enter("FireHurdle(Clone)", "player_character");                   // back within two seconds: still one burn
 
         Enter("FireHurdle(Clone)", "player_character/FireExtingusher/WaterSpray");
+        Host.Send("FireHurdle(Clone)", "OnTriggerExit", "player_character/FireExtingusher/WaterSpray");
+        Enter("FireHurdle(Clone)", "player_character/FireExtingusher/WaterSpray");   // back within a second: one loop
         Host.Wait(1.5f);
         Assert.Equal(6, Get<ParticleSystem>("FireHurdle(Clone)").emissionRate, 3);
+        Host.Wait(0.6f);
+        Assert.Equal(health - 10, Get<HealthController>("player_character").health);
+        Host.Send("FireHurdle(Clone)", "OnTriggerExit", "player_character");
         Assert.False(Constants.isFire);
-        Host.Wait(3);
+        Host.Wait(2.4f);
         Assert.True(Constants.isFire);
         Assert.Throws<System.ArgumentException>(() => Find("FireHurdle(Clone)"));
         Assert.Empty(EngineLoop.Exceptions);

@@ -66,7 +66,7 @@ public class Props3Tests : GameTest
         Play(8, begin: false);                          // 22 h
         var sky = Get<uSkyManager>("DayNight");
         Assert.Equal(22, sky.Timeline);
-        Color dusk = Color.Lerp(Color.white, new Color(1, 0.5f, 0.2f), 22f / 24);
+        Color dusk = Color.Lerp(Color.white, new Color(1, 0.5f, 0.2f), (22f / 24 - 0.5f) * 2);   // the afternoon half, from noon
         Assert.Equal(dusk, Get<DayNightCycle>("DayNight").generalMaterialData[0].Mat.color);
         Assert.Equal(dusk, Get<DayNightCycle>("DayNight").terrainMat.GetColor("_RedChannelColor"));
         Assert.Equal("seethrough", Get<ChangePlayerShader>("player_character").playerMaterial[0].shader.name);
@@ -93,6 +93,14 @@ public class Props3Tests : GameTest
         }
         string steps = string.Join(",", Regex.Matches(Log.Substring(start), @"audio: play (\w+) step once").Select(m => m.Groups[1].Value));
         Assert.Equal("grass,grass,grass,sand,sand,sand", steps);
+        start = Log.Length;
+        for (int i = 0; i < 36; i++)                    // 12 m on at 10 m/s: running strides
+        {
+            player.position += new Vector3(0, 0, 10 * GameHost.Step);
+            Host.Wait(GameHost.Step);
+        }
+        string runs = string.Join(",", Regex.Matches(Log.Substring(start), @"audio: play (\w+ \w+) once").Select(m => m.Groups[1].Value));
+        Assert.Equal("sand run,sand run,sand run,sand run", runs);
         Assert.Empty(EngineLoop.Exceptions);
     }
 

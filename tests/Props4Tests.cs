@@ -96,6 +96,11 @@ public class Props4Tests : GameTest
         Assert.Equal("hit1", anim.playing);
         Host.Wait(0.55f);
         Assert.StartsWith("attack", anim.playing);
+        Host.Send("Zombie", "OnHit");                   // hit again while the first hit plays
+        Host.Wait(0.2f);
+        Host.Send("Zombie", "OnHit");
+        Host.Wait(0.55f);
+        Assert.StartsWith("attack", anim.playing);
         Transform mark = Find("Zombie/ZombieMark").transform;
         Assert.NotEqual(0, Find("Zombie").transform.eulerAngles.y);
         Assert.Equal(Quaternion.identity, mark.rotation);
