@@ -115,8 +115,6 @@ public static class Constants
     public static DiscountedWeaponInfo discountedWeaponInfo;
     /// <summary>Store prices by product id, filled from the billing inventory (InAppHandler).</summary>
     public static Dictionary<string, string> InApp_PriceList = new Dictionary<string, string>();
-    /// <summary>Key whose rate PreferenceManager.upgradeGrenadeGunRate raises: the grenade rate it reads, "GrenadeGunRate".</summary>
-    public static string currentSelectedGunRate = "GrenadeGunRate";
     #endregion
 
     #region Mission data

@@ -43,7 +43,7 @@ public class EvilCinematicsActions : MonoBehaviour {
 
         if (isCheck)
         {
-            if (agent.remainingDistance < 0.01f)
+            if (!agent.pathPending && agent.remainingDistance < 0.01f)
             {
                 PlayAnimation(Animtypes.SNEAK_IDLE);
                 transform.LookAt(princess.gameObject.transform);

@@ -447,7 +447,7 @@ public class PreferenceManager
 
     public void upgradeGrenadeGunRate(int pRate)
     {
-        setAirGunRate(Constants.currentSelectedGunRate, getGrenadeGunRate() + pRate);
+        setGrenadeGunRate(getGrenadeGunRate() + pRate);
     }
 
     public static void setAirGunAttack(string GunName, int pAirGunAttack)

@@ -168,6 +168,7 @@ namespace UnityEngine
         public Vector3 destination { get => hasPath ? target : transform.position; set => SetDestination(value); }
         public float remainingDistance => hasPath ? Vector3.Distance(transform.position, target) : 0;
         public bool hasPathNow => hasPath;
+        public bool pathPending => false;                        // a path is found at once
         public bool SetDestination(Vector3 d) { target = d; hasPath = true; return true; }
         public bool CalculatePath(Vector3 to, NavMeshPath path) { path.corners = new[] { transform.position, to }; return true; }
         public void Stop() => isStopped = true;
