@@ -86,7 +86,7 @@ public class LevelWinFail_old : MonoBehaviour
 	{
 		UnityEngine.Debug.Log ("GPGUI: OnSubmitScore: " + result);
 		if (result) {
-			if (PreferenceManager.getSurvLast () > PreferenceManager.getSurvivalMax ()) {
+			if (PreferenceManager.getSurvLast () >= PreferenceManager.getSurvivalMax ()) {
 				StartCoroutine (showHideToast ());
 			}
 		} else {
