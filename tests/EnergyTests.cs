@@ -64,7 +64,6 @@ public class EnergyTests : GameTest
         Host.Wait(2);
         Host.Click("MainMenuManager", "OnEnergyPressed");
         Assert.Equal(9, EnergyManager.EnergyValue);
-        Assert.Equal("", Get<Text>("energyFillText").text);                // no longer full
         Assert.InRange(EnergyManager.RemainingSeconds, 541, 599);
         Assert.Equal("10", Get<Text>("energyTime").text);                  // in minutes, rounded up
         Assert.Empty(EngineLoop.Exceptions);

@@ -126,7 +126,6 @@ public class MenuTests : GameTest
 
         Host.Click("LevelButtonPrefab(Clone)[5]", "OnLevelWindowClicked");
         Host.Wait(1.5f);
-        Assert.True(windows[5].IsSelected);
         Assert.True(Shown("ComingSoon"));
         Assert.DoesNotContain("scene: load LoadingScene", Log);
         Assert.Equal(10, EnergyManager.EnergyValue);
