@@ -85,22 +85,19 @@ public class Props3Tests : GameTest
     {
         Play(6);
         Transform player = Find("player_character").transform;
-        int start = Log.Length;
-        for (int i = 0; i < 75; i++)                    // 10 m forward at 4 m/s, as the walk animation carries him
+        // Carries him forward as the walk animation would, and gives the step sounds heard on the way.
+        string Walk(int frames, float speed, string sound)
         {
-            player.position += new Vector3(0, 0, 4 * GameHost.Step);
-            Host.Wait(GameHost.Step);
+            int start = Log.Length;
+            for (int i = 0; i < frames; i++)
+            {
+                player.position += new Vector3(0, 0, speed * GameHost.Step);
+                Host.Wait(GameHost.Step);
+            }
+            return string.Join(",", Regex.Matches(Log.Substring(start), sound).Select(m => m.Groups[1].Value));
         }
-        string steps = string.Join(",", Regex.Matches(Log.Substring(start), @"audio: play (\w+) step once").Select(m => m.Groups[1].Value));
-        Assert.Equal("grass,grass,grass,sand,sand,sand", steps);
-        start = Log.Length;
-        for (int i = 0; i < 36; i++)                    // 12 m on at 10 m/s: running strides
-        {
-            player.position += new Vector3(0, 0, 10 * GameHost.Step);
-            Host.Wait(GameHost.Step);
-        }
-        string runs = string.Join(",", Regex.Matches(Log.Substring(start), @"audio: play (\w+ \w+) once").Select(m => m.Groups[1].Value));
-        Assert.Equal("sand run,sand run,sand run,sand run", runs);
+        Assert.Equal("grass,grass,grass,sand,sand,sand", Walk(75, 4, @"audio: play (\w+) step once"));    // 10 m at 4 m/s
+        Assert.Equal("sand run,sand run,sand run,sand run", Walk(36, 10, @"audio: play (\w+ \w+) once"));  // 12 m on at 10 m/s: running
         Assert.Empty(EngineLoop.Exceptions);
     }
 
