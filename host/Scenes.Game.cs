@@ -258,10 +258,10 @@ namespace Host
             flameThrower.tag = "fireThrow";
             flameThrower.GetComponent<BoxCollider>().isTrigger = true;
             flameThrower.transform.position = new Vector3(-3, 0, 4);
-            Props2(s);
-            Props3(s);
-            Props4(s);
-            Props1(s);
+            ToolsAndVehicles(s);
+            Cinematics(s);
+            ShipAndSmallProps(s);
+            PickUpsAndSecurity(s);
         }
 
         // An enemy as the spawn manager places it: a guard who swings a weapon, or one who shoots; or, under a parent, one

@@ -40,6 +40,6 @@ namespace Host
 
         // The older hintMode plays its levels as riot levels (no escape point), each from the riot level definition.
         public static Object Asset(string path) => GameAsset(EngineLoop.CurrentScene == "hintMode" && path.StartsWith("LevelDetails_EscapePlan/")
-            ? "LevelDetails/RiotLevel" : path) ?? Props2Asset(path);
+            ? "LevelDetails/RiotLevel" : path) ?? ParticleEffect(path);
     }
 }

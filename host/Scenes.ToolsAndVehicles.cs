@@ -12,7 +12,7 @@ namespace Host
 {
     public static partial class Scenes
     {
-        static void Props2(SceneBuilder s)
+        static void ToolsAndVehicles(SceneBuilder s)
         {
             GameObject player = GameHost.Find("player_character"), items = GameHost.Find("hudItems"), hud = GameHost.Find("Hud");
             var spawn = GameHost.Find("StickManSpawnManager").GetComponent<StickManSpawnManager>();
@@ -167,7 +167,7 @@ namespace Host
         }
 
         // The particle effects that the file, the hammer and the vault load from Resources: blank placeholders.
-        static Object Props2Asset(string path)
+        static Object ParticleEffect(string path)
         {
             if (!path.StartsWith("particleEffects/")) return null;
             EngineLoop.BeginBuild();

@@ -1,4 +1,4 @@
-// Props of IslandSurvivalEscape (issue 5, part 1): the items that the player picks up, the locked door, the hacking
+// Props of IslandSurvivalEscape: the items that the player picks up, the locked door, the hacking
 // table, the password panel of the computer room, the security props (CCTV, sniper, search light, laser and electric
 // fences, the uniform) and the pipe and ladder that he climbs. Props that the level definition places are the spawn
 // manager's prefabs; the rest stand in the scene, and triggers reach them as the host sends them.
@@ -9,7 +9,7 @@ namespace Host
 {
     public static partial class Scenes
     {
-        static void Props1(SceneBuilder s)
+        static void PickUpsAndSecurity(SceneBuilder s)
         {
             GameObject player = GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER), hud = GameObject.Find("Hud");
             var spawn = Object.FindObjectOfType<StickManSpawnManager>();

@@ -1,4 +1,4 @@
-// Props of IslandSurvivalEscape (issue 5, part 4): the ship's blinking arrows and gun, the air strike, a zombie, the
+// Props of IslandSurvivalEscape: the ship's blinking arrows and gun, the air strike, a zombie, the
 // parachute landing, the interior that the first tutorial shows, the wazir's second form, the pick-up glow that
 // fades away, the tutorial triggers, the lava and the arrow over the tree, the pots, the escape points of levels 7
 // and 10, the modes banner and the glowing begin button. Props that the level definition places are the spawn
@@ -10,7 +10,7 @@ namespace Host
 {
     public static partial class Scenes
     {
-        static void Props4(SceneBuilder s)
+        static void ShipAndSmallProps(SceneBuilder s)
         {
             GameObject player = GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER), hud = GameObject.Find("Hud"), ship = GameObject.Find("Ship");
             var spawn = Object.FindObjectOfType<StickManSpawnManager>();

@@ -9,7 +9,7 @@ namespace Host
 {
     public static partial class Scenes
     {
-        static void Props3(SceneBuilder s)
+        static void Cinematics(SceneBuilder s)
         {
             GameObject player = GameHost.Find("player_character"), mainCamera = GameHost.Find("MainCamera");
             var fade = s.Add("CameraFade", "CameraFade").GetComponent<CameraFade>();
