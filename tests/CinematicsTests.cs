@@ -6,7 +6,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-public class Props3Tests : GameTest
+public class CinematicsTests : GameTest
 {
     static Vector3 At(string name) => Find(name).transform.position;
 

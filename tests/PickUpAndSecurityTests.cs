@@ -1,11 +1,11 @@
-// Issue 5, part 1, in IslandSurvivalEscape: pick-ups, doors and security, climbing. The player's touches are the
+// In IslandSurvivalEscape: pick-ups, doors and security, climbing. The player's touches are the
 // trigger and collision messages that the engine sends, the HUD's buttons are clicks.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Props1Tests : GameTest
+public class PickUpAndSecurityTests : GameTest
 {
     const string P = "player_character";
 

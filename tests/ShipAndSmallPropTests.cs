@@ -1,11 +1,11 @@
-// Issue 5, part 4: the ship, the air strike, the zombie, the parachute landing, the interior, the wazir and the small
+// The ship, the air strike, the zombie, the parachute landing, the interior, the wazir and the small
 // props of IslandSurvivalEscape, run as the host runs them.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Props4Tests : GameTest
+public class ShipAndSmallPropTests : GameTest
 {
     [Fact]
     public void SpaceShakesTheCameraTheJoystickSteersTheShipWithItsSoundAndItsArrowsBlinkInTurn()

@@ -1,9 +1,9 @@
-// Tools, vehicles and passages in IslandSurvivalEscape: the props placed by the scene (host/Scenes.Props2.cs) and by the
+// Tools, vehicles and passages in IslandSurvivalEscape: the props placed by the scene (host/Scenes.ToolsAndVehicles.cs) and by the
 // level data, driven by the triggers, collisions, buttons and animation events that Unity would deliver.
 using UnityEngine;
 using Xunit;
 
-public class Props2Tests : GameTest
+public class ToolAndVehicleTests : GameTest
 {
     void Enter(string target, string other) => Host.Send(target, "OnTriggerEnter", other);
     static GameObject Player => Find("player_character");
