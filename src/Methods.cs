@@ -35,9 +35,9 @@ public class Methods
 
     public static float getIncrementValue(float min , float max , float current , float step)
     {
-        float hello = Mathf.Pow(min/max, 1.0f/step);
+        float stepFactor = Mathf.Pow(min/max, 1.0f/step);
 
-        return min*Mathf.Pow(hello, current);
+        return min*Mathf.Pow(stepFactor, current);
     }
 
     public static void Shuffle(List<GameObject> list)
@@ -260,8 +260,7 @@ public class Methods
             List<string> temp = new List<string>();
             for (int x = 0; x < subset.Count; x++)
             {
-                string lj = subset[x] + value[i];
-                temp.Add(lj);
+                temp.Add(subset[x] + value[i]);
             }
             subset.AddRange(temp);
         }
