@@ -329,7 +329,7 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
     {
         hideTapdaqAd();//Hide the tapdaq ad
         int CurrentLevel = PreferenceManager.getEndTutorial();
-        if (CurrentLevel < 5)
+        if (CurrentLevel < Constants.endTutorialLevel)
         {
             if (EnergyManager.HasEnoughEnergyToPlay())
             {
