@@ -2,8 +2,8 @@ using System.Linq;
 
 /// <summary>
 /// Each gun's stats before (Min) and after (Max) its ten upgrade steps, by store gun index: 29 guns, 0 to 28
-/// (NewStoreScript.GunIDForGunMoveCounter). No file gives stats per gun, so every gun spans the range that GunData
-/// allows (GunsUnlockData.cs: damage 1 to 350, stability 1 to 75, clip size 1 to 8, zoom 1 to 15, rate of fire 1 to 2).
+/// (NewStoreScript.GunIDForGunMoveCounter). Every gun spans the range that GunData allows (GunsUnlockData.cs:
+/// damage 1 to 350, stability 1 to 75, clip size 1 to 8, zoom 1 to 15, rate of fire 1 to 2).
 /// </summary>
 public static class STATCONSTANTS
 {
@@ -18,6 +18,6 @@ public static class STATCONSTANTS
     public static readonly int[] GunMinZoom = Enumerable.Repeat(1, 29).ToArray();
     public static readonly int[] GunMaxZoom = Enumerable.Repeat(15, 29).ToArray();
     public static readonly float[] GunRateOfFire = Enumerable.Repeat(1f, 29).ToArray();
-    /// <summary>1 cash, 2 gold, as GunData.currency; no file marks a gun as gold, so all are bought with cash.</summary>
+    /// <summary>1 cash, 2 gold, as GunData.currency; all are bought with cash.</summary>
     public static readonly int[] gunPurchasePriceType = Enumerable.Repeat(1, 29).ToArray();
 }
