@@ -1,6 +1,7 @@
 // The ship, the air strike, the zombie, the parachute landing, the interior, the wazir and the small
 // props of IslandSurvivalEscape, run as the host runs them.
 using System.Linq;
+using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,7 +21,7 @@ public class ShipAndSmallPropTests : GameTest
         Assert.Equal(Vector3.zero, holder.localPosition);
 
         Host.Run("send Ship OnMove 0.5,1,0");
-        Host.Wait(1f / 30);
+        Host.Wait(GameHost.Step);
         Assert.Equal(-5, Get<WheelCollider>("Ship/leftBack").steerAngle);
         Assert.Contains("audio: play tank move", Log);
         Host.Wait(0.1f);
@@ -188,7 +189,7 @@ public class ShipAndSmallPropTests : GameTest
     {
         Play(Constants.climbTreeLevel);
         Transform arrow = Find("ClimbTree/TreeArrow").transform;
-        var heights = Enumerable.Range(0, 45).Select(i => { Host.Wait(1f / 30); return arrow.localPosition.y; }).ToArray();
+        var heights = Enumerable.Range(0, 45).Select(i => { Host.Wait(GameHost.Step); return arrow.localPosition.y; }).ToArray();
         Assert.True(heights.Max() > 0.95f && heights.Min() < 0.05f);
         Assert.False(Get<Collider>("Lava").enabled);
         Assert.False(Find("EscapeCheckPoint/Reward1").activeSelf);
@@ -266,7 +267,7 @@ public class ShipAndSmallPropTests : GameTest
         var glow = Get<Image>("beginScreen/beginButtonAnimate");
         Assert.False(glow.gameObject.activeSelf);
         Host.Wait(2);
-        var alphas = Enumerable.Range(0, 45).Select(i => { Host.Wait(1f / 30); return glow.color.a; }).ToArray();
+        var alphas = Enumerable.Range(0, 45).Select(i => { Host.Wait(GameHost.Step); return glow.color.a; }).ToArray();
         Assert.True(alphas.First() < 0.5f && alphas.Max() > 0.99f && alphas.Last() < 0.5f);
 
         Transform[] hanging = Find("PotPlacement/HangingPots").transform.Cast<Transform>().ToArray();

@@ -1,5 +1,6 @@
 // Tools, vehicles and passages in IslandSurvivalEscape: the props placed by the scene (host/Scenes.ToolsAndVehicles.cs) and by the
 // level data, driven by the triggers, collisions, buttons and animation events that Unity would deliver.
+using Host;
 using UnityEngine;
 using Xunit;
 
@@ -234,7 +235,7 @@ public class ToolAndVehicleTests : GameTest
         var guard = Find("Guard(Clone)");
         Assert.False(guard.GetComponent<EnemyPetrol>().enabled || guard.GetComponent<AIController>().enabled);
         Assert.Equal(new Vector3(10, 0, 14), guard.GetComponent<NavMeshAgent>().destination);
-        for (int i = 0; i < 300 && guard.GetComponent<MoveToIdlePosition>().enabled; i++) Host.Wait(1f / 30);
+        for (int i = 0; i < 300 && guard.GetComponent<MoveToIdlePosition>().enabled; i++) Host.Wait(GameHost.Step);
         Assert.False(guard.GetComponent<MoveToIdlePosition>().enabled);
         Assert.Equal(0, guard.GetComponent<Animator>().GetFloat("Translate"));
         Host.Wait(4);       // his patrol is over: he stays
