@@ -28,15 +28,15 @@ public class ShipAndSmallPropTests : GameTest
         Assert.Equal(0, Get<WheelCollider>("Ship/rightBack").steerAngle);
         Assert.Contains("audio: stop tank move", Log);
 
-        bool[] Shown() => new[] { 1, 2, 3 }.Select(i => Find("Ship/Arrows/Arrow" + i).activeSelf).ToArray();
+        bool[] ArrowsShown() => new[] { 1, 2, 3 }.Select(i => Find("Ship/Arrows/Arrow" + i).activeSelf).ToArray();
         Host.Load("IslandSurvivalEscape");
-        Assert.Equal(new[] { false, false, false }, Shown());
+        Assert.Equal(new[] { false, false, false }, ArrowsShown());
         Host.Wait(0.55f);
-        Assert.Equal(new[] { true, false, false }, Shown());
+        Assert.Equal(new[] { true, false, false }, ArrowsShown());
         Host.Wait(0.5f);
-        Assert.Equal(new[] { true, true, false }, Shown());
+        Assert.Equal(new[] { true, true, false }, ArrowsShown());
         Host.Wait(0.5f);
-        Assert.Equal(new[] { false, false, false }, Shown());
+        Assert.Equal(new[] { false, false, false }, ArrowsShown());
         Assert.Empty(EngineLoop.Exceptions);
     }
 
