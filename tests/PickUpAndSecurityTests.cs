@@ -7,13 +7,13 @@ using Xunit;
 
 public class PickUpAndSecurityTests : GameTest
 {
-    const string P = "player_character";
+    const string Player = "player_character";
 
-    void Touch(string thing, string message = "OnTriggerEnter") => Host.Send(P, message, thing);
+    void Touch(string thing, string message = "OnTriggerEnter") => Host.Send(Player, message, thing);
     new static bool Shown(string name) => Find(name).activeInHierarchy;
     static int Count(string name) => EngineLoop.Objects().Count(g => g.name == name);
-    static Animator Body => Get<Animator>(P);
-    static Controller3DExample Control => Get<Controller3DExample>(P);
+    static Animator Body => Get<Animator>(Player);
+    static Controller3DExample Control => Get<Controller3DExample>(Player);
     static AIController[] Guards => Object.FindObjectsOfType<AIController>();
 
     [Fact]
@@ -30,7 +30,7 @@ public class PickUpAndSecurityTests : GameTest
         Play(14);
         Touch("BatProp(Clone)");
         Assert.True(Shown("PlayerBat") && Shown("BatButton") && !Shown("AttackButton"));
-        Assert.Same(Get<WeaponCollisionCheck>("PlayerBat"), Get<AttackAnimationEventReciever>(P).weapon);
+        Assert.Same(Get<WeaponCollisionCheck>("PlayerBat"), Get<AttackAnimationEventReciever>(Player).weapon);
 
         Play(17);
         Touch("KnifeProp(Clone)");
@@ -70,10 +70,10 @@ public class PickUpAndSecurityTests : GameTest
         Touch("Potion(Clone)");
         Host.Wait(2.1f);
         Assert.True(Shown("FadeIn"));
-        Assert.Equal(new Vector3(0, 0, 36), Find(P).transform.position);
-        Assert.False(Get<NavMeshAgent>(P).enabled);
+        Assert.Equal(new Vector3(0, 0, 36), Find(Player).transform.position);
+        Assert.False(Get<NavMeshAgent>(Player).enabled);
         Host.Wait(3);
-        Assert.True(Get<NavMeshAgent>(P).enabled);
+        Assert.True(Get<NavMeshAgent>(Player).enabled);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -84,7 +84,7 @@ public class PickUpAndSecurityTests : GameTest
         Touch("WaterHoseProp");
         Assert.False(Shown("WaterHoseProp"));
         Touch("CandyStickProp");
-        Assert.True(Shown(P + "/CandyStick") && Shown("SuperMoveButton") && !Shown("CandyStickProp"));
+        Assert.True(Shown(Player + "/CandyStick") && Shown("SuperMoveButton") && !Shown("CandyStickProp"));
         Touch("MagicMoveProp");
         Assert.True(Shown("magicMoveButton"));
         Host.Wait(0.1f);
@@ -100,7 +100,7 @@ public class PickUpAndSecurityTests : GameTest
     public void FruitAndBonusesRefillEnergy()
     {
         Play(6);
-        var health = Get<HealthController>(P);
+        var health = Get<HealthController>(Player);
         health.health = 50;
         Get<Image>("HealthBar").fillAmount = 0.5f;
         Touch("Banana", "OnCollisionEnter");
@@ -139,7 +139,7 @@ public class PickUpAndSecurityTests : GameTest
 
         Play(7);
         Assert.Equal(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("LockedDoor").constraints);
-        Host.Send("KeyHint", "OnTriggerEnter", P);
+        Host.Send("KeyHint", "OnTriggerEnter", Player);
         Assert.True(Shown("keymsg") && Shown("KeyHandAnim"));
         Assert.Equal("Tap the key to unlock the door.", Get<TextMesh>("keymsg").text);
         Touch("LockedDoor");
@@ -215,11 +215,11 @@ public class PickUpAndSecurityTests : GameTest
         Host.Wait(2.1f);
         Assert.Equal(Vector3.zero, Find("SearchLightDetailPanel").transform.localPosition);
         Assert.Equal(0, Time.timeScale);
-        Host.Send(P, "OnDetailScreenContinue");
+        Host.Send(Player, "OnDetailScreenContinue");
         Assert.Equal(1, Time.timeScale);
         Assert.All(guards, g => Assert.True(g.isAlert));
         Host.Wait(12.1f);
-        Assert.Equal(new Vector3(-20, 0, 30), Find(P).transform.position);
+        Assert.Equal(new Vector3(-20, 0, 30), Find(Player).transform.position);
         Assert.True(Shown("BribeButton") && Shown("BribedEnemy") && !Shown("Strangling_button"));
         Assert.All(guards, g => Assert.False(g.gameObject.activeSelf));
         Assert.Empty(EngineLoop.Exceptions);
@@ -230,13 +230,13 @@ public class PickUpAndSecurityTests : GameTest
     {
         Play(16);
         Touch("LaserFence(Clone)");
-        Assert.True(Get<HealthController>(P).health <= 0);
+        Assert.True(Get<HealthController>(Player).health <= 0);
 
         Play(16);
         Touch("LaserCard(Clone)");
         Assert.True(Constants.CardEquiped && !Shown("LaserCard(Clone)"));
         Touch("LaserFence(Clone)");
-        Assert.Equal(100, Get<HealthController>(P).health, 0);
+        Assert.Equal(100, Get<HealthController>(Player).health, 0);
         Assert.False(Get<MeshRenderer>("LaserFence(Clone)").enabled || Get<Light>("LaserFence(Clone)").enabled);
 
         Play(17);
@@ -245,7 +245,7 @@ public class PickUpAndSecurityTests : GameTest
         Assert.True(Constants.CardEquiped);
         Assert.All(Guards, g => Assert.True(g.lineofsight == null && g.runThreshold == 0));
         Touch("ElectricFence(Clone)");
-        Assert.True(Get<HealthController>(P).health <= 0);
+        Assert.True(Get<HealthController>(Player).health <= 0);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -257,11 +257,11 @@ public class PickUpAndSecurityTests : GameTest
         Host.Run("touch TapScreen up");
         Assert.Equal(1, Body.GetFloat("SneakMode"));
         Assert.True(Control.ifSneakMode && Constants.sneakMode == 1);
-        Assert.Equal(0.3f, Get<SneakMode>(P).rightFootAudio.volume);
+        Assert.Equal(0.3f, Get<SneakMode>(Player).rightFootAudio.volume);
         Host.Run("touch TapScreen down 600,300");
         Assert.Equal(0, Body.GetFloat("SneakMode"));
         Assert.False(Control.ifSneakMode);
-        Assert.Equal(1f, Get<SneakMode>(P).leftFootAudio.volume);
+        Assert.Equal(1f, Get<SneakMode>(Player).leftFootAudio.volume);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -269,26 +269,26 @@ public class PickUpAndSecurityTests : GameTest
     public void ThePlayerClimbsThePipeUpAndDown()
     {
         Play(4);
-        Host.Send("PipeFoot", "OnTriggerEnter", P);
+        Host.Send("PipeFoot", "OnTriggerEnter", Player);
         Assert.True(Shown("ClimbButton"));
         Host.Click("Hud", "Climbing");
         Assert.True(Constants.isHangingWithObject && Constants.isPipeClimb && Body.GetBool("EnablePipeMovement"));
-        Assert.False(Get<NavMeshAgent>(P).enabled || Shown("PunchButton"));
-        Assert.Equal(new Vector3(-0.5f, 0, 1), Find(P).transform.position);
+        Assert.False(Get<NavMeshAgent>(Player).enabled || Shown("PunchButton"));
+        Assert.Equal(new Vector3(-0.5f, 0, 1), Find(Player).transform.position);
         Host.Run("axis Vertical 1");
         Host.Wait(0.5f);
         Assert.Equal(6, Body.GetFloat("MoveWithPipes"));
-        Host.Send("PipeTop", "OnTriggerEnter", P + "/PlayerHand");
+        Host.Send("PipeTop", "OnTriggerEnter", Player + "/PlayerHand");
         Assert.True(Body.GetBool("climbWall") && Constants.isWallClimbing);
 
         Host.Run("axis Vertical 0");
         Host.Click("Hud", "ClimbDown");
-        Assert.True(Constants.isClimbingDown && Get<Rigidbody>(P).useGravity);
-        Host.Send("PipeFoot", "OnTriggerEnter", P);                           // down at the foot: he lets go
+        Assert.True(Constants.isClimbingDown && Get<Rigidbody>(Player).useGravity);
+        Host.Send("PipeFoot", "OnTriggerEnter", Player);                           // down at the foot: he lets go
         Assert.False(Body.GetBool("EnablePipeMovement") || Body.GetBool("climbWall"));
         Host.Wait(0.6f);
         Assert.False(Constants.isHangingWithObject || Constants.isPipeClimb || Constants.isClimbingDown);
-        Assert.True(Get<NavMeshAgent>(P).enabled && Shown("PunchButton"));
+        Assert.True(Get<NavMeshAgent>(Player).enabled && Shown("PunchButton"));
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -297,25 +297,25 @@ public class PickUpAndSecurityTests : GameTest
     {
         Play(4);
         Assert.True(Shown("LadderGuard") && Find("LadderGuard").transform.position.z > 4);      // on its patrol
-        Host.Send("LadderFoot", "OnTriggerEnter", P);
+        Host.Send("LadderFoot", "OnTriggerEnter", Player);
         Assert.True(Shown("LadderButton") && Constants.is_onladderBase);
-        Host.Click(P, "startLadderClimbing");
+        Host.Click(Player, "startLadderClimbing");
         Assert.True(Constants.isladder && Body.GetBool("EnableLadderMovement"));
-        Assert.Equal(0, Vector3.Distance(new Vector3(1, 0, 0.4f), Find(P).transform.position), 3);   // at the ladder's foot
+        Assert.Equal(0, Vector3.Distance(new Vector3(1, 0, 0.4f), Find(Player).transform.position), 3);   // at the ladder's foot
         Host.Run("axis Vertical 1");
         Host.Wait(0.5f);
         Assert.Equal(6, Body.GetFloat("MoveWithLadder"));
-        Host.Click(P, "startLadderClimbing");
+        Host.Click(Player, "startLadderClimbing");
         Host.Wait(0.6f);
         Assert.False(Constants.isladder || Constants.isHangingWithObject || Body.GetBool("EnableLadderMovement"));
 
         var guard = Get<NavMeshAgent>("LadderGuard");
         float speed = guard.speed;
-        Host.Send("LadderGuard", "OnTriggerEnter", P);
+        Host.Send("LadderGuard", "OnTriggerEnter", Player);
         Assert.Equal(2 * speed, guard.speed);
         Host.Wait(4);
         Assert.True(Get<Animator>("LadderGuard").GetBool("Attack"));
-        Host.Send("LadderGuard", "OnTriggerExit", P);
+        Host.Send("LadderGuard", "OnTriggerExit", Player);
         Assert.Equal(speed, guard.speed);
         Assert.Empty(EngineLoop.Exceptions);
     }
