@@ -56,7 +56,7 @@ public class GameplayTests : GameTest
     [Fact]
     public void TheCannibalsIntroFliesTheCameraThereAndBackBeforeTheMissionStarts()
     {
-        Play(9);
+        Play(Constants.cannibalsIntro);
         Host.Wait(8);
         Transform rig = Find("CameraRig").transform;
         Assert.False(Get<Follow>("CameraRig").enabled);
@@ -415,7 +415,7 @@ public class GameplayTests : GameTest
     [Fact]
     public void TheAxeAndSuperMoveTutorialsRunOnTheirLevelsAndSaveTheirFlags()
     {
-        Play(10);
+        Play(Constants.AxeTutorial);
         Host.Send("player_character", "OnTriggerEnter", "Hint1");
         Host.Wait(1.2f);
         Host.Send("player_character", "OnTriggerEnter", "Hint2");
@@ -428,7 +428,7 @@ public class GameplayTests : GameTest
         Assert.True(Find("spear").activeSelf);
         Assert.False(Get<Controller3DExample>("player_character").JamJoystick);
 
-        Play(5);
+        Play(Constants.superMoveTutorial);
         Host.Wait(1);
         TextMesh message = Get<TextMesh>("SuperMoveMsg");
         Assert.Equal("Pick up the gun.", message.text);

@@ -47,7 +47,7 @@ public class PickUpAndSecurityTests : GameTest
             Touch(item + "(Clone)");
             Assert.True(Shown(icon));
         }
-        Play(5);
+        Play(Constants.gunTutorial);
         Assert.True(Shown("GunPickup/guncollider"));                       // the gun tutorial's level
         Assert.Empty(EngineLoop.Exceptions);
     }
@@ -137,7 +137,7 @@ public class PickUpAndSecurityTests : GameTest
         Host.Wait(5.1f);
         Assert.False(Control.JamJoystick);
 
-        Play(7);
+        Play(Constants.KeyTutorialLevel);
         Assert.Equal(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("LockedDoor").constraints);
         Host.Send("KeyHint", "OnTriggerEnter", Player);
         Assert.True(Shown("keymsg") && Shown("KeyHandAnim"));
@@ -268,7 +268,7 @@ public class PickUpAndSecurityTests : GameTest
     [Fact]
     public void ThePlayerClimbsThePipeUpAndDown()
     {
-        Play(4);
+        Play(Constants.pipeTutorialLevel);
         Host.Send("PipeFoot", "OnTriggerEnter", Player);
         Assert.True(Shown("ClimbButton"));
         Host.Click("Hud", "Climbing");
@@ -295,7 +295,7 @@ public class PickUpAndSecurityTests : GameTest
     [Fact]
     public void ThePlayerClimbsTheLadderPastTheGuardThatPatrolsIt()
     {
-        Play(4);
+        Play(Constants.ladderTutorialLevel);
         Assert.True(Shown("LadderGuard") && Find("LadderGuard").transform.position.z > 4);      // on its patrol
         Host.Send("LadderFoot", "OnTriggerEnter", Player);
         Assert.True(Shown("LadderButton") && Constants.is_onladderBase);

@@ -163,7 +163,7 @@ public class ShipAndSmallPropTests : GameTest
     [Fact]
     public void TutorialTriggersCountTheGunAndFightTutorialsOnTheirLevelsAndShellsGo()
     {
-        Play(5);
+        Play(Constants.gunTutorial);
         Assert.False(Find("Guard(Clone)/tutorialCollider").GetComponent<Collider>().enabled);
         Host.Send("player_character", "OnTriggerEnter", "TutorialColliderObj(Clone)");
         Assert.Equal(1, Constants.gunFireTutorial);
