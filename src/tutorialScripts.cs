@@ -150,7 +150,7 @@ public class tutorialScripts : MonoBehaviour {
             PreferenceManager.setcarttutorial();
         }
        
-        else if (Constants.Selected_Level == 5 && PreferenceManager.GetGunFireTutorial() != 1)
+        else if (Constants.Selected_Level == Constants.gunTutorial && PreferenceManager.GetGunFireTutorial() != 1)
         {
             Constants.is_tutorialStarted = true;
         }
