@@ -15,8 +15,7 @@ public class medalsBar : FillerBar
 
 	private void OnEnable()
 	{
-		float GS = PreferenceManager.getPlayerCash();
-		updateBar(GS);
+		updateBar(PreferenceManager.getPlayerCash());
 	}
 
 	private void OnDisable()
