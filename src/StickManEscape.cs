@@ -408,8 +408,7 @@ public class StickManEscape : MonoBehaviour
             finalroom.text = Constants.finalroom.ToString();
             Constants.ColorChangedVariable = true;
             playSound(CollectSound);
-            string TextWrappingResolution = Constants.ResolveTextSize(collision.GetComponent<HintDesc>().desc, 25);
-            EquipedText.text = TextWrappingResolution;
+            EquipedText.text = Constants.ResolveTextSize(collision.GetComponent<HintDesc>().desc, 25);
             collision.GetComponent<HintDesc>().IsAcTive = false;
             collision.gameObject.SetActive(false);
             if (collision.GetComponent<HintDesc>().ShoutIconHint)
