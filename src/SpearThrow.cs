@@ -95,9 +95,9 @@ public class SpearThrow : MonoBehaviour
         spearPrefab.relativeForce = new Vector3(0, 0, spearSpeed);
         // The yaw in degrees is turned into radians. Its sine becomes the x velocity and its cosine
         // the z velocity, so a yaw of 0 throws straight along +z at spearSpeed.
-        float dz = Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
-        float dx = Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
-        spearPrefab.GetComponent<Rigidbody>().velocity = new Vector3(dz * spearSpeed, 0, dx * spearSpeed);
+        float dx = Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
+        float dz = Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.Deg2Rad);
+        spearPrefab.GetComponent<Rigidbody>().velocity = new Vector3(dx * spearSpeed, 0, dz * spearSpeed);
         spearController = spearPrefab.gameObject.GetComponent<SpearController>();
         // Damage is copied onto each new spear, so later changes here don't affect spears already
         // thrown.
