@@ -8,9 +8,9 @@ public class tutorialEnemyCatch : MonoBehaviour {
 		if(Constants.Selected_Level == Constants.fightLevel && PreferenceManager.getFighttutorial() !=1)
 		{
 			Collider[] cols = gameObject.GetComponents<Collider>();
-			foreach(Collider ol in cols)
+			foreach(Collider col in cols)
 			{
-				ol.enabled = true;
+				col.enabled = true;
 			}
 		}
     }
@@ -20,9 +20,9 @@ public class tutorialEnemyCatch : MonoBehaviour {
 		if(Constants.Selected_Level == Constants.fightLevel && PreferenceManager.getFighttutorial() !=1)
 		{
 			Collider[] cols = gameObject.GetComponents<Collider>();
-			foreach(Collider ol in cols)
+			foreach(Collider col in cols)
 			{
-				ol.enabled = true;
+				col.enabled = true;
 			}
 		}
 	}
