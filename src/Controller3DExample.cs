@@ -408,7 +408,7 @@ public class Controller3DExample : MonoBehaviour
 
 
     public void OnSuperMoveStart() {
-        int componentIdx = 3;
+        int componentIdx = (int)AttackAnimationEventReciever.playerComponents.candyStick;
         GetComponent<AttackAnimationEventReciever>().enableComponent(componentIdx);
         
         GetComponent<AttackAnimationEventReciever>().weapon =
@@ -542,7 +542,7 @@ public class Controller3DExample : MonoBehaviour
     {
         StartCoroutine(decreaseExtinguisherCapacity());
         playerAnim.SetFloat("IdelEmptyHandorNot", 0);
-        int componentIdx = 0;
+        int componentIdx = (int)AttackAnimationEventReciever.playerComponents.fire_extinguisher;
         GetComponent<AttackAnimationEventReciever>().enableComponent(componentIdx);
         playerAnim.SetBool("clearFireWithExtinguisher",true);
         temp.enabled = true;
@@ -568,7 +568,7 @@ public class Controller3DExample : MonoBehaviour
     public void clearFireWithHose()
     {
        playerAnim.SetFloat("IdelEmptyHandorNot", 0);
-            int componentIdx = 1;
+            int componentIdx = (int)AttackAnimationEventReciever.playerComponents.hose;
             GetComponent<AttackAnimationEventReciever>().enableComponent(componentIdx);
         playerAnim.SetBool("clearFireWithHose", true);
     }
@@ -639,7 +639,7 @@ public class Controller3DExample : MonoBehaviour
 	
         if(playerAnim){
            playerAnim.SetFloat("IdelEmptyHandorNot" , 1f);
-              int componentIdx = 2;
+              int componentIdx = (int)AttackAnimationEventReciever.playerComponents.hammer;
             GetComponent<AttackAnimationEventReciever>().enableComponent(componentIdx);
         isAttacking = true;
         UpdateAttackStateMachine();
