@@ -72,7 +72,7 @@ public class BeginScreen : MonoBehaviour
                 {
                     pauseBtn.SetActive(false);
                 }
-                else if (Constants.Selected_Level == 4
+                else if (Constants.Selected_Level == Constants.pipeTutorialLevel
                     && PreferenceManager.getcarttutorial() != 1)
                 {
                     pauseBtn.SetActive(false);
@@ -195,7 +195,7 @@ public class BeginScreen : MonoBehaviour
         {
             pauseBtn.SetActive(false);
         }
-        else if (Constants.Selected_Level == 4
+        else if (Constants.Selected_Level == Constants.pipeTutorialLevel
             && PreferenceManager.getcarttutorial() != 1)
         {
             pauseBtn.SetActive(false);
