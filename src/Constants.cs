@@ -28,11 +28,11 @@ public static class Constants
     }
 
     #region Tags
-    /// <summary>The player's tag: the literal "PlayerTank" that ShipController, LadderIK and Zombie compare with.</summary>
+    /// <summary>The player's tag.</summary>
     public const string TANK3D_TAG_PLAYER = "PlayerTank";
-    /// <summary>The enemies' tag: the literal "EnemyTank" that HudScript and HudScript_old look up enemies by.</summary>
+    /// <summary>The enemies' tag.</summary>
     public const string TANK3D_TAG_ENEMY = "EnemyTank";
-    /// <summary>The player's root object, moved to the level's start (StickManSpawnManager): Unity's "Player" tag, as in Methods.getPlayer.</summary>
+    /// <summary>The player's root object, moved to the level's start (StickManSpawnManager): Unity's "Player" tag.</summary>
     public const string TAG_PLAYER_POSITION = "Player";
     public const string TANK3D_TAG_ESCAPE_CHECKPOINT = "EscapeCheckPoint";
     public const string EscapeCentralPoint = "EscapeCentralPoint";
@@ -72,7 +72,6 @@ public static class Constants
     public const int fightLevel = 12;
     /// <summary>From here punches use the bat (AttackAnimationEventReciever), so after the fight tutorial's punch; 14 is where ButtonController adds the firing button, which hides the bat (Controller3DExample).</summary>
     public const int batLevel = 14;
-    // No file fixes the levels below; each is a distinct level of the 25, apart from those above and 6, 21 and 24.
     public const int KeyTutorialLevel = 7;
     public const int TorchLevel = 8;
     public const int cannibalsIntro = 9;
@@ -93,7 +92,7 @@ public static class Constants
     #endregion
 
     #region Game state
-    /// <summary>Levels start at 1, as PreferenceManager's level numbers do.</summary>
+    /// <summary>Levels start at 1.</summary>
     public static int Selected_Level = 1;
     public static int Special_Selected_Level;
     public static bool IsSpecialHunt;
