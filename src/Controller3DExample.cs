@@ -88,11 +88,11 @@ public class Controller3DExample : MonoBehaviour
 
         GetComponent<AttackAnimationEventReciever>().weapon = weapons[0];
     }
-    public void UpdateWeapon(int var) { // called by editor, for testing weapon functionality
-        GetComponent<AttackAnimationEventReciever>().weapon = weapons[var];
+    public void UpdateWeapon(int weaponIndex) { // called by editor, for testing weapon functionality
+        GetComponent<AttackAnimationEventReciever>().weapon = weapons[weaponIndex];
 
         GetComponent<AttackAnimationEventReciever>().weapon.SetIsPlayer(true);
-        weapons[var].gameObject.SetActive(true);
+        weapons[weaponIndex].gameObject.SetActive(true);
     }
 
     public void FiringJoyStickControl() {

@@ -18,12 +18,12 @@ public class Controller3DExample1 : MonoBehaviour
     public void refreshWeapon()
     {
        
-        int var=PreferenceManager.getItemEquipped()-1;
-        if (var > -1)
+        int equippedIndex=PreferenceManager.getItemEquipped()-1;
+        if (equippedIndex > -1)
         {
-            weapons[var].SetActive(true);
+            weapons[equippedIndex].SetActive(true);
             for (int i = 0; i < weapons.Length; i++) {
-                if (i != var) {
+                if (i != equippedIndex) {
                     weapons[i].SetActive(false);
                 }
             }
