@@ -89,7 +89,7 @@ public class EnemyPetrol : MonoBehaviour
                 }
                 else
                 {
-                    destPoint = (int)UnityEngine.Random.Range(0, points.Length);
+                    destPoint = UnityEngine.Random.Range(0, points.Length);
                 }
             }
         }
