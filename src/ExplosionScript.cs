@@ -40,7 +40,7 @@ public class ExplosionScript : MonoBehaviour {
         else if (collision.gameObject.tag.Equals("Vault"))
         {
             StartCoroutine(addForce(collision));
-            GameObject GunfireEffects = Instantiate(DoorExplosion, new Vector3(collision.transform.position.x, collision.transform.position.y+0.5f, collision.transform.position.z), Quaternion.identity) as GameObject;
+            Instantiate(DoorExplosion, new Vector3(collision.transform.position.x, collision.transform.position.y+0.5f, collision.transform.position.z), Quaternion.identity);
         }
 
     }
