@@ -22,7 +22,7 @@ public class LeadTowardCar : MonoBehaviour {
 	/// While true, `Update` turns the player toward `dest` every frame. It is set on boarding and
 	/// cleared at the parking trigger.
 	/// </summary>
-	private bool temp = false;
+	private bool lookAtDest = false;
 	private bool lerpCoBool;
 	public GameObject obj;
 	public AudioSource slidingSound;
@@ -47,7 +47,7 @@ public class LeadTowardCar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(temp == true)
+		if(lookAtDest == true)
 		{
 			Player.transform.LookAt(dest.transform);
 		}
@@ -69,7 +69,7 @@ public class LeadTowardCar : MonoBehaviour {
 			other.transform.LookAt (dest.transform);
 			PlayerAnim.SetFloat("Translate", 0.0f);
 			isJump = true;
-			temp = true;
+			lookAtDest = true;
 			col = other;
 			// Kinematic so that physics does not push the player while it is carried by the truck.
 			other.gameObject.GetComponent<Rigidbody>().isKinematic = true;
@@ -84,8 +84,8 @@ public class LeadTowardCar : MonoBehaviour {
 			PlayerAnim.SetBool ("jump", true);
 			// The jump flag stays set for one second; `jumpOff` then clears it.
 			Invoke ("jumpOff", 1.0f);
-			GameObject Chu = other.gameObject.transform.parent.gameObject;
-			ChangePlayerParentToTruck(Chu);
+			GameObject playerParent = other.gameObject.transform.parent.gameObject;
+			ChangePlayerParentToTruck(playerParent);
 			lerpCoBool = true;
 			// The same local position is applied again, now after the re-parenting call above.
 			other.gameObject.transform.localPosition = pos;
@@ -101,7 +101,7 @@ public class LeadTowardCar : MonoBehaviour {
 		// `PlayerAnim`, so it must come after boarding.
 		if(other.gameObject.tag == "truckPark")
 		{
-			temp = false;
+			lookAtDest = false;
 			// Detaches the player's parent object from the truck, undoing
 			// `ChangePlayerParentToTruck`.
 			Player.transform.parent.transform.parent = null;
