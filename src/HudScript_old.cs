@@ -496,7 +496,7 @@ public class HudScript_old : MonoBehaviour {
                 pauseBtn.SetActive(false);
             else if (Constants.Selected_Level == 3 && PreferenceManager.GetFireExtinguisherTutorial() != 1)
                 pauseBtn.SetActive(false);
-            else if (Constants.Selected_Level == 4 && PreferenceManager.getcarttutorial() != 1)
+            else if (Constants.Selected_Level == Constants.pipeTutorialLevel && PreferenceManager.getcarttutorial() != 1)
                 pauseBtn.SetActive(false);
             else if (Constants.Selected_Level == Constants.superMoveTutorial && PreferenceManager.getSuperMovetutorial() != 1)
                 pauseBtn.SetActive(false);
@@ -593,7 +593,7 @@ public class HudScript_old : MonoBehaviour {
             pauseBtn.SetActive(false);
         else if (Constants.Selected_Level == 3 && PreferenceManager.GetFireExtinguisherTutorial() != 1)
             pauseBtn.SetActive(false);
-        else if (Constants.Selected_Level == 4 && PreferenceManager.getcarttutorial() != 1)
+        else if (Constants.Selected_Level == Constants.pipeTutorialLevel && PreferenceManager.getcarttutorial() != 1)
             pauseBtn.SetActive(false);
         else if (Constants.Selected_Level == Constants.superMoveTutorial && PreferenceManager.getSuperMovetutorial() != 1)
             pauseBtn.SetActive(false);
