@@ -35,13 +35,13 @@ public class FireController : MonoBehaviour {
 		if (gunReload > Constants.gunFireRate) 
 		{
 			firingSound.mute = false;
-			bulletPrefab = Instantiate(rocketConstant, transform.position, transform.rotation);
+			bulletPrefab = (ConstantForce)Instantiate(rocketConstant, transform.position, transform.rotation);
 			bulletPrefab.relativeForce = new Vector3 (0.0f, 0.0f,  bulletSpeed);
 
 			float xForce = Mathf.Sin (transform.rotation.eulerAngles.y * 3.14f / 180);
 			float zForce = Mathf.Cos (transform.rotation.eulerAngles.y * 3.14f / 180);	
 
-			  GameObject shellObj = Instantiate (shell, shellPos.transform.position, shellPos.transform.localRotation);
+			  GameObject shellObj = Instantiate (shell, shellPos.transform.position, shellPos.transform.localRotation) as GameObject;
 			  shellObj.GetComponent<Rigidbody>().AddForce(Vector3.up *80); 
 
 			bulletPrefab.GetComponent<Rigidbody>().velocity = new Vector3 (xForce * bulletSpeed, 0.0f, zForce * bulletSpeed);
