@@ -32,7 +32,7 @@ namespace UnityEngine
             EngineLoop.Register(this, dormant);
         }
 
-        internal Transform UseRectTransform(Transform from)
+        internal Transform UseRectTransform()
         {
             var rt = new RectTransform { gameObject = this };
             components[components.IndexOf(transform)] = rt;
@@ -58,7 +58,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
-            if (type == typeof(RectTransform)) return transform is RectTransform r ? r : UseRectTransform(transform);
+            if (type == typeof(RectTransform)) return transform is RectTransform r ? r : UseRectTransform();
             if (type == typeof(Transform)) return transform;
             var c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;

@@ -94,7 +94,7 @@ namespace UnityEngine
             go.tag = source.tag; go.layer = source.layer; go.activeSelf = source.activeSelf;
             map[source] = go;
             Transform st = source.transform, t = go.transform;
-            if (st is RectTransform rt) t = go.UseRectTransform(rt);
+            if (st is RectTransform) t = go.UseRectTransform();
             t.localPosition = st.localPosition; t.localRotation = st.localRotation; t.localScale = st.localScale;
             map[st] = t;
             foreach (Component c in source.components)
