@@ -108,8 +108,7 @@ namespace UnityEngine
             }
             foreach (Transform child in st.children.ToList())
             {
-                GameObject cc = CopyHierarchy(child.gameObject, map);
-                cc.transform.SetParent(t, false);
+                CopyHierarchy(child.gameObject, map).transform.SetParent(t, false);
             }
             return go;
         }
