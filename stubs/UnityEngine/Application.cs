@@ -21,11 +21,9 @@ namespace UnityEngine
 
     namespace SceneManagement
     {
-        public struct Scene { public string name; }
         public static class SceneManager
         {
             public static void LoadScene(string name) => EngineLoop.LoadScene(name);
-            public static Scene GetActiveScene() => new Scene { name = EngineLoop.CurrentScene };
         }
     }
 
@@ -77,8 +75,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") =>
             Prefs().TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
         public static bool HasKey(string key) => Prefs().ContainsKey(key);
-        public static void DeleteKey(string key) { Prefs().Remove(key); Save(); }
-        public static void DeleteAll() { Prefs().Clear(); Save(); }
         /// <summary>Every key with its value, for the host's `prefs` command.</summary>
         public static IEnumerable<KeyValuePair<string, string>> All() => Prefs().OrderBy(p => p.Key).Select(p => new KeyValuePair<string, string>(p.Key, p.Value.ToString()));
     }
@@ -92,7 +88,6 @@ namespace UnityEngine
         public static void LogException(Exception e) => EngineLoop.LogException(e);
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
     }
 
     public static class Screen
@@ -138,11 +133,9 @@ namespace UnityEngine
         static bool Fresh => Time.frameCount <= changedFrame + 1;
 
         public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0;
-        public static float GetAxisRaw(string name) => GetAxis(name);
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => Fresh && down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => Fresh && up.Contains(key);
-        public static bool GetMouseButton(int button) => held.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
         public static int touchCount => Touches.Count;
