@@ -8,9 +8,7 @@ using System.Linq;
 namespace UnityEngine
 {
     public class Texture : Object { public int width, height; }
-    public class Texture2D : Texture { }
     public class Sprite : Object { }
-    public class Mesh : Object { }
     public class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
@@ -67,7 +65,6 @@ namespace UnityEngine
         public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(Screen.width / 2f + p.x, Screen.height / 2f + p.y, p.z);
     }
 
-    public enum LightType { Spot, Directional, Point }
     public class Light : Behaviour
     {
         public Color color = Color.white;
@@ -83,7 +80,6 @@ namespace UnityEngine
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
-    public class LineRenderer : Renderer { }
 
     public class TextMesh : Component
     {
@@ -120,7 +116,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public void SetTrigger(string name) => parameters[name] = true;
-        public void ResetTrigger(string name) => parameters.Remove(name);
         public float GetFloat(string name) => Get<float>(name);
         public bool GetBool(string name) => Get<bool>(name);
         public int GetInteger(string name) => Get<int>(name);
@@ -137,7 +132,6 @@ namespace UnityEngine
         public float emissionRate = 10;
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
-        public void Emit(int count) { }
     }
     public class ParticleEmitter : Component
     {
