@@ -51,7 +51,6 @@ namespace UnityEngine
         public float radius = 0.5f, height = 2;
         internal override Vector3 Extents => new Vector3(radius, height / 2, radius);
     }
-    public class MeshCollider : Collider { }
     // The terrain's ground: flat at the terrain's height, from its corner across its size.
     public class TerrainCollider : Collider
     {
@@ -68,7 +67,6 @@ namespace UnityEngine
         public bool isGrounded = true;
         public Vector3 velocity { get; private set; }
         public void Move(Vector3 motion) { transform.position += motion; velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero; }
-        public bool SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime); return true; }
     }
 
     [Flags]
@@ -115,7 +113,6 @@ namespace UnityEngine
         public ContactPoint[] contacts = new ContactPoint[0];
         public GameObject gameObject => collider?.gameObject;
         public Transform transform => collider?.transform;
-        public Vector3 relativeVelocity;
     }
     public class ControllerColliderHit
     {
@@ -171,10 +168,6 @@ namespace UnityEngine
         public bool pathPending => false;                        // a path is found at once
         public bool SetDestination(Vector3 d) { target = d; hasPath = true; return true; }
         public bool CalculatePath(Vector3 to, NavMeshPath path) { path.corners = new[] { transform.position, to }; return true; }
-        public void Stop() => isStopped = true;
-        public void Resume() => isStopped = false;
-        public void ResetPath() => hasPath = false;
-        public bool Warp(Vector3 p) { transform.position = p; return true; }
         internal override void EngineUpdate(float deltaTime)
         {
             velocity = Vector3.zero;
@@ -213,6 +206,5 @@ namespace UnityEngine
     public class Terrain : Behaviour
     {
         public TerrainData terrainData = new TerrainData();
-        public static Terrain activeTerrain => Object.FindObjectOfType<Terrain>();
     }
 }
