@@ -19,7 +19,6 @@ namespace UnityEngine
         public HideFlags hideFlags;
 
         public virtual string name { get => objectName; set => objectName = value; }
-        public int GetInstanceID() => instanceId;
         public override string ToString() => $"{name} ({GetType().Name})";
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
@@ -35,7 +34,6 @@ namespace UnityEngine
             if (obj) EngineLoop.ScheduleDestroy(obj, t);
         }
         public static void DestroyObject(Object obj) => Destroy(obj, 0);
-        public static void DestroyImmediate(Object obj) { if (obj) EngineLoop.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
