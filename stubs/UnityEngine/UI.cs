@@ -37,13 +37,12 @@ namespace UnityEngine
 
     namespace SocialPlatforms
     {
-        public interface ILocalUser { bool authenticated { get; } void Authenticate(Action<bool> callback); }
+        public interface ILocalUser { bool authenticated { get; } }
         namespace Impl
         {
             public class LocalUser : ILocalUser
             {
                 public bool authenticated => false;
-                public void Authenticate(Action<bool> callback) { Console.WriteLine("social: sign in: not signed in"); callback?.Invoke(false); }
             }
         }
     }
@@ -52,7 +51,6 @@ namespace UnityEngine
     {
         public static class Advertisement
         {
-            public static bool IsReady() => false;
             public static void Show() => Console.WriteLine("ads: unity ads show");
         }
     }
@@ -64,7 +62,6 @@ namespace UnityEngine
         {
             readonly List<Action> listeners = new List<Action>();
             public void AddListener(Action a) => listeners.Add(a);
-            public void RemoveAllListeners() => listeners.Clear();
             public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
         }
         [Serializable]
