@@ -19,7 +19,6 @@ namespace UnityEngine
         public HideFlags hideFlags;
 
         public virtual string name { get => objectName; set => objectName = value; }
-        public int GetInstanceID() => instanceId;
         public override string ToString() => $"{name} ({GetType().Name})";
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
@@ -35,7 +34,6 @@ namespace UnityEngine
             if (obj) EngineLoop.ScheduleDestroy(obj, t);
         }
         public static void DestroyObject(Object obj) => Destroy(obj, 0);
-        public static void DestroyImmediate(Object obj) { if (obj) EngineLoop.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -94,7 +92,7 @@ namespace UnityEngine
             go.tag = source.tag; go.layer = source.layer; go.activeSelf = source.activeSelf;
             map[source] = go;
             Transform st = source.transform, t = go.transform;
-            if (st is RectTransform rt) t = go.UseRectTransform(rt);
+            if (st is RectTransform) t = go.UseRectTransform();
             t.localPosition = st.localPosition; t.localRotation = st.localRotation; t.localScale = st.localScale;
             map[st] = t;
             foreach (Component c in source.components)
@@ -108,8 +106,7 @@ namespace UnityEngine
             }
             foreach (Transform child in st.children.ToList())
             {
-                GameObject cc = CopyHierarchy(child.gameObject, map);
-                cc.transform.SetParent(t, false);
+                CopyHierarchy(child.gameObject, map).transform.SetParent(t, false);
             }
             return go;
         }
