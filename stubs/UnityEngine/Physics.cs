@@ -159,12 +159,11 @@ namespace UnityEngine
         public float speed = 3.5f, acceleration = 8, stoppingDistance, baseOffset, angularSpeed = 120;
         public bool updateRotation = true, isStopped;
         Vector3 target;
-        bool hasPath;
         public Vector3 velocity { get; set; }
         public Vector3 desiredVelocity => hasPath && !isStopped ? (target - transform.position).normalized * speed : Vector3.zero;
         public Vector3 destination { get => hasPath ? target : transform.position; set => SetDestination(value); }
         public float remainingDistance => hasPath ? Vector3.Distance(transform.position, target) : 0;
-        public bool hasPathNow => hasPath;
+        public bool hasPath { get; private set; }
         public bool pathPending => false;                        // a path is found at once
         public bool SetDestination(Vector3 d) { target = d; hasPath = true; return true; }
         public bool CalculatePath(Vector3 to, NavMeshPath path) { path.corners = new[] { transform.position, to }; return true; }
